@@ -1,0 +1,7 @@
+namespace DraviTix.Core.DependencyServiceInterface
+{
+    public interface IPlatformSpecificPath
+    {
+        string PlatformPath { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace DraviTix.Core.Services
+{
+    public enum TypeOfPost
+    {
+        normal,
+        news
+    }
+}

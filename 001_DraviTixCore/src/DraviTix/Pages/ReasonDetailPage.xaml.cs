@@ -1,0 +1,64 @@
+using System;
+using System.Runtime.CompilerServices;
+using FFImageLoading.Forms;
+using DraviTix.Core.Abstractions.Models;
+using DraviTix.Core.Translations;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+
+namespace DraviTix.Core.Pages {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ReasonDetailPage : ContentPage {
+        IReason Reason { get; set; }
+
+        public Action<string> OpenBrowser { get; set; }
+
+        public ReasonDetailPage(IReason reason)
+        {
+            InitializeComponent();
+            Reason = reason;
+        }
+
+        private void PostWebView_Navigating(object sender, WebNavigatingEventArgs e)
+        {
+            Uri uri1;
+            if (Uri.TryCreate(e.Url, UriKind.Absolute, out uri1))
+                Device.OpenUri(uri1);
+
+            e.Cancel = true;
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+
+            Image.Source = Reason.ImageUrl;
+            titleLabel.Text = Reason.Title;
+
+            if ((Reason.Content == null) || string.IsNullOrEmpty(Reason.Content))
+            {
+
+                var notAvaliable = WordsOptions.Instance.CurrentLanguage == Language.English ?
+                    $"<html><head><style>* {{ margin:0; padding:0;}}  p {{font-family:{ "calibri"};}}  span {{font-family:{ "calibri"};}} </style></head><body>{"<p>&nbsp;</p><center><font color=\"#243391\" size=\"6\"><center><body>No Content Available</body></center></font></body></html></center>"}</body></html>" :
+                    WordsOptions.Instance.CurrentLanguage == Language.Georgian ?
+                    $"<html><head><style>* {{ margin:0; padding:0;}}  p {{font-family:{ "calibri"};}}  span {{font-family:{ "calibri"};}} </style></head><body>{"<p>&nbsp;</p><center><font color=\"#243391\" size=\"6\"><center><body>ინფორმაცია არ არის</body></center></font></body></html></center>"}</body></html>" :
+
+                    $"<html><head><style>* {{ margin:0; padding:0;}}  p {{font-family:{ "calibri"};}}  span {{font-family:{ "calibri"};}} </style></head><body>{"<p>&nbsp;</p><center><font color=\"#243391\" size=\"6\"><center><body>информация отсутствует</body></center></font></body></html></center>"}</body></html>";
+
+                var source = new HtmlWebViewSource() { Html = notAvaliable };
+                PostWebView.Source = source;
+            }
+            else
+            {
+
+                var htmlSource = $"<html><head><style>* {{ margin:0; padding:0;}} img{{width: 100%; height: auto;}}   p {{font-family:calibri;}}  span {{font-family:calibri;}} </style></head><body>{Reason.Content.TrimStart().TrimEnd()}</body></html>";
+
+                var source = new HtmlWebViewSource() { Html = htmlSource };
+                PostWebView.Source = source;
+
+                PostWebView.Navigating += PostWebView_Navigating;
+            }
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using Android.Widget;
+using DraviTix.Core;
+using DraviTix.Droid.Fragments;
+using System;
+
+namespace DraviTix.Droid.Activities
+{
+    [Activity(Label = "FavoriteFilterActivity", ScreenOrientation = ScreenOrientation.Portrait, ResizeableActivity = false)]
+    class FavoriteFilterActivity : BestBaseActivity
+    {
+        #region Fields
+        public static int requestCode = 1240;
+        protected override int LayoutResource => Resource.Layout.activity_filter;
+        [Attributes.MapControl(Resource.Id.fragment_placeholder)]
+        FrameLayout fragmentPlaceholder;
+        #endregion
+        #region Lifecycle
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.fragment_placeholder, new FavoriteFilterFragment()).Commit();
+
+            var backBtn = FindViewById<ImageView>(Resource.Id.backBtnInner);
+            backBtn.Click += PostDetailActivity_Click;
+
+            var filterButton = FindViewById<ImageView>(Resource.Id.filter_btn);
+            filterButton.Visibility = Android.Views.ViewStates.Gone;
+
+        }
+        private void PostDetailActivity_Click(object sender, EventArgs e)
+        {
+            var returnIntent = new Intent();
+            SetResult(Result.Canceled, returnIntent);
+            
+            Finish();
+        }
+        public override void OnBackPressed()
+        {
+            var returnIntent = new Intent();
+            SetResult(Result.Canceled, returnIntent);
+
+            Finish();
+        }
+        #endregion
+    }
+}

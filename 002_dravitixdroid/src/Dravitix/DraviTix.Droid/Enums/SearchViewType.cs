@@ -1,0 +1,8 @@
+namespace DraviTix.Droid.Enums
+{
+    enum SearchViewType
+    {
+        Header,
+        Result
+    }
+}

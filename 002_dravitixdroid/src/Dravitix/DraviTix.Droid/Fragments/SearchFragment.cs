@@ -1,0 +1,282 @@
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Support.V7.Widget;
+using Android.Views;
+using Android.Widget;
+using DraviTix.Core;
+using DraviTix.Core.Abstractions.Models;
+using DraviTix.Core.Abstractions.Services;
+using DraviTix.Core.Attributes;
+using DraviTix.Core.Models;
+using DraviTix.Core.Services;
+using DraviTix.Core.Translations;
+using DraviTix.Droid.Activities;
+using DraviTix.Droid.Adapters.RecyclerViewAdapters;
+using DraviTix.Droid.Enums;
+using MPDC.Container;
+using Plugin.Connectivity;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Timers;
+using SearchView = Android.Widget.SearchView;
+
+namespace DraviTix.Droid.Fragments
+{
+    internal class SearchFragment : BestBaseFragment, SearchView.IOnQueryTextListener
+    {
+        protected override int LayoutResource { get; } = Resource.Layout.SearchLayout;
+
+        private List<SearchItem> SearchedItems = new List<SearchItem>();
+        private SearchView SearchBar;
+        private RecyclerView SearchRecycler;
+        private System.Timers.Timer inputTimer = new System.Timers.Timer(800);
+        private string InputText;
+        private bool alreadyClicked;
+
+        public override void OnViewCreated(View view, Bundle savedInstanceState)
+        {
+            base.OnViewCreated(view, savedInstanceState);
+            SearchBar = View.FindViewById<SearchView>(Resource.Id.SearchBar);
+            var layout = (SearchBar.GetChildAt(0) as LinearLayout).GetChildAt(1);
+            var icon = layout as Android.Support.V7.Widget.AppCompatImageView;
+            icon.SetColorFilter(Android.Graphics.Color.Rgb(255, 255, 255), Android.Graphics.PorterDuff.Mode.Multiply);
+            SearchRecycler = View.FindViewById<RecyclerView>(Resource.Id.searchRecycler);
+            View.FindViewById<FrameLayout>(Resource.Id.SearchFragmentFrame).Click += SearchFragment_Click;
+            SearchBar.SetOnQueryTextListener(this);
+            SearchRecycler.SetLayoutManager(new LinearLayoutManager(Context));
+            inputTimer.Elapsed += InputTimer_Elapsed;
+            Foo();
+            SearchBar.Post(() =>
+            {
+                var searchIcon = ((SearchBar.GetChildAt(0) as LinearLayout).GetChildAt(1));
+                searchIcon.PerformClick();
+            });
+        }
+
+        private void Foo()
+        {
+            var buttonSearch = (((((((SearchBar.GetChildAt(0) as LinearLayout).GetChildAt(2) as LinearLayout).GetChildAt(1) as LinearLayout).GetChildAt(1) as Android.Support.V7.Widget.AppCompatImageView))));
+            buttonSearch.SetColorFilter(Android.Graphics.Color.Rgb(255, 255, 255), Android.Graphics.PorterDuff.Mode.Multiply);
+            var entryText = (((((((SearchBar.GetChildAt(0) as LinearLayout).GetChildAt(2) as LinearLayout).GetChildAt(1) as LinearLayout).GetChildAt(0) as AutoCompleteTextView))));
+            entryText.SetTextColor(Android.Graphics.Color.Rgb(255, 255, 255));
+        }
+
+        private void SearchFragment_Click(object sender, EventArgs e)
+        {
+            var layout = (SearchBar.GetChildAt(0) as LinearLayout).GetChildAt(1);
+            layout.PerformClick();
+        }
+
+        private void ShowResult()
+        {
+            if (string.IsNullOrEmpty(InputText))
+            {
+                SearchedItems = new List<SearchItem>();
+                Activity.RunOnUiThread(() =>
+                {
+                    SearchRecycler.SetAdapter(new SearchAdapter(ref SearchedItems, InputText));
+                    (SearchRecycler.GetAdapter() as SearchAdapter).Clicked = x =>
+                    {
+                        SearchedItems.ElementAt(x).Clicked?.Invoke();
+                    };
+                });
+            }
+            else
+            {
+                SearchedItems = new List<SearchItem>();
+                SearchedItems.AddRange(Information.Instance.Facilities.Where(x => x.Title != null).
+                                        Where(u => u.Title.ToLower().Contains(InputText.ToLower())).
+                                        Select(x => new SearchItem
+                                        {
+                                            Title = x.Title,
+                                            Type = SearchViewType.Result,
+                                            Clicked = () =>
+                                            {
+                                                if (alreadyClicked)
+                                                    return;
+                                                alreadyClicked = true;
+                                                Intent intent = new Intent(Context, typeof(ToStayDetailActivity));
+                                                Information.Instance.SelectedFacility = x;
+                                                StartActivity(intent);
+                                            }
+                                        }));
+                if (SearchedItems.Count > 0)
+                {
+                    var header11 = (typeof(IFacility).GetCustomAttributes(true).FirstOrDefault(x => x is SearchAttribute) as SearchAttribute).Name;
+                    SearchedItems.Insert(0, new SearchItem
+                    {
+                        Title = header11,
+                        Type = SearchViewType.Header,
+                        Clicked = null
+                    });
+                }
+                var header1 = SearchedItems.Count;
+                SearchedItems.AddRange(Information.Instance.events.Where(x => x.Title != null).
+                                        Where(u => u.Title.ToLower().Contains(InputText.ToLower())).
+                                        Select(x => new SearchItem
+                                        {
+                                            Title = x.Title,
+                                            Type = SearchViewType.Result,
+                                            Clicked = () =>
+                                            {
+                                                if (alreadyClicked)
+                                                    return;
+                                                alreadyClicked = true;
+                                                Intent intent = new Intent(Context, typeof(EventDetailActivity));
+                                                Information.Instance.Event = x;
+                                                StartActivity(intent);
+                                            }
+                                        }));
+                if (header1 != SearchedItems.Count)
+                {
+                    var header1_Hearder = (typeof(IEvent).GetCustomAttributes(true).FirstOrDefault(x => x is SearchAttribute) as SearchAttribute).Name;
+                    SearchedItems.Insert(header1, new SearchItem
+                    {
+                        Title = header1_Hearder,
+                        Type = SearchViewType.Header,
+                        Clicked = null
+                    });
+                    header1 = SearchedItems.Count;
+                }
+                SearchedItems.AddRange(Information.Instance.LatesNewsCollection.Where(x => x.Title != null).
+                    Where(u => u.Title.ToLower().Contains(InputText.ToLower())).
+                    Select(x => new SearchItem
+                    {
+                        Title = x.Title,
+                        Type = SearchViewType.Result,
+                        Clicked = () =>
+                        {
+                            if (alreadyClicked)
+                                return;
+                            alreadyClicked = true;
+                            Intent intent = new Intent(Context, typeof(PostDetailActivity));
+                            Information.Instance.SelectedTour = new Core.Models.Tour
+                            {
+                                Body = x.Content,
+                                DetailsUrl = x.URL,
+                                ImageUrl = x.ImageUrl,
+                                Title = x.Title
+                            };
+                            StartActivity(intent);
+                        }
+                    }));
+                if (header1 < SearchedItems.Count)
+                {
+                    var header2 = (typeof(INews).GetCustomAttributes(true).FirstOrDefault(x => x is SearchAttribute) as SearchAttribute).Name;
+                    SearchedItems.Insert(header1, new SearchItem
+                    {
+                        Title = header2,
+                        Type = SearchViewType.Header,
+                        Clicked = null
+                    });
+                    header1 = SearchedItems.Count;
+                }
+                var searchInSubmenu = new List<MenuModel>(MenuModel.GetMenus().Where(x => x.SearchEligible).Concat(MenuModel.GetMenus().Where(t => t.SubMenus != null).SelectMany(u => u.SubMenus.Where(p => p.SearchEligible && p.Name.ToLower().Contains(InputText.ToLower())))));
+                SearchedItems.AddRange(searchInSubmenu.Select(x => new SearchItem
+                {
+                    Title = x.Name,
+                    Type = SearchViewType.Result,
+                    Clicked = () =>
+                    {
+                        if (alreadyClicked)
+                        {
+                            return;
+                        }
+
+                        alreadyClicked = true;
+                        if (object.Equals(x.Tag, "aboutAdjaraTag"))
+                        {
+                            Intent intent2 = new Intent(Context, typeof(OpenPageFromMenuActivity));
+                            intent2.PutExtra("MenuTag", x.Tag);
+                            intent2.PutExtra("Url", x.Url);
+                            StartActivity(intent2);
+                        }
+                        else if (AppCore.IsFirstLoadedWithoutInternet || CrossConnectivity.Current.IsConnected == false)
+                        {
+                            Intent intent = new Intent(Context, typeof(PostDetailActivity));
+                            var item = MPDCContainer.Instance.Get<IStaticMenuItemService>().GetStaticMenuItem(x.Tag);
+                            Information.Instance.SelectedTour = new Core.Models.Tour
+                            {
+                                Body = item.Body,
+                                ImageUrl = item.ImageUrl,
+                                Title = item.Title
+                            };
+                            StartActivity(intent);
+                        }
+                        else
+                        {
+                            Intent intent2 = new Intent(Context, typeof(PostDetailActivity));
+                            intent2.PutExtra("Link", x.Url);
+                            StartActivity(intent2);
+                        }
+                    }
+                }));
+                if (header1 < SearchedItems.Count)
+                {
+                    var header2 = WordsOptions.Instance.CurrentLanguage == Language.English ? "Other" : WordsOptions.Instance.CurrentLanguage == Language.Georgian ? "სხვა" : "Другие";
+                    SearchedItems.Insert(header1, new SearchItem
+                    {
+                        Title = header2,
+                        Type = SearchViewType.Header,
+                        Clicked = null
+                    });
+                    header1 = SearchedItems.Count;
+                }
+
+                if (SearchedItems.Count > 0)
+                {
+                    Activity.RunOnUiThread(() =>
+                    {
+                        SearchRecycler.SetAdapter(new SearchAdapter(ref SearchedItems, InputText));
+                        (SearchRecycler.GetAdapter() as SearchAdapter).Clicked = x =>
+                        {
+                            SearchedItems.ElementAt(x).Clicked?.Invoke();
+                        };
+                    });
+                }
+                else
+                {
+                    Activity.RunOnUiThread(() =>
+                    {
+                        SearchRecycler.SetAdapter(new SearchAdapter(ref SearchedItems, InputText));
+                    });
+                }   
+            }
+        }
+
+        public override void OnResume()
+        {
+            base.OnResume();
+            alreadyClicked = false;
+        }
+
+        private void InputTimer_Elapsed(object sender, ElapsedEventArgs e)
+        {
+            inputTimer.Stop();
+            ShowResult();
+        }
+
+        #region Events
+        public bool OnQueryTextSubmit(string query)
+        {
+            if (inputTimer.Enabled == false)
+                return true;
+            inputTimer.Stop();
+            InputText = query;
+            ShowResult();
+            return true;
+        }
+
+        public bool OnQueryTextChange(string newText)
+        {
+            inputTimer.Stop();
+            inputTimer.Start();
+            InputText = newText;
+            return true;
+        }
+        #endregion
+    }
+}
