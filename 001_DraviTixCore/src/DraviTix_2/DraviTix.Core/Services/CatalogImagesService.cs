@@ -1,6 +1,5 @@
 using System;
 using DraviTix.Core.Abstractions.Services;
-using DraviTix.Core.CustomControls.FlyoutPage;
 using System.Collections.Generic;
 using HtmlAgilityPack;
 using System.Net.Http;

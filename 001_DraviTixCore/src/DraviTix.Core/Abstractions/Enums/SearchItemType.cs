@@ -1,0 +1,8 @@
+namespace DraviTix.Core.Abstractions.Enums
+{
+    public enum SearchItemType
+    {
+        ByTitle,
+        ByContent
+    }
+}

@@ -1,0 +1,7 @@
+namespace DraviTix.Core.Abstractions.Models
+{
+    public interface IBaseUrl
+    {
+        string Get();
+    }
+}

@@ -1,0 +1,8 @@
+namespace DraviTix.Core.Abstractions.Models
+{
+    public interface IFilter
+    {
+        int Id { get; }
+        string Title { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace DraviTix.Core.Abstractions.Models
+{
+    public interface ILocationPosition
+    {
+        double Latitude { get; }
+        double Longtitude { get; }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace DraviTix.Core.Abstractions.Models
+{
+    public interface ISearchCollection : IReadOnlyCollection<ISearchItem>
+    {
+    }
+}

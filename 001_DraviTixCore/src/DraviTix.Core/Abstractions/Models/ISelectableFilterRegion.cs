@@ -1,0 +1,6 @@
+namespace DraviTix.Core.Abstractions.Models
+{
+    public interface ISelectableFilterRegion : ISelectableFilter
+    {
+    }
+}

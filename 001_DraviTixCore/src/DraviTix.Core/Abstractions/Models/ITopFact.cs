@@ -1,0 +1,9 @@
+namespace DraviTix.Core.Abstractions.Models
+{
+    public interface ITopFact
+    {
+        string Title { get; }
+        string ImageUri { get; }
+        string DetailsUri { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace DraviTix.Core.Abstractions.Models
+{
+    public enum Metric
+    {
+        Kilometer,
+        Mile,
+        Meter
+    }
+}

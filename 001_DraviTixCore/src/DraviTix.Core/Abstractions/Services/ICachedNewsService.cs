@@ -1,0 +1,7 @@
+namespace DraviTix.Core.Abstractions.Services
+{
+    public interface ICachedNewsService
+    {
+        bool Cached { get; set; }
+    }
+}

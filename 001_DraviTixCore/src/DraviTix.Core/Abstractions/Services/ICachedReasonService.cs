@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using DraviTix.Core.Abstractions.Models;
+
+namespace DraviTix.Core.Abstractions.Services
+{
+    public interface ICachedReasonService
+    {
+        bool Cached { get; set; }
+        Task<IEnumerable<IReason>> GetReasonsAsync();
+    }
+}

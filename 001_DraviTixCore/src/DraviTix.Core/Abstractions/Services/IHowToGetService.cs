@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using DraviTix.Core.Abstractions.Models;
+
+namespace DraviTix.Core.Abstractions.Services
+{
+    public interface IHowToGetService
+    {
+        Task<IEnumerable<IHowToGet>> GetHowToGetsAsync();
+    }
+}

@@ -1,0 +1,8 @@
+namespace DraviTix.Core.Abstractions.Services
+{
+    public interface ILocalStrings
+    {
+        string Get(string key);
+        void Save(string key, string value);
+    }
+}

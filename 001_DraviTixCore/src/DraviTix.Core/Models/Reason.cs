@@ -1,0 +1,12 @@
+using DraviTix.Core.Abstractions.Models;
+
+namespace DraviTix.Core.Models
+{
+    public class Reason : IReason
+    {
+        public int Id { get; set; }
+        public string Title { get; set; }
+        public string Content { get; set; }
+        public string ImageUrl { get; set; }
+    }
+}

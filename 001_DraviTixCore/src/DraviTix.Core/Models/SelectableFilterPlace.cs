@@ -1,0 +1,11 @@
+using DraviTix.Core.Abstractions.Models;
+
+namespace DraviTix.Core.Models
+{
+    public class SelectableFilterPlace : ISelectableFilterPlace
+    {
+        public int Id { get; set; }
+        public string Title { get; set; }
+        public string ImageUrl { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace MPDC.Container
+{
+    public enum Lifetime
+    {
+        Transient,
+        Singleton
+    }
+}
