@@ -68,7 +68,7 @@ namespace DraviTix.Core.Services
                     Title = x.Title,
                     ImageUrl = x.Image,
                     Url = $"http://dravitix.example/{languageCode}/events/{x.Slug}",
-                    Promoted = string.IsNullOrEmpty(x.Promoted) ? false : x.Promoted == "1" ? false : true,
+                    Promoted = string.IsNullOrEmpty(x.Promoted) ? false : x.Promoted == "1" ? true : false,
                     Price = double.TryParse(x.Price, out var price) ? (double?)price : null,
                     Location = x.Location,
                     Summary = x.Summary,
