@@ -45,19 +45,18 @@ namespace DraviTix.Server
 		{
 			var request = context.Request;
 			var path = request.Path.Value.Trim('/');
-			var (type, body) = request.Host.Host.ToLowerInvariant() switch
+			if (path.StartsWith("img/"))
 			{
-				"dravitix.example" when path.StartsWith("api/") => Api.Answer(path.Substring(4), request.Query),
-				"dravitix.example" when path.StartsWith("img/") => ("image/gif", null),
-				"tripadvisor.example" => ("text/html", Pages.TripAdvisor(path)),
-				var host => ("text/html", Pages.Answer(host, path.Split('/'))),
-			};
-			if (type == "image/gif")
-			{
-				context.Response.ContentType = type;
+				context.Response.ContentType = "image/gif";
 				await context.Response.Body.WriteAsync(Gif);
 				return;
 			}
+			var (type, body) = request.Host.Host.ToLowerInvariant() switch
+			{
+				"dravitix.example" when path.StartsWith("api/") => Api.Answer(path.Substring(4), request.Query),
+				"tripadvisor.example" => ("text/html", Pages.TripAdvisor(path)),
+				var host => ("text/html", Pages.Answer(host, path.Split('/'))),
+			};
 			if (body == null)
 			{
 				context.Response.StatusCode = 404;
