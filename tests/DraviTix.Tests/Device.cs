@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using DraviTix.Core;
+using DraviTix.Core.Abstractions.Services;
+using DraviTix.Core.DependencyServiceInterface;
+using DraviTix.Core.Translations;
+using DraviTix.Server;
+using MPDC.Container;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DraviTix.Tests
+{
+    // The phone the tests run the core on: the stub server behind HttpClient.DefaultProxy, a device data folder,
+    // the platform's ILocalStrings and IPlatformSpecificPath, and the core's services as AppCore.Init() registers them.
+    public sealed class Device : IAsyncLifetime
+    {
+        StubServer server;
+
+        public Uri ServerAddress => server.Address;
+
+        public async Task InitializeAsync()
+        {
+            server = await StubServer.StartAsync();
+            MPDCContainer.Instance.Register<ILocalStrings>(new MemoryLocalStrings());
+            MPDCContainer.Instance.Register<IPlatformSpecificPath>(new DeviceDataPath());
+            Start();
+        }
+
+        public async Task DisposeAsync() => await server.DisposeAsync();
+
+        // A phone start: a fresh data folder (or the same, to read back what the last start stored), network up,
+        // English, the core's services registered anew (new singletons, nothing cached in memory).
+        public void Start(bool keepData = false)
+        {
+            if (!keepData)
+                Environment.SetEnvironmentVariable("DEVICE_DATA", Path.Combine(Path.GetTempPath(), "dravitix-tests", Guid.NewGuid().ToString("N")));
+            Online();
+            AppCore.IsFirstLoadedWithoutInternet = false;
+            WordsOptions.Instance.CurrentLanguage = Language.English;
+            AppCore.Init();
+        }
+
+        public void Online()
+        {
+            Environment.SetEnvironmentVariable("DEVICE_OFFLINE", null);
+            HttpClient.DefaultProxy = new WebProxy(server.Address);
+        }
+
+        // Network down: connectivity says so and requests go to a closed port.
+        public void Offline()
+        {
+            Environment.SetEnvironmentVariable("DEVICE_OFFLINE", "1");
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            HttpClient.DefaultProxy = new WebProxy($"http://127.0.0.1:{port}/");
+        }
+
+        public static T Get<T>() => MPDCContainer.Instance.Get<T>();
+
+        // Test-side stand-ins of the platform's services (the app's own read SharedPreferences and the files folder).
+        sealed class MemoryLocalStrings : ILocalStrings
+        {
+            readonly Dictionary<string, string> values = new Dictionary<string, string>();
+
+            public string Get(string key) => values.TryGetValue(key, out var value) ? value : null;
+
+            public void Save(string key, string value) => values[key] = value;
+        }
+
+        sealed class DeviceDataPath : IPlatformSpecificPath
+        {
+            public string PlatformPath => Environment.GetEnvironmentVariable("DEVICE_DATA");
+        }
+    }
+
+    [CollectionDefinition("Device")]
+    public class DeviceCollection : ICollectionFixture<Device>
+    {
+    }
+}
