@@ -31,7 +31,7 @@ namespace DraviTix.Droid.Fragments
         [MapControl(Resource.Id.ViewPager)] public ViewPager _viewPager;
         [MapControl(Resource.Id.Tabs)] private RecyclerView tabs;
 
-        protected override int LayoutResource { get; } = Resource.Layout.MainPagerLayout;
+        protected override int LayoutResource { get; } = Resource.Layout.mainPagerLayout;
         private List<TabItem> TabItems = new List<TabItem>();
 
         private int CurrentPosition;

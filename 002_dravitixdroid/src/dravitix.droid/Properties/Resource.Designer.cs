@@ -5,6 +5,82 @@ namespace DraviTix.Droid
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource
 	{
+		public partial class Animation
+		{
+			public const int abc_slide_in_left = 2131034112;
+			public const int abc_slide_in_right = 2131034113;
+			public const int abc_slide_out_left = 2131034114;
+			public const int abc_slide_out_right = 2131034115;
+			
+			static Animation()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Animation()
+			{
+			}
+		}
+		
+		public partial class Drawable
+		{
+			public const int BookmarkActive = 2130837505;
+			public const int BookmarkInactive = 2130837506;
+			public const int ButtonWithBorderRedColor = 2130837508;
+			public const int ButtonWithBorderWhiteColor = 2130837509;
+			public const int DefaultImage = 2130837511;
+			public const int Favourite = 2130837512;
+			public const int Favourite_green = 2130837513;
+			public const int Icon_map_pin_done = 2130837524;
+			public const int Icon_map_pin_done_selected = 2130837525;
+			public const int LightBlueBorderCurveRectangleBackground = 2130837527;
+			public const int NCCircleSel = 2130837529;
+			public const int NCCircleSelRecoloredOver = 2130837530;
+			public const int NotSelectedButtonSelector = 2130837532;
+			public const int PlacePin = 2130837537;
+			public const int PlacePinOrange = 2130837538;
+			public const int Placeholder = 2130837535;
+			public const int Placeholder_Active = 2130837536;
+			public const int SelectedButtonSelector = 2130837544;
+			public const int TextSpinnerItemUnselected = 2130837547;
+			public const int WhiteBorderCurveRectangleBackground = 2130837549;
+			public const int background_street = 2130837504;
+			public const int border_item = 2130837507;
+			public const int circle_blue = 2130837510;
+			public const int filter_button_selected = 2130837514;
+			public const int filter_button_unselected = 2130837515;
+			public const int gpsBox = 2130837516;
+			public const int ic_chevron_bottom = 2130837517;
+			public const int ic_chevron_bottom_grey = 2130837518;
+			public const int ic_filter = 2130837519;
+			public const int ic_news_toolbar = 2130837520;
+			public const int ic_search_toolbar = 2130837521;
+			public const int ic_sel_i = 2130837522;
+			public const int ic_toolbar_map = 2130837523;
+			public const int invisibleMarker = 2130837526;
+			public const int marker = 2130837528;
+			public const int noimage = 2130837531;
+			public const int orange_button_selected = 2130837533;
+			public const int pin3 = 2130837534;
+			public const int pointer = 2130837539;
+			public const int rate_button_background = 2130837540;
+			public const int rate_button_background_select = 2130837541;
+			public const int rate_button_background_unselect = 2130837542;
+			public const int selected_marker2 = 2130837543;
+			public const int sl_btn_selected = 2130837545;
+			public const int slname = 2130837546;
+			public const int unselected_marker = 2130837548;
+			
+			static Drawable()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Drawable()
+			{
+			}
+		}
+		
 		public partial class Id
 		{
 			public const int ALT = 2131558478;
@@ -685,6 +761,220 @@ namespace DraviTix.Droid
 			public const int wrap = 2131558513;
 			public const int wrap_content = 2131558474;
 			public const int zxc = 2131558710;
+			public const int AddressText = 2131559078;
+			public const int AverageLine = 2131559080;
+			public const int AveragePercent = 2131559081;
+			public const int AverageRatingNumberGreen = 2131559082;
+			public const int BackBtn = 2131559086;
+			public const int BlockOFFacilityServices = 2131559087;
+			public const int Btn_Filter = 2131559088;
+			public const int Btn_MapFilter = 2131559089;
+			public const int CatalogRecycler = 2131559090;
+			public const int CategoriesCloseButton = 2131559092;
+			public const int CategoriesDropdownButton = 2131559093;
+			public const int CategoriesLayout = 2131559095;
+			public const int CategoriesSpinner = 2131559096;
+			public const int CategoriesTextView = 2131559097;
+			public const int CategoryText = 2131559102;
+			public const int ContactText = 2131559103;
+			public const int DescriptionView = 2131559110;
+			public const int DetailBlockProgressBar = 2131559111;
+			public const int DirectionToStayButton = 2131559112;
+			public const int Error = 2131559115;
+			public const int ExcelentLine = 2131559141;
+			public const int ExcelentPercent = 2131559142;
+			public const int FavoriteFilterTitleTextView = 2131559146;
+			public const int FilterBtn = 2131559148;
+			public const int FilterLl = 2131559149;
+			public const int ForwardArrowTextView = 2131559150;
+			public const int Fragment_ToStay_ErrorMessage = 2131559156;
+			public const int Fragment_ToStay_RecyclerView = 2131559157;
+			public const int Fragment_ToStay_SwipeRefreshLayout = 2131559158;
+			public const int Gradient = 2131559162;
+			public const int GradientFrame = 2131559164;
+			public const int ImagePager = 2131559165;
+			public const int Map = 2131559172;
+			public const int MapContainer = 2131559177;
+			public const int MapFilterLl = 2131559179;
+			public const int MapGradientBottomView = 2131559182;
+			public const int MenuItemFrame = 2131559183;
+			public const int MenuTextView = 2131559184;
+			public const int MiniToStays = 2131559186;
+			public const int MobileText = 2131559187;
+			public const int NearToMeButton = 2131559189;
+			public const int OfflineMap = 2131559193;
+			public const int PlaceCloseButton = 2131559201;
+			public const int PlaceDropdownButton = 2131559202;
+			public const int PlaceLayout = 2131559204;
+			public const int PlaceSpinner = 2131559205;
+			public const int PlaceTextView = 2131559206;
+			public const int PoorLine = 2131559207;
+			public const int PoorPercent = 2131559208;
+			public const int Position = 2131559210;
+			public const int PostBody = 2131559212;
+			public const int PostImage = 2131559213;
+			public const int PostTitle = 2131559214;
+			public const int ProgressLayout = 2131559217;
+			public const int Rating = 2131559218;
+			public const int RatingFrame = 2131559219;
+			public const int ReasonsPlaceholder = 2131559220;
+			public const int RecyclerView = 2131559222;
+			public const int Refresher = 2131559225;
+			public const int RegionsCloseButton = 2131559231;
+			public const int RegionsDropdownButton = 2131559232;
+			public const int RegionsLayout = 2131559234;
+			public const int RegionsSpinner = 2131559235;
+			public const int RegionsTextView = 2131559236;
+			public const int Reviews = 2131559238;
+			public const int Scroll = 2131559253;
+			public const int SearchFragmentFrame = 2131559255;
+			public const int SearchToplm = 2131559257;
+			public const int SortByTextView = 2131559261;
+			public const int StayList = 2131559264;
+			public const int StayListRefresher = 2131559265;
+			public const int Tabs = 2131559269;
+			public const int TerribleLine = 2131559270;
+			public const int TerriblePercent = 2131559271;
+			public const int TitleText = 2131559274;
+			public const int ToStayNearbyPlacesText = 2131559282;
+			public const int ToStayPhoneNumberBlock = 2131559283;
+			public const int ToStayWebSiteBTN = 2131559284;
+			public const int ToStaydescriptionFrame = 2131559281;
+			public const int Toolbar = 2131559276;
+			public const int VeryGoodLine = 2131559287;
+			public const int VeryGoodPercent = 2131559288;
+			public const int ViewPager = 2131559290;
+			public const int WebSiteText = 2131559291;
+			public const int arrowImg = 2131559079;
+			public const int averageText = 2131559083;
+			public const int back = 2131559084;
+			public const int back_btn = 2131559085;
+			public const int categoriesDropDownButton = 2131559094;
+			public const int categories_text_view = 2131559091;
+			public const int category_close_button = 2131559098;
+			public const int category_filter_collection = 2131559099;
+			public const int category_filter_dropdown_btn = 2131559100;
+			public const int category_filter_spinner = 2131559101;
+			public const int contentImage = 2131559105;
+			public const int content_frame = 2131559104;
+			public const int dateText = 2131559106;
+			public const int descriptionBlurFrame = 2131559107;
+			public const int descriptionFrame = 2131559108;
+			public const int descriptionText = 2131559109;
+			public const int emailText = 2131559113;
+			public const int empty = 2131559114;
+			public const int errorTextField = 2131559116;
+			public const int eventHeaderCloseButton = 2131559118;
+			public const int eventHeaderShareButton = 2131559119;
+			public const int eventTextPlaceholder = 2131559140;
+			public const int event_detail_root = 2131559117;
+			public const int eventsDotLayout = 2131559120;
+			public const int eventsFilterFrag_calendar = 2131559121;
+			public const int eventsFilterFrag_category = 2131559122;
+			public const int eventsFilterFrag_categoryImg = 2131559123;
+			public const int eventsFilterFrag_region = 2131559124;
+			public const int eventsFilterFrag_regionImg = 2131559125;
+			public const int eventsFilterFrag_searchButton = 2131559126;
+			public const int eventsLeftLowerBackground = 2131559127;
+			public const int eventsLeftLowerCategoryBackground = 2131559128;
+			public const int eventsLeftLowerCategoryText = 2131559129;
+			public const int eventsLeftLowerImage = 2131559130;
+			public const int eventsLeftLowerName = 2131559131;
+			public const int eventsLeftLowerText = 2131559132;
+			public const int eventsLeftUpperBackground = 2131559133;
+			public const int eventsLeftUpperCategoryBackground = 2131559134;
+			public const int eventsLeftUpperCategoryText = 2131559135;
+			public const int eventsLeftUpperImage = 2131559136;
+			public const int eventsLeftUpperName = 2131559137;
+			public const int eventsLeftUpperText = 2131559138;
+			public const int eventsTopPager = 2131559139;
+			public const int excelentText = 2131559143;
+			public const int facilityServicesBlock = 2131559144;
+			public const int favorite_fragment_container = 2131559145;
+			public const int filter_btn = 2131559147;
+			public const int fragEventsFilter_categoryTextView = 2131559151;
+			public const int fragEventsFilter_regionTextView = 2131559152;
+			public const int fragEventsFilter_tv = 2131559153;
+			public const int fragmentPlaceholder = 2131559159;
+			public const int fragment_containerMappp = 2131559154;
+			public const int fragment_placeholder = 2131559155;
+			public const int frame_container = 2131559160;
+			public const int frame_container_calendar = 2131559161;
+			public const int gradient = 2131559163;
+			public const int leftArrow = 2131559166;
+			public const int loading = 2131559167;
+			public const int locateFAB = 2131559168;
+			public const int locatianText = 2131559169;
+			public const int locationTextView = 2131559170;
+			public const int mainFragmentPlaceholder = 2131559171;
+			public const int map = 2131559173;
+			public const int mapFilterBtn = 2131559178;
+			public const int mapFrame = 2131559180;
+			public const int mapFrameProgress = 2131559181;
+			public const int map_container = 2131559174;
+			public const int map_recyclerView = 2131559175;
+			public const int map_shadow_image = 2131559176;
+			public const int miniMapFrame = 2131559185;
+			public const int near_to_me_button = 2131559188;
+			public const int newsTopPartTextView = 2131559190;
+			public const int no_connection_layout = 2131559191;
+			public const int officeAddressText = 2131559192;
+			public const int phone1Text = 2131559194;
+			public const int phone2Text = 2131559195;
+			public const int placeDropDownButton = 2131559203;
+			public const int place_close_button = 2131559196;
+			public const int place_filter_collection = 2131559197;
+			public const int place_filter_dropdown_btn = 2131559198;
+			public const int place_filter_spinner = 2131559199;
+			public const int place_filter_text_view = 2131559200;
+			public const int poorText = 2131559209;
+			public const int position_block = 2131559211;
+			public const int priceLinearLayout = 2131559215;
+			public const int progressbar_container = 2131559216;
+			public const int recyclerView = 2131559223;
+			public const int recycler_view = 2131559221;
+			public const int recyclerview = 2131559224;
+			public const int region_close_button = 2131559226;
+			public const int region_filter_collection = 2131559227;
+			public const int region_filter_dropdown_btn = 2131559228;
+			public const int region_filter_spinner = 2131559229;
+			public const int regionsDropDownButton = 2131559233;
+			public const int regions_text_view = 2131559230;
+			public const int repeatePasswordInput = 2131559237;
+			public const int rootFrame = 2131559239;
+			public const int roundedBottomRightBackground = 2131559240;
+			public const int roundedBottomRightCategoryBackground = 2131559241;
+			public const int roundedBottomRightCategoryText = 2131559242;
+			public const int roundedBottomRightImage = 2131559243;
+			public const int roundedBottomRightName = 2131559244;
+			public const int roundedBottomRightText = 2131559245;
+			public const int roundedTopRightBackground = 2131559246;
+			public const int roundedTopRightCategoryBackground = 2131559247;
+			public const int roundedTopRightCategoryText = 2131559248;
+			public const int roundedTopRightImage = 2131559249;
+			public const int roundedTopRightName = 2131559250;
+			public const int roundedTopRightText = 2131559251;
+			public const int rvLocations = 2131559252;
+			public const int search = 2131559254;
+			public const int searchRecycler = 2131559256;
+			public const int sendMailFAB = 2131559258;
+			public const int showMoreBtn = 2131559259;
+			public const int sort_by_text_view = 2131559260;
+			public const int sourceText = 2131559262;
+			public const int spinnerCategoryText = 2131559263;
+			public const int subMenuFragMainlayout = 2131559266;
+			public const int submenuList = 2131559267;
+			public const int swiperefreshcatalog = 2131559268;
+			public const int terribleText = 2131559272;
+			public const int titleText = 2131559275;
+			public const int title_text_view = 2131559273;
+			public const int toStayAddressBTN = 2131559280;
+			public const int toolBar = 2131559277;
+			public const int toolbarItemRight = 2131559278;
+			public const int toolbarMenuButton = 2131559279;
+			public const int tripLoginacyFrame = 2131559285;
+			public const int tripLoginacyTitle = 2131559286;
+			public const int veryGoodText = 2131559289;
 			
 			static Id()
 			{

@@ -477,6 +477,198 @@ namespace DraviTix.Droid {
 			// aapt resource value: 0x7f04009a
 			public const int WholeMap = 2130968730;
 			
+			// aapt resource value: 0x7f04009b
+			public const int activity_change_password = 2130968731;
+			
+			// aapt resource value: 0x7f04009c
+			public const int activity_change_password_and_number = 2130968732;
+			
+			// aapt resource value: 0x7f04009d
+			public const int activity_change_phonenumber = 2130968733;
+			
+			// aapt resource value: 0x7f04009e
+			public const int activity_event_detail = 2130968734;
+			
+			// aapt resource value: 0x7f04009f
+			public const int activity_filter = 2130968735;
+			
+			// aapt resource value: 0x7f0400a0
+			public const int activity_filters = 2130968736;
+			
+			// aapt resource value: 0x7f0400a1
+			public const int activity_from_menu = 2130968737;
+			
+			// aapt resource value: 0x7f0400a2
+			public const int activity_menu = 2130968738;
+			
+			// aapt resource value: 0x7f0400a3
+			public const int activity_news = 2130968739;
+			
+			// aapt resource value: 0x7f0400a4
+			public const int adapter_spinner = 2130968740;
+			
+			// aapt resource value: 0x7f0400a5
+			public const int contact_fragment_container = 2130968741;
+			
+			// aapt resource value: 0x7f0400a6
+			public const int control_spinneritem = 2130968742;
+			
+			// aapt resource value: 0x7f0400a7
+			public const int event_detail_fragment = 2130968743;
+			
+			// aapt resource value: 0x7f0400a8
+			public const int EventMiniLayout = 2130968744;
+			
+			// aapt resource value: 0x7f0400a9
+			public const int events_filter_fragment_container = 2130968745;
+			
+			// aapt resource value: 0x7f0400aa
+			public const int FacilityFilterFragment = 2130968746;
+			
+			// aapt resource value: 0x7f0400ab
+			public const int FavoritefilterFragment = 2130968747;
+			
+			// aapt resource value: 0x7f0400ac
+			public const int FavoriteLayout = 2130968748;
+			
+			// aapt resource value: 0x7f0400ad
+			public const int favorites_fragment_container = 2130968749;
+			
+			// aapt resource value: 0x7f0400ae
+			public const int favorites_map_fragment_container = 2130968750;
+			
+			// aapt resource value: 0x7f0400af
+			public const int filtered_events_fragment_container = 2130968751;
+			
+			// aapt resource value: 0x7f0400b0
+			public const int filteredDayRowLayout = 2130968752;
+			
+			// aapt resource value: 0x7f0400b1
+			public const int FilteredEventsCardLayout = 2130968753;
+			
+			// aapt resource value: 0x7f0400b2
+			public const int FoodsFragment_Layout = 2130968754;
+			
+			// aapt resource value: 0x7f0400b3
+			public const int fragment_catalog_map = 2130968755;
+			
+			// aapt resource value: 0x7f0400b4
+			public const int fragment_contact = 2130968756;
+			
+			// aapt resource value: 0x7f0400b5
+			public const int fragment_container = 2130968757;
+			
+			// aapt resource value: 0x7f0400b6
+			public const int fragment_events = 2130968758;
+			
+			// aapt resource value: 0x7f0400b7
+			public const int fragment_events_filter = 2130968759;
+			
+			// aapt resource value: 0x7f0400b8
+			public const int fragment_filter = 2130968760;
+			
+			// aapt resource value: 0x7f0400b9
+			public const int fragment_foodsfilter = 2130968761;
+			
+			// aapt resource value: 0x7f0400ba
+			public const int fragment_others = 2130968762;
+			
+			// aapt resource value: 0x7f0400bb
+			public const int fragment_othersmap = 2130968763;
+			
+			// aapt resource value: 0x7f0400bc
+			public const int fragment_post = 2130968764;
+			
+			// aapt resource value: 0x7f0400bd
+			public const int fragment_reasons = 2130968765;
+			
+			// aapt resource value: 0x7f0400be
+			public const int fragment_stay_list = 2130968766;
+			
+			// aapt resource value: 0x7f0400bf
+			public const int fragment_tostay = 2130968767;
+			
+			// aapt resource value: 0x7f0400c0
+			public const int FragmentToStayDetail = 2130968768;
+			
+			// aapt resource value: 0x7f0400c1
+			public const int Intro = 2130968769;
+			
+			// aapt resource value: 0x7f0400c2
+			public const int IntroFragment = 2130968770;
+			
+			// aapt resource value: 0x7f0400c3
+			public const int IntroFragment1 = 2130968771;
+			
+			// aapt resource value: 0x7f0400c4
+			public const int IntroFragment2 = 2130968772;
+			
+			// aapt resource value: 0x7f0400c5
+			public const int IntroFragment3 = 2130968773;
+			
+			// aapt resource value: 0x7f0400c6
+			public const int MainTabLayout = 2130968774;
+			
+			// aapt resource value: 0x7f0400c7
+			public const int MapCatalogCardLayout = 2130968775;
+			
+			// aapt resource value: 0x7f0400c8
+			public const int MenuItemLayout = 2130968776;
+			
+			// aapt resource value: 0x7f0400c9
+			public const int OthersFilterLayout = 2130968777;
+			
+			// aapt resource value: 0x7f0400ca
+			public const int previous_tours = 2130968778;
+			
+			// aapt resource value: 0x7f0400cb
+			public const int SearchHeaderCatalogLayout = 2130968779;
+			
+			// aapt resource value: 0x7f0400cc
+			public const int SearchLayout = 2130968780;
+			
+			// aapt resource value: 0x7f0400cd
+			public const int SearchResultsCatalogLayout = 2130968781;
+			
+			// aapt resource value: 0x7f0400ce
+			public const int spinner_item = 2130968782;
+			
+			// aapt resource value: 0x7f0400cf
+			public const int SpinnerItem = 2130968783;
+			
+			// aapt resource value: 0x7f0400d0
+			public const int spinnertext_layout = 2130968784;
+			
+			// aapt resource value: 0x7f0400d1
+			public const int SpinnerView = 2130968785;
+			
+			// aapt resource value: 0x7f0400d2
+			public const int SubMenuFragment = 2130968786;
+			
+			// aapt resource value: 0x7f0400d3
+			public const int TemplateFacilityListCard = 2130968787;
+			
+			// aapt resource value: 0x7f0400d4
+			public const int ToStayLayout = 2130968788;
+			
+			// aapt resource value: 0x7f0400d5
+			public const int ToStayMapsFragment = 2130968789;
+			
+			// aapt resource value: 0x7f0400d6
+			public const int tostayviewholder = 2130968790;
+			
+			// aapt resource value: 0x7f0400d7
+			public const int tostayviewholderMini = 2130968791;
+			
+			// aapt resource value: 0x7f0400d8
+			public const int tour_and_routs_location = 2130968792;
+			
+			// aapt resource value: 0x7f0400d9
+			public const int TourismFragment = 2130968793;
+			
+			// aapt resource value: 0x7f0400da
+			public const int tours_and_routs_map = 2130968794;
+			
 			static Layout() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
