@@ -33,14 +33,20 @@ namespace DraviTix.Tests
             Start();
         }
 
-        public async Task DisposeAsync() => await server.DisposeAsync();
+        public async Task DisposeAsync()
+        {
+            await server.DisposeAsync();
+            Directory.Delete(DataRoot, true);
+        }
+
+        static string DataRoot => Path.Combine(Path.GetTempPath(), "dravitix-tests");
 
         // A phone start: a fresh data folder (or the same, to read back what the last start stored), network up,
         // English, the core's services registered anew (new singletons, nothing cached in memory).
         public void Start(bool keepData = false)
         {
             if (!keepData)
-                Environment.SetEnvironmentVariable("DEVICE_DATA", Path.Combine(Path.GetTempPath(), "dravitix-tests", Guid.NewGuid().ToString("N")));
+                Environment.SetEnvironmentVariable("DEVICE_DATA", Path.Combine(DataRoot, Guid.NewGuid().ToString("N")));
             Online();
             AppCore.IsFirstLoadedWithoutInternet = false;
             WordsOptions.Instance.CurrentLanguage = Language.English;
@@ -53,10 +59,16 @@ namespace DraviTix.Tests
             HttpClient.DefaultProxy = new WebProxy(server.Address);
         }
 
-        // Network down: connectivity says so and requests go to a closed port.
+        // Network down: connectivity says so and requests fail.
         public void Offline()
         {
             Environment.SetEnvironmentVariable("DEVICE_OFFLINE", "1");
+            ServerDown();
+        }
+
+        // The network is up but the servers do not answer: requests go to a closed port.
+        public void ServerDown()
+        {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;

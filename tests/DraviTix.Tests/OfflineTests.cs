@@ -46,6 +46,28 @@ namespace DraviTix.Tests
         }
 
         [Fact]
+        public async Task WhenTheServersFailTheServicesFallBackToTheEmbeddedData()
+        {
+            device.ServerDown();
+            WordsOptions.Instance.CurrentLanguage = Language.Russian;
+
+            var news = await ((INewsService)Device.Get<ICachedNewsService>()).GetLatestNews();
+            var reasons = await Device.Get<ICachedReasonService>().GetReasonsAsync();
+            var tours = await Device.Get<ICachedTourismService>().GetTourCategoriesAsync();
+            var food = await Device.Get<ICachedCatalogService>().GetFoodPlaces();
+            var categories = await Device.Get<ICachedEventService>().GetCategoryFiltersAsync();
+            var facts = await Device.Get<ITopFactsService>().GetTopFactsAsync();
+
+            Assert.Equal(new[] { 2, 4, 5 }, news.Select(x => x.Id).OrderBy(x => x));
+            Assert.Equal("Горы и водопады", reasons.First().Title);
+            Assert.Equal(4, tours.Count());
+            Assert.Equal(new[] { 105, 106, 107 }, food.Select(x => x.Id).OrderBy(x => x));
+            Assert.Equal("Фестивали", categories.First().Title);
+            Assert.True(AppCore.IsFirstLoadedWithoutInternet);
+            Assert.Equal("Субтропический климат", facts.First().Title);
+        }
+
+        [Fact]
         public async Task WithoutNetworkThePhoneShowsWhatItLoadedLast()
         {
             var news = (INewsService)Device.Get<ICachedNewsService>();
