@@ -1,0 +1,94 @@
+// Stands in for Mono.Android's Java.Lang peers: every object has a handle in JNIEnv's table.
+using System;
+using System.Globalization;
+using Android.Runtime;
+
+namespace Java.Lang
+{
+    public class Object : IJavaObject
+    {
+        IntPtr handle;
+
+        public Object() => handle = JNIEnv.NewHandle(this);
+
+        public Object(IntPtr handle, JniHandleOwnership transfer)
+        {
+            if (handle != IntPtr.Zero) SetHandle(handle, transfer);
+        }
+
+        public IntPtr Handle => handle;
+
+        protected virtual IntPtr ThresholdClass => IntPtr.Zero;
+        protected virtual Type ThresholdType => typeof(Object);
+
+        protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
+        {
+            handle = value;
+            JNIEnv.Bind(value, this);
+        }
+
+        public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
+            => JNIEnv.Lookup(handle) as T;
+
+        public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
+            => JNIEnv.Lookup(handle) as T;
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool disposing) { }
+
+        // Boxed values keep the .NET value; Java's toString is its invariant text.
+        internal object Boxed;
+        public override string ToString() => Boxed is IFormattable f ? f.ToString(null, CultureInfo.InvariantCulture) : Boxed?.ToString() ?? base.ToString();
+
+        static Object Box(object v) => new Object { Boxed = v };
+        public static implicit operator Object(string value) => value == null ? null : new String(value);
+        public static implicit operator Object(int value) => Box(value);
+        public static implicit operator Object(long value) => Box(value);
+        public static implicit operator Object(bool value) => Box(value);
+        public static implicit operator Object(double value) => Box(value);
+        public static implicit operator Object(float value) => Box(value);
+        public static explicit operator string(Object value) => value?.ToString();
+        public static explicit operator int(Object value) => Convert.ToInt32(value.Boxed, CultureInfo.InvariantCulture);
+        public static explicit operator long(Object value) => Convert.ToInt64(value.Boxed, CultureInfo.InvariantCulture);
+        public static explicit operator bool(Object value) => Convert.ToBoolean(value.Boxed, CultureInfo.InvariantCulture);
+        public static explicit operator double(Object value) => Convert.ToDouble(value.Boxed, CultureInfo.InvariantCulture);
+        public static explicit operator float(Object value) => Convert.ToSingle(value.Boxed, CultureInfo.InvariantCulture);
+    }
+
+    public interface ICharSequence : IJavaObject
+    {
+        int Length();
+        char CharAt(int index);
+    }
+
+    public sealed class String : Object, ICharSequence
+    {
+        public String(string value) => Boxed = value ?? "";
+        public int Length() => ToString().Length;
+        public char CharAt(int index) => ToString()[index];
+    }
+
+    public interface IComparable : IJavaObject
+    {
+        int CompareTo(Object o);
+    }
+
+    public abstract class Enum : Object
+    {
+        protected Enum(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        protected Enum(string name, int ordinal) { Name = name; Ordinal = ordinal; }
+        public string Name { get; }
+        public int Ordinal { get; }
+        public override string ToString() => Name;
+    }
+}
+
+namespace Java.IO
+{
+    public interface ISerializable : Android.Runtime.IJavaObject { }
+}

@@ -1,0 +1,353 @@
+// Stands in for the Android support library v4 fragments: Fragment with its lifecycle, FragmentManager with
+// transactions (add, replace, remove, show, hide, back stack, child managers) that put fragment views in their containers.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.App;
+using Android.Content;
+using Android.Content.Res;
+using Android.Device;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+
+namespace Android.Support.V4.App
+{
+    using View = Android.Views.View;
+
+    public class Fragment : Java.Lang.Object
+    {
+        internal const int INITIALIZING = 0, CREATED = 1, ACTIVITY_CREATED = 2, STARTED = 3, RESUMED = 4;
+        internal int State;
+        internal FragmentManager Manager;
+        internal int ContainerId;
+        internal ViewGroup ContainerView;
+        internal bool FromLayout, Hidden;
+        FragmentManager child;
+
+        public Fragment() { }
+        protected Fragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public FragmentActivity Activity => Manager?.Host;
+        public Context Context => Activity;
+        public View View { get; private set; }
+        public FragmentManager FragmentManager => Manager;
+        public FragmentManager ChildFragmentManager => child ??= new FragmentManager(null, this);
+        public Fragment ParentFragment => Manager?.Parent;
+        public Resources Resources => (Context ?? throw new InvalidOperationException($"Fragment {GetType().Name} not attached to a context.")).Resources;
+        public string Tag { get; internal set; }
+        public int Id => ContainerId;
+        public Bundle Arguments { get; set; }
+        public bool IsAdded => Manager != null && State > INITIALIZING;
+        public bool IsResumed => State == RESUMED;
+        public bool IsVisible => IsAdded && !Hidden && View != null && View.IsShown;
+        public bool IsHidden => Hidden;
+        public bool UserVisibleHint { get; set; } = true;
+        public bool RetainInstance { get; set; }
+        public bool HasOptionsMenu { get; private set; }
+        public void SetHasOptionsMenu(bool hasMenu) => HasOptionsMenu = hasMenu;
+
+        public virtual void OnAttach(Context context) { }
+        public virtual void OnCreate(Bundle savedInstanceState) { }
+        public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
+        public virtual void OnViewCreated(View view, Bundle savedInstanceState) { }
+        public virtual void OnActivityCreated(Bundle savedInstanceState) { }
+        public virtual void OnStart() { }
+        public virtual void OnResume() { }
+        public virtual void OnPause() { }
+        public virtual void OnStop() { }
+        public virtual void OnDestroyView() { }
+        public virtual void OnDestroy() { }
+        public virtual void OnDetach() { }
+        public virtual void OnLowMemory() { }
+        public virtual void OnHiddenChanged(bool hidden) { }
+        public virtual void OnActivityResult(int requestCode, int resultCode, Intent data) { }
+        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Android.Content.PM.Permission[] grantResults) { }
+
+        public void StartActivity(Intent intent) => Android.App.Activity.Launch(intent, Activity, null, -1);
+        public void StartActivityForResult(Intent intent, int requestCode) => Android.App.Activity.Launch(intent, Activity, this, requestCode);
+
+        public string GetString(int resId) => Resources.GetString(resId);
+
+        // Moves this fragment up or down its lifecycle, and its children with it.
+        internal void MoveTo(int target, LayoutInflater inflater = null, ViewGroup layoutParent = null)
+        {
+            while (State < target)
+                switch (State)
+                {
+                    case INITIALIZING:
+                        OnAttach(Activity);
+                        OnCreate(null);
+                        State = CREATED;
+                        child?.Dispatch(CREATED);
+                        break;
+                    case CREATED:
+                        var container = FromLayout ? layoutParent : ContainerView ?? (ContainerId != 0 ? Manager.Container(ContainerId, this) : null);
+                        inflater ??= new LayoutInflater(Activity);
+                        inflater.Fragments = ChildFragmentManager;
+                        View = OnCreateView(inflater, container, null);
+                        if (View != null)
+                        {
+                            if (!FromLayout && container != null) container.AddView(View);
+                            if (Hidden) View.Visibility = ViewStates.Gone;
+                            OnViewCreated(View, null);
+                        }
+                        OnActivityCreated(null);
+                        State = ACTIVITY_CREATED;
+                        child?.Dispatch(ACTIVITY_CREATED);
+                        break;
+                    case ACTIVITY_CREATED:
+                        OnStart();
+                        State = STARTED;
+                        child?.Dispatch(STARTED);
+                        break;
+                    default:
+                        OnResume();
+                        State = RESUMED;
+                        child?.Dispatch(RESUMED);
+                        break;
+                }
+            while (State > target)
+                switch (State)
+                {
+                    case RESUMED:
+                        child?.Dispatch(STARTED);
+                        OnPause();
+                        State = STARTED;
+                        break;
+                    case STARTED:
+                        child?.Dispatch(ACTIVITY_CREATED);
+                        OnStop();
+                        State = ACTIVITY_CREATED;
+                        break;
+                    case ACTIVITY_CREATED:
+                        child?.Dispatch(CREATED);
+                        OnDestroyView();
+                        (View?.Parent as ViewGroup)?.RemoveView(View);
+                        View = null;
+                        State = CREATED;
+                        break;
+                    default:
+                        child?.Dispatch(INITIALIZING);
+                        OnDestroy();
+                        OnDetach();
+                        State = INITIALIZING;
+                        break;
+                }
+        }
+    }
+
+    public class FragmentActivity : Android.App.Activity
+    {
+        FragmentManager fragments;
+        public FragmentManager SupportFragmentManager => fragments ??= new FragmentManager(this, null);
+
+        public override void OnBackPressed()
+        {
+            if (!SupportFragmentManager.PopBackStackImmediate()) base.OnBackPressed();
+        }
+
+        internal override void Dispatch(int fragmentState) => SupportFragmentManager.Dispatch(fragmentState);
+    }
+
+    public class FragmentManager : Java.Lang.Object
+    {
+        readonly FragmentActivity activity;
+        internal readonly Fragment Parent;
+        internal readonly List<Fragment> Added = new List<Fragment>();
+        readonly List<FragmentTransaction> backStack = new List<FragmentTransaction>();
+        int state;
+
+        internal FragmentManager(FragmentActivity activity, Fragment parent)
+        {
+            this.activity = activity;
+            Parent = parent;
+            state = parent?.State ?? activity?.State switch { 3 => Fragment.RESUMED, 2 => Fragment.STARTED, 1 => Fragment.CREATED, _ => Fragment.INITIALIZING };
+        }
+
+        internal FragmentActivity Host => activity ?? Parent?.Activity;
+
+        public IList<Fragment> Fragments => Added.ToList();
+        public int BackStackEntryCount => backStack.Count;
+
+        public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
+
+        public Fragment FindFragmentByTag(string tag) => Added.LastOrDefault(f => f.Tag == tag) ?? backStack.SelectMany(t => t.Removed).LastOrDefault(f => f.Tag == tag);
+        public Fragment FindFragmentById(int id) => Added.LastOrDefault(f => f.ContainerId == id || f.View?.Id == id);
+
+        public void PopBackStack() => Phone.Ui.Post(() => PopBackStackImmediate());
+        public bool ExecutePendingTransactions() => false;
+
+        public bool PopBackStackImmediate()
+        {
+            if (backStack.Count == 0) return false;
+            var t = backStack[backStack.Count - 1];
+            backStack.RemoveAt(backStack.Count - 1);
+            t.Reverse();
+            return true;
+        }
+
+        internal void Push(FragmentTransaction t) => backStack.Add(t);
+
+        internal void Dispatch(int newState)
+        {
+            state = newState;
+            foreach (var f in Added.ToList()) f.MoveTo(f.FromLayout && newState >= Fragment.CREATED ? Math.Max(newState, Fragment.ACTIVITY_CREATED) : newState);
+        }
+
+        internal void Add(Fragment f, int containerId, string tag)
+        {
+            if (Added.Contains(f)) throw new InvalidOperationException("Fragment already added: " + f.GetType().Name);
+            f.Manager = this;
+            if (containerId != 0) f.ContainerId = containerId;
+            if (tag != null) f.Tag = tag;
+            Added.Add(f);
+            f.MoveTo(state);
+        }
+
+        internal void Remove(Fragment f, bool keep)
+        {
+            Added.Remove(f);
+            f.MoveTo(keep ? Fragment.CREATED : Fragment.INITIALIZING);
+        }
+
+        internal View AddFromLayout(Fragment f, int id, string tag, LayoutInflater inflater, ViewGroup parent)
+        {
+            f.Manager = this;
+            f.FromLayout = true;
+            f.ContainerId = id;
+            f.Tag = tag;
+            Added.Add(f);
+            f.MoveTo(Math.Max(Fragment.ACTIVITY_CREATED, state), inflater, parent);
+            return f.View ?? throw new InvalidOperationException($"Fragment {f.GetType().Name} did not create a view.");
+        }
+
+        internal ViewGroup Container(int id, Fragment f)
+        {
+            var root = Parent != null ? Parent.View : activity?.Decor;
+            return root?.FindViewById(id) as ViewGroup
+                ?? throw new InvalidOperationException($"No view found for id 0x{id:x} ({AppResources.NameOf("Id", id)}) for fragment {f.GetType().Name}");
+        }
+    }
+
+    public class FragmentTransaction : Java.Lang.Object
+    {
+        readonly FragmentManager manager;
+        readonly List<(char op, Fragment f, int container, string tag)> ops = new List<(char, Fragment, int, string)>();
+        internal readonly List<Fragment> Removed = new List<Fragment>();
+        readonly List<Fragment> replaced = new List<Fragment>();
+        bool toBackStack, committed;
+
+        internal FragmentTransaction(FragmentManager manager) => this.manager = manager;
+
+        FragmentTransaction Op(char op, Fragment f, int container = 0, string tag = null)
+        {
+            ops.Add((op, f, container, tag));
+            return this;
+        }
+
+        public FragmentTransaction Add(int containerViewId, Fragment fragment) => Op('a', fragment, containerViewId);
+        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) => Op('a', fragment, containerViewId, tag);
+        public FragmentTransaction Add(Fragment fragment, string tag) => Op('a', fragment, 0, tag);
+        // A pager's page goes straight into the pager.
+        internal FragmentTransaction Add(ViewGroup pager, Fragment fragment, string tag)
+        {
+            fragment.ContainerView = pager;
+            return Op('a', fragment, pager.Id, tag);
+        }
+        public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Op('r', fragment, containerViewId);
+        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) => Op('r', fragment, containerViewId, tag);
+        public FragmentTransaction Remove(Fragment fragment) => Op('d', fragment);
+        public FragmentTransaction Show(Fragment fragment) => Op('s', fragment);
+        public FragmentTransaction Hide(Fragment fragment) => Op('h', fragment);
+        public FragmentTransaction Attach(Fragment fragment) => Op('a', fragment, fragment.ContainerId, fragment.Tag);
+        public FragmentTransaction Detach(Fragment fragment) => Op('x', fragment);
+        public FragmentTransaction SetCustomAnimations(int enter, int exit) => this;
+        public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit) => this;
+        public FragmentTransaction SetTransition(int transit) => this;
+
+        public FragmentTransaction AddToBackStack(string name)
+        {
+            toBackStack = true;
+            return this;
+        }
+
+        // Commit runs the transaction on the UI thread after the current message; CommitNow runs it now.
+        public int Commit()
+        {
+            Check();
+            Phone.Ui.Post(Run);
+            return 0;
+        }
+
+        public int CommitAllowingStateLoss() => Commit();
+        public void CommitNow() { Check(); Run(); }
+        public void CommitNowAllowingStateLoss() => CommitNow();
+
+        void Check()
+        {
+            if (committed) throw new InvalidOperationException("commit already called");
+            committed = true;
+        }
+
+        void Run()
+        {
+            foreach (var (op, f, container, tag) in ops)
+                switch (op)
+                {
+                    case 'a':
+                        manager.Add(f, container, tag);
+                        break;
+                    case 'r':
+                        foreach (var old in manager.Added.Where(x => x.ContainerId == container && x != f).ToList())
+                        {
+                            manager.Remove(old, toBackStack);
+                            replaced.Add(old);
+                        }
+                        manager.Add(f, container, tag);
+                        break;
+                    case 'd':
+                    case 'x':
+                        manager.Remove(f, toBackStack || op == 'x');
+                        Removed.Add(f);
+                        break;
+                    default:
+                        Show(f, op == 's');
+                        break;
+                }
+            if (toBackStack) manager.Push(this);
+        }
+
+        static void Show(Fragment f, bool show)
+        {
+            f.Hidden = !show;
+            if (f.View != null) f.View.Visibility = show ? ViewStates.Visible : ViewStates.Gone;
+            f.OnHiddenChanged(!show);
+        }
+
+        // Popping the back stack undoes the transaction.
+        internal void Reverse()
+        {
+            for (var i = ops.Count - 1; i >= 0; i--)
+            {
+                var (op, f, container, tag) = ops[i];
+                switch (op)
+                {
+                    case 'a':
+                    case 'r':
+                        manager.Remove(f, false);
+                        if (op == 'r')
+                            foreach (var old in replaced.Where(x => x.ContainerId == container)) manager.Add(old, container, null);
+                        break;
+                    case 'd':
+                    case 'x':
+                        manager.Add(f, f.ContainerId, null);
+                        break;
+                    default:
+                        Show(f, op != 's');
+                        break;
+                }
+            }
+        }
+    }
+}

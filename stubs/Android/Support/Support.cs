@@ -1,0 +1,113 @@
+// Stands in for the Android support libraries (v4 compat, v7 appcompat, design): AppCompatActivity with its action bar,
+// Toolbar, SwipeRefreshLayout, permissions (location granted when DEVICE_LOCATION is set), TextInputLayout, FAB.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.Content.PM;
+using Android.Device;
+using Android.Graphics.Drawables;
+using Android.Runtime;
+using Android.Util;
+using Android.Views;
+using Android.Widget;
+
+namespace Android.Support.V4.Content
+{
+    public class ContextCompat : Java.Lang.Object
+    {
+        public static Permission CheckSelfPermission(Context context, string permission)
+            => permission != Manifest.Permission.AccessFineLocation && permission != Manifest.Permission.AccessCoarseLocation
+               || Android.Locations.LocationManager.Current != null ? Permission.Granted : Permission.Denied;
+
+        public static Android.Graphics.Color GetColor(Context context, int id) => Android.Graphics.Color.Black;
+        public static Drawable GetDrawable(Context context, int id) => new Drawable { Source = AppResources.NameOf("Drawable", id) };
+    }
+}
+
+namespace Android.Support.V4.App
+{
+    // The user answers a permission request as the device settings say.
+    public class ActivityCompat : V4.Content.ContextCompat
+    {
+        public static void RequestPermissions(Android.App.Activity activity, string[] permissions, int requestCode)
+        {
+            var results = permissions.Select(p => CheckSelfPermission(activity, p)).ToArray();
+            Phone.Ui.Post(() => activity.OnRequestPermissionsResult(requestCode, permissions, results));
+        }
+
+        public static bool ShouldShowRequestPermissionRationale(Android.App.Activity activity, string permission) => false;
+    }
+}
+
+namespace Android.Support.V4.Widget
+{
+    public class SwipeRefreshLayout : ViewGroup
+    {
+        public SwipeRefreshLayout(Context context) : base(context) { }
+        public SwipeRefreshLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public bool Refreshing { get; set; }
+        public event EventHandler Refresh;
+        public void SetColorSchemeColors(params int[] colors) { }
+    }
+}
+
+namespace Android.Support.V7.App
+{
+    public class AppCompatActivity : V4.App.FragmentActivity
+    {
+        public ActionBar SupportActionBar { get; private set; }
+        public void SetSupportActionBar(V7.Widget.Toolbar toolbar) => SupportActionBar = toolbar == null ? null : new ActionBar(toolbar);
+    }
+
+    public class ActionBar : Java.Lang.Object
+    {
+        readonly V7.Widget.Toolbar toolbar;
+        internal ActionBar(V7.Widget.Toolbar toolbar) => this.toolbar = toolbar;
+        public string Title { get => toolbar.Title; set => toolbar.Title = value; }
+        public void SetDisplayShowTitleEnabled(bool showTitle) => toolbar.ShowTitle = showTitle;
+        public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) { }
+        public void SetHomeButtonEnabled(bool enabled) { }
+        public void Hide() => toolbar.Visibility = ViewStates.Gone;
+        public void Show() => toolbar.Visibility = ViewStates.Visible;
+    }
+}
+
+namespace Android.Support.V7.Widget
+{
+    public class Toolbar : ViewGroup
+    {
+        public Toolbar(Context context) : base(context) { }
+        public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public string Title { get; set; }
+        internal bool ShowTitle = true;
+        protected internal override Node Describe() => new Node { Text = ShowTitle ? Title : null };
+    }
+}
+
+namespace Android.Support.Design.Widget
+{
+    // The text field is the EditText child of the layout.
+    public class TextInputLayout : LinearLayout
+    {
+        public TextInputLayout(Context context) : base(context) { }
+        public TextInputLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public EditText EditText => Children.OfType<EditText>().FirstOrDefault();
+        public string Hint { get; set; }
+        public string Error { get; set; }
+        public bool ErrorEnabled { get; set; }
+        protected internal override Node Describe() => new Node { Detail = string.Join(" ", new[] { Hint != null ? "hint=\"" + Hint + "\"" : null, Error != null ? "error=\"" + Error + "\"" : null }.Where(s => s != null)) is var d && d.Length > 0 ? d : null };
+    }
+
+    public class TextInputEditText : EditText
+    {
+        public TextInputEditText(Context context) : base(context) { }
+        public TextInputEditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
+    public class FloatingActionButton : ImageButton
+    {
+        public FloatingActionButton(Context context) : base(context) { }
+        public FloatingActionButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+}

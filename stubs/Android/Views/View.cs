@@ -1,0 +1,310 @@
+// Stands in for Mono.Android's Android.Views: views, view groups and their events; each view knows how the phone prints it.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.Device;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.Runtime;
+using Android.Util;
+
+namespace Android.Views
+{
+    public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
+    public enum OverScrollMode { Always = 0, IfContentScrolls = 1, Never = 2 }
+
+    [Flags]
+    public enum GravityFlags
+    {
+        NoGravity = 0, Left = 3, Right = 5, Top = 48, Bottom = 80, CenterHorizontal = 1, CenterVertical = 16, Center = 17,
+        Start = 8388611, End = 8388613, FillHorizontal = 7, FillVertical = 112, Fill = 119,
+    }
+
+    public interface IViewParent : IJavaObject
+    {
+        IViewParent Parent { get; }
+    }
+
+    public class View : Java.Lang.Object
+    {
+        EventHandler click;
+        EventHandler<LongClickEventArgs> longClick;
+        IOnClickListener clickListener;
+        ViewTreeObserver observer;
+
+        public View(Context context) => Context = context;
+        public View(Context context, IAttributeSet attrs) : this(context) { }
+        protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) => Context = Phone.CurrentContext;
+
+        public Context Context { get; }
+        public virtual int Id { get; set; } = -1;
+        public virtual ViewStates Visibility { get; set; }
+        public IViewParent Parent { get; internal set; }
+        public Java.Lang.Object Tag { get; set; }
+        public ViewGroup.LayoutParams LayoutParameters { get; set; }
+        public Drawable Background { get; set; }
+        public bool Enabled { get; set; } = true;
+        public bool Selected { get; set; }
+        public bool Clickable { get; set; }
+        public bool LongClickable { get; set; }
+        public bool Focusable { get; set; }
+        public float Alpha { get; set; } = 1f;
+        public int Width => 0;
+        public int Height => 0;
+        public int PaddingLeft { get; private set; }
+        public int PaddingTop { get; private set; }
+        public int PaddingRight { get; private set; }
+        public int PaddingBottom { get; private set; }
+        public int ScrollX { get; set; }
+        public int ScrollY { get; set; }
+        public OverScrollMode OverScrollMode { get; set; }
+        public ViewTreeObserver ViewTreeObserver => observer ??= new ViewTreeObserver();
+        public bool IsShown => Visibility == ViewStates.Visible && (Parent is not View p || p.IsShown);
+
+        public event EventHandler Click
+        {
+            add { click += value; Clickable = true; }
+            remove => click -= value;
+        }
+
+        public event EventHandler<LongClickEventArgs> LongClick
+        {
+            add { longClick += value; LongClickable = true; }
+            remove => longClick -= value;
+        }
+
+        public void SetOnClickListener(IOnClickListener l)
+        {
+            clickListener = l;
+            Clickable = true;
+        }
+
+        internal bool HasClick => click != null || clickListener != null;
+        internal bool HasLongClick => longClick != null;
+
+        public virtual bool PerformClick()
+        {
+            if (!HasClick) return false;
+            clickListener?.OnClick(this);
+            click?.Invoke(this, EventArgs.Empty);
+            return true;
+        }
+
+        public virtual bool PerformLongClick()
+        {
+            if (longClick == null) return false;
+            var e = new LongClickEventArgs(true);
+            longClick(this, e);
+            return e.Handled;
+        }
+
+        public virtual View FindViewById(int id) => Id == id ? this : null;
+        public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
+
+        public bool Post(Action action)
+        {
+            Phone.Ui.Post(action);
+            return true;
+        }
+
+        public bool PostDelayed(Action action, long delayMillis) => new OS.Handler().PostDelayed(action, delayMillis);
+
+        public void SetBackgroundColor(Color color) => Background = new ColorDrawable(color);
+        public void SetBackgroundResource(int resid) => Background = new Drawable { Source = AppResources.NameOf("Drawable", resid) };
+        public void SetBackgroundDrawable(Drawable d) => Background = d;
+
+        public void SetPadding(int left, int top, int right, int bottom)
+        {
+            PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom;
+        }
+
+        public event EventHandler<ScrollChangeEventArgs> ScrollChange;
+
+        protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom) { }
+        public virtual void OnInitializeAccessibilityEvent(Accessibility.AccessibilityEvent e) { }
+        public virtual void OnInitializeAccessibilityNodeInfo(Accessibility.AccessibilityNodeInfo info) { }
+
+        public void RequestLayout() { }
+        public void ForceLayout() { }
+        public void Invalidate() { }
+        public bool RequestFocus() => true;
+        public void ScrollTo(int x, int y) { ScrollX = x; ScrollY = y; }
+
+        // The device side: how this view prints and what a tap on it does.
+        protected internal virtual void Snapshot(List<Node> nodes, int depth)
+        {
+            if (Visibility != ViewStates.Visible) return;
+            var node = Describe();
+            if (node != null)
+            {
+                node.Depth = depth;
+                node.Type ??= GetType().Name;
+                node.Id ??= AppResources.NameOf("Id", Id);
+                node.Tap ??= () => Tapped(this);
+                node.LongTap ??= () => LongTapped(this);
+                nodes.Add(node);
+            }
+            foreach (var child in Shown) child.Snapshot(nodes, node != null ? depth + 1 : depth);
+        }
+
+        // The line for this view, or null for a plain container without an id.
+        protected internal virtual Node Describe() => new Node();
+
+        // The children the screen shows.
+        protected internal virtual IEnumerable<View> Shown => Enumerable.Empty<View>();
+
+        // A tap goes to the view or the nearest parent that takes clicks.
+        internal static void Tapped(View v)
+        {
+            for (; v != null; v = v.Parent as View)
+                if (v.HasClick || v.TakesTap)
+                {
+                    if (v.Enabled) v.PerformClick();
+                    return;
+                }
+        }
+
+        internal static void LongTapped(View v)
+        {
+            for (; v != null; v = v.Parent as View)
+                if (v.HasLongClick)
+                {
+                    if (v.Enabled) v.PerformLongClick();
+                    return;
+                }
+        }
+
+        // Widgets that act on a tap by themselves (check boxes, search buttons).
+        internal virtual bool TakesTap => false;
+
+        public interface IOnClickListener : IJavaObject
+        {
+            void OnClick(View v);
+        }
+
+        public class ScrollChangeEventArgs : EventArgs
+        {
+            public ScrollChangeEventArgs(View v, int scrollX, int scrollY, int oldScrollX, int oldScrollY)
+            {
+                V = v; ScrollX = scrollX; ScrollY = scrollY; OldScrollX = oldScrollX; OldScrollY = oldScrollY;
+            }
+            public View V { get; }
+            public int ScrollX { get; }
+            public int ScrollY { get; }
+            public int OldScrollX { get; }
+            public int OldScrollY { get; }
+        }
+
+        public class LongClickEventArgs : EventArgs
+        {
+            public LongClickEventArgs(bool handled) => Handled = handled;
+            public bool Handled { get; set; }
+        }
+    }
+
+    public class ViewGroup : View, IViewParent
+    {
+        internal readonly List<View> Children = new List<View>();
+
+        public ViewGroup(Context context) : base(context) { }
+        public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        protected ViewGroup(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public int ChildCount => Children.Count;
+        public virtual bool ShouldDelayChildPressedState() => true;
+        public View GetChildAt(int index) => index >= 0 && index < Children.Count ? Children[index] : null;
+        public int IndexOfChild(View child) => Children.IndexOf(child);
+
+        public virtual void AddView(View child) => AddView(child, -1);
+        public virtual void AddView(View child, ViewGroup.LayoutParams @params) => AddView(child, -1, @params);
+        public virtual void AddView(View child, int index, ViewGroup.LayoutParams @params)
+        {
+            child.LayoutParameters = @params;
+            AddView(child, index);
+        }
+
+        public virtual void AddView(View child, int index)
+        {
+            if (child.Parent != null) throw new InvalidOperationException("The specified child already has a parent. You must call removeView() on the child's parent first.");
+            if (index < 0 || index > Children.Count) index = Children.Count;
+            Children.Insert(index, child);
+            child.Parent = this;
+        }
+
+        public virtual void RemoveView(View view)
+        {
+            if (Children.Remove(view)) view.Parent = null;
+        }
+
+        public virtual void RemoveViewAt(int index) => RemoveView(Children[index]);
+
+        public virtual void RemoveAllViews()
+        {
+            foreach (var c in Children) c.Parent = null;
+            Children.Clear();
+        }
+
+        public override View FindViewById(int id)
+        {
+            if (Id == id) return this;
+            foreach (var c in Children)
+                if (c.FindViewById(id) is View v) return v;
+            return null;
+        }
+
+        protected internal override IEnumerable<View> Shown => Children;
+
+        // Plain layouts print only when they have an id or take taps.
+        protected internal override Node Describe() => Id != -1 && AppResources.NameOf("Id", Id) != null || HasClick ? new Node() : null;
+
+        public class LayoutParams : Java.Lang.Object
+        {
+            public const int MatchParent = -1;
+            public const int FillParent = -1;
+            public const int WrapContent = -2;
+            public LayoutParams(int width, int height) { Width = width; Height = height; }
+            public LayoutParams(LayoutParams source) : this(source.Width, source.Height) { }
+            protected LayoutParams(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+            public int Width { get; set; }
+            public int Height { get; set; }
+        }
+
+        public class MarginLayoutParams : LayoutParams
+        {
+            public MarginLayoutParams(int width, int height) : base(width, height) { }
+            public MarginLayoutParams(LayoutParams source) : base(source) { }
+            protected MarginLayoutParams(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+            public int LeftMargin { get; set; }
+            public int TopMargin { get; set; }
+            public int RightMargin { get; set; }
+            public int BottomMargin { get; set; }
+            public void SetMargins(int left, int top, int right, int bottom)
+            {
+                LeftMargin = left; TopMargin = top; RightMargin = right; BottomMargin = bottom;
+            }
+        }
+    }
+
+    public abstract class AbsSavedState : Java.Lang.Object
+    {
+        protected AbsSavedState(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+    }
+
+    public class ViewTreeObserver : Java.Lang.Object
+    {
+        public void AddOnScrollChangedListener(IOnScrollChangedListener listener) { }
+        public void RemoveOnScrollChangedListener(IOnScrollChangedListener listener) { }
+
+        public interface IOnScrollChangedListener : IJavaObject
+        {
+            void OnScrollChanged();
+        }
+    }
+}
+
+namespace Android.Views.Accessibility
+{
+    public class AccessibilityEvent : Java.Lang.Object { }
+    public class AccessibilityNodeInfo : Java.Lang.Object { }
+}

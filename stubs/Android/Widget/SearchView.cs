@@ -1,0 +1,85 @@
+// Stands in for Mono.Android's SearchView, built like the platform's search_view layout:
+// [0] search_bar { [0] badge, [1] search button, [2] edit frame { [0] mag icon, [1] plate { [0] text, [1] close }, [2] submit area } }.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.Device;
+using Android.Runtime;
+using Android.Util;
+using Android.Views;
+using Android.Support.V7.Widget;
+
+namespace Android.Widget
+{
+    public class SearchView : LinearLayout
+    {
+        readonly AutoCompleteTextView text;
+        readonly LinearLayout editFrame;
+        readonly AppCompatImageView searchButton;
+        IOnQueryTextListener listener;
+
+        public SearchView(Context context) : this(context, null) { }
+
+        public SearchView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+            text = new AutoCompleteTextView(context);
+            var close = new AppCompatImageView(context);
+            var plate = Group(new LinearLayout(context), text, close);
+            editFrame = Group(new LinearLayout(context), new AppCompatImageView(context), plate,
+                Group(new LinearLayout(context), new AppCompatImageView(context), new AppCompatImageView(context)));
+            searchButton = new AppCompatImageView(context);
+            AddView(Group(new LinearLayout(context), new TextView(context), searchButton, editFrame));
+            editFrame.Visibility = ViewStates.Gone;
+            searchButton.Click += (s, e) => Iconified = false;
+            close.Click += (s, e) => { text.Text = ""; Iconified = true; };
+            text.TextChanged += (s, e) => listener?.OnQueryTextChange(text.Text);
+        }
+
+        static LinearLayout Group(LinearLayout group, params View[] children)
+        {
+            foreach (var c in children) group.AddView(c);
+            return group;
+        }
+
+        public string Query => text.Text;
+        public string QueryHint { get => text.Hint; set => text.Hint = value; }
+
+        public bool Iconified
+        {
+            get => editFrame.Visibility != ViewStates.Visible;
+            set
+            {
+                editFrame.Visibility = value ? ViewStates.Gone : ViewStates.Visible;
+                searchButton.Visibility = value ? ViewStates.Visible : ViewStates.Gone;
+            }
+        }
+
+        public void SetIconifiedByDefault(bool iconified) => Iconified = iconified;
+        public void SetQueryHint(string hint) => QueryHint = hint;
+        public void SetOnQueryTextListener(IOnQueryTextListener listener) => this.listener = listener;
+
+        public void SetQuery(string query, bool submit)
+        {
+            text.Text = query;
+            if (submit) listener?.OnQueryTextSubmit(query);
+        }
+
+        // One line: the query (typing into it opens the search field).
+        protected internal override Node Describe() => new Node
+        {
+            Text = Query.Length > 0 ? Query : null,
+            Detail = QueryHint != null ? "hint=\"" + QueryHint + "\"" : null,
+            Enter = s => { Iconified = false; text.Text = s; },
+            Tap = () => Iconified = false,
+        };
+
+        protected internal override IEnumerable<View> Shown => Enumerable.Empty<View>();
+
+        public interface IOnQueryTextListener : IJavaObject
+        {
+            bool OnQueryTextChange(string newText);
+            bool OnQueryTextSubmit(string query);
+        }
+    }
+}
