@@ -24,9 +24,6 @@ namespace Android.App
         public ScreenOrientation ScreenOrientation { get; set; }
         public bool HardwareAccelerated { get; set; }
         public bool ResizeableActivity { get; set; }
-        public bool NoHistory { get; set; }
-        public string Name { get; set; }
-        public string Icon { get; set; }
     }
 
     public class Application : Context
@@ -50,11 +47,8 @@ namespace Android.App
         }
 
         public Intent Intent { get; set; }
-        public bool IsFinishing { get; private set; }
-        public bool IsDestroyed => State < 0;
-        public override Context ApplicationContext => Application.Context;
-        public LayoutInflater LayoutInflater => new LayoutInflater(this);
-        public string Title { get; set; }
+        internal bool IsFinishing;
+        LayoutInflater LayoutInflater => new LayoutInflater(this);
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnStart() { }
@@ -121,6 +115,8 @@ namespace Android.App
             if (intent.ComponentType == null)
             {
                 Phone.Print("external: " + intent.Describe());
+                // The other app is left at once, without a result.
+                if (requestCode >= 0 && caller != null) Phone.Ui.Post(() => caller.DeliverResult(fragment, requestCode, Result.Canceled, null));
                 return;
             }
             Phone.Ui.Post(() =>

@@ -12,19 +12,14 @@ using Android.Views;
 
 namespace Android.Content
 {
-    public enum FileCreationMode { Private = 0, WorldReadable = 1, WorldWriteable = 2, Append = 32768 }
-
     public abstract class Context : Java.Lang.Object
     {
         public const string LayoutInflaterService = "layout_inflater";
         public const string LocationService = "location";
-        public const string InputMethodService = "input_method";
-        public const string ConnectivityService = "connectivity";
 
         static readonly Resources resources = new Resources();
         public virtual Resources Resources => resources;
-        public virtual Context ApplicationContext => Application.Context;
-        public virtual string PackageName => "com.dravitix.droid";
+        internal string PackageName => "com.dravitix.droid";
 
         // The phone's data folder (DEVICE_DATA, default <temp>/dravitix-device).
         internal static string DataDir
@@ -44,25 +39,15 @@ namespace Android.Content
         };
 
         public virtual void StartActivity(Intent intent) => Activity.Launch(intent, null, null, -1);
-
-        public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => new SharedPreferences(name);
-
-        public string GetString(int resId) => Resources.GetString(resId);
     }
 
     public class Intent : Java.Lang.Object
     {
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionDial = "android.intent.action.DIAL";
-        public const string ActionCall = "android.intent.action.CALL";
         public const string ActionSend = "android.intent.action.SEND";
         public const string ActionSendto = "android.intent.action.SENDTO";
-        public const string ActionChooser = "android.intent.action.CHOOSER";
         public const string ExtraText = "android.intent.extra.TEXT";
-        public const string ExtraSubject = "android.intent.extra.SUBJECT";
-        public const string ExtraEmail = "android.intent.extra.EMAIL";
-        public const string ExtraIntent = "android.intent.extra.INTENT";
-        public const string ExtraTitle = "android.intent.extra.TITLE";
 
         internal System.Type ComponentType;
         readonly Dictionary<string, object> extras = new Dictionary<string, object>();
@@ -76,63 +61,40 @@ namespace Android.Content
         public Android.Net.Uri Data { get; set; }
         public string Type { get; set; }
         public string Package { get; set; }
-        public ActivityFlags Flags { get; set; }
 
         public Intent SetAction(string action) { Action = action; return this; }
         public Intent SetData(Android.Net.Uri data) { Data = data; return this; }
         public Intent SetType(string type) { Type = type; return this; }
         public Intent SetPackage(string packageName) { Package = packageName; return this; }
-        public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
-        public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
 
         Intent Put(string name, object value) { extras[name] = value; return this; }
         public Intent PutExtra(string name, string value) => Put(name, value);
-        public Intent PutExtra(string name, string[] value) => Put(name, value);
         public Intent PutExtra(string name, bool value) => Put(name, value);
         public Intent PutExtra(string name, int value) => Put(name, value);
-        public Intent PutExtra(string name, long value) => Put(name, value);
         public Intent PutExtra(string name, double value) => Put(name, value);
-        public Intent PutExtra(string name, float value) => Put(name, value);
-        public Intent PutExtra(string name, Intent value) => Put(name, value);
-
-        public bool HasExtra(string name) => extras.ContainsKey(name);
         T Get<T>(string name, T defaultValue) => extras.TryGetValue(name, out var v) && v is T t ? t : defaultValue;
         public string GetStringExtra(string name) => Get<string>(name, null);
-        public string[] GetStringArrayExtra(string name) => Get<string[]>(name, null);
         public bool GetBooleanExtra(string name, bool defaultValue) => Get(name, defaultValue);
         public int GetIntExtra(string name, int defaultValue) => Get(name, defaultValue);
-        public long GetLongExtra(string name, long defaultValue) => Get(name, defaultValue);
         public double GetDoubleExtra(string name, double defaultValue) => Get(name, defaultValue);
-        public float GetFloatExtra(string name, float defaultValue) => Get(name, defaultValue);
-
-        public static Intent CreateChooser(Intent target, string title) => new Intent(ActionChooser).PutExtra(ExtraIntent, target).PutExtra(ExtraTitle, title);
 
         // How the phone prints an intent handed to another app.
         internal string Describe()
         {
-            if (Action == ActionChooser && extras.TryGetValue(ExtraIntent, out var inner) && inner is Intent i)
-                return i.Describe();
             var parts = new List<string> { Action ?? "(no action)" };
             if (Data != null) parts.Add(Data.ToString());
             if (Type != null) parts.Add("type=" + Type);
             if (Package != null) parts.Add("package=" + Package);
             foreach (var e in extras)
-                parts.Add(e.Key.Replace("android.intent.extra.", "") + "=" + (e.Value is string[] a ? string.Join(",", a) : Convert.ToString(e.Value, CultureInfo.InvariantCulture)));
+                parts.Add(e.Key.Replace("android.intent.extra.", "") + "=" + Convert.ToString(e.Value, CultureInfo.InvariantCulture));
             return string.Join(" ", parts);
         }
     }
-
-    [Flags]
-    public enum ActivityFlags { NewTask = 268435456, ClearTop = 67108864, ClearTask = 32768, NoHistory = 1073741824, SingleTop = 536870912 }
 
     public interface ISharedPreferences : Android.Runtime.IJavaObject
     {
         bool GetBoolean(string key, bool defValue);
         string GetString(string key, string defValue);
-        int GetInt(string key, int defValue);
-        long GetLong(string key, long defValue);
-        float GetFloat(string key, float defValue);
-        bool Contains(string key);
         ISharedPreferencesEditor Edit();
     }
 
@@ -140,16 +102,11 @@ namespace Android.Content
     {
         ISharedPreferencesEditor PutBoolean(string key, bool value);
         ISharedPreferencesEditor PutString(string key, string value);
-        ISharedPreferencesEditor PutInt(string key, int value);
-        ISharedPreferencesEditor PutLong(string key, long value);
-        ISharedPreferencesEditor PutFloat(string key, float value);
-        ISharedPreferencesEditor Remove(string key);
-        ISharedPreferencesEditor Clear();
         bool Commit();
         void Apply();
     }
 
-    // A preferences file: <data>/shared_prefs/<name>.txt, one "key<TAB>type<TAB>value" a line.
+    // A preferences file: <data>/shared_prefs/<name>.txt, one "key<TAB>bool|string<TAB>value" a line.
     sealed class SharedPreferences : Java.Lang.Object, ISharedPreferences
     {
         readonly string file;
@@ -166,55 +123,34 @@ namespace Android.Content
             }
         }
 
-        static object Parse(string type, string v) => type switch
-        {
-            "bool" => bool.Parse(v),
-            "int" => int.Parse(v, CultureInfo.InvariantCulture),
-            "long" => long.Parse(v, CultureInfo.InvariantCulture),
-            "float" => float.Parse(v, CultureInfo.InvariantCulture),
-            _ => v,
-        };
+        static object Parse(string type, string v) => type == "bool" ? bool.Parse(v) : v;
 
         T Get<T>(string key, T defValue) => values.TryGetValue(key, out var v) && v is T t ? t : defValue;
         public bool GetBoolean(string key, bool defValue) => Get(key, defValue);
         public string GetString(string key, string defValue) => Get(key, defValue);
-        public int GetInt(string key, int defValue) => Get(key, defValue);
-        public long GetLong(string key, long defValue) => Get(key, defValue);
-        public float GetFloat(string key, float defValue) => Get(key, defValue);
-        public bool Contains(string key) => values.ContainsKey(key);
         public ISharedPreferencesEditor Edit() => new Editor(this);
 
         void Save()
         {
             Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllLines(file, values.Select(v => v.Key + "\t" + v.Value switch
-            {
-                bool _ => "bool", int _ => "int", long _ => "long", float _ => "float", _ => "string",
-            } + "\t" + Uri.EscapeDataString(Convert.ToString(v.Value, CultureInfo.InvariantCulture))));
+            File.WriteAllLines(file, values.Select(v => v.Key + "\t" + (v.Value is bool ? "bool" : "string") + "\t" + Uri.EscapeDataString(Convert.ToString(v.Value, CultureInfo.InvariantCulture))));
         }
 
         sealed class Editor : Java.Lang.Object, ISharedPreferencesEditor
         {
             readonly SharedPreferences prefs;
             readonly Dictionary<string, object> changes = new Dictionary<string, object>();
-            bool clear;
 
             public Editor(SharedPreferences prefs) => this.prefs = prefs;
 
             ISharedPreferencesEditor Put(string key, object value) { changes[key] = value; return this; }
             public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
             public ISharedPreferencesEditor PutString(string key, string value) => Put(key, value);
-            public ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
-            public ISharedPreferencesEditor PutLong(string key, long value) => Put(key, value);
-            public ISharedPreferencesEditor PutFloat(string key, float value) => Put(key, value);
-            public ISharedPreferencesEditor Remove(string key) => Put(key, null);
-            public ISharedPreferencesEditor Clear() { clear = true; return this; }
 
             public bool Commit()
             {
                 lock (prefs.values)
                 {
-                    if (clear) prefs.values.Clear();
                     foreach (var c in changes)
                         if (c.Value == null) prefs.values.Remove(c.Key);
                         else prefs.values[c.Key] = c.Value;
@@ -233,7 +169,7 @@ namespace Android.Preferences
     public static class PreferenceManager
     {
         public static Android.Content.ISharedPreferences GetDefaultSharedPreferences(Android.Content.Context context)
-            => context.GetSharedPreferences(context.PackageName + "_preferences", Android.Content.FileCreationMode.Private);
+            => new Android.Content.SharedPreferences(context.PackageName + "_preferences");
     }
 }
 
@@ -251,8 +187,6 @@ namespace Android
         {
             public const string AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION";
             public const string AccessCoarseLocation = "android.permission.ACCESS_COARSE_LOCATION";
-            public const string Internet = "android.permission.INTERNET";
-            public const string CallPhone = "android.permission.CALL_PHONE";
         }
     }
 }

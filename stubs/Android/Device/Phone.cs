@@ -47,14 +47,14 @@ namespace Android.Device
             InBackground = false;
         }
 
-        // Runs the action on the UI thread, then waits until the phone is idle.
+        // Runs the action on the UI thread (an error in it is printed), then waits until the phone is idle.
         public static void Run(Action action)
         {
-            var ui = Ui ?? throw new InvalidOperationException("the phone is not started");
-            ui.Send(_ => action(), null);
+            (Ui ?? throw new InvalidOperationException("the phone is not started")).Post(action);
             RunUntilIdle();
         }
 
+        // Waits until nothing is queued and no async void handler runs (at most IdleCap); false when the cap ran out.
         public static bool RunUntilIdle() => Ui.WaitIdle(IdleCap);
 
         internal static void Print(string line)
@@ -73,7 +73,7 @@ namespace Android.Device
         public static string Screen()
         {
             string text = null;
-            Ui.Send(_ => text = string.Join(Environment.NewLine, Snapshot().Select(n => n.ToString())), null);
+            Ui.Invoke(() => text = string.Join(Environment.NewLine, Snapshot().Select(n => n.ToString())), IdleCap);
             return text;
         }
 
@@ -106,11 +106,11 @@ namespace Android.Device
         static void Act(string target, Func<Node, Action> pick, string what)
         {
             Action action = null;
-            Ui.Send(_ =>
+            Ui.Invoke(() =>
             {
                 var node = Find(Snapshot(), target);
                 action = pick(node) ?? throw new ArgumentException($"{target} cannot {what}");
-            }, null);
+            }, IdleCap);
             Run(action);
         }
 

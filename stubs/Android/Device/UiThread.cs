@@ -36,22 +36,25 @@ namespace Android.Device
 
         public void Post(Action action) => Post(_ => action(), null);
 
-        public override void Send(SendOrPostCallback d, object state)
+        public override void Send(SendOrPostCallback d, object state) => Invoke(() => d(state), Timeout.InfiniteTimeSpan);
+
+        // Runs the action on the UI thread and waits for it (up to the cap: a UI thread that does not answer is reported).
+        public void Invoke(Action action, TimeSpan cap)
         {
             if (IsCurrent)
             {
-                d(state);
+                action();
                 return;
             }
             ExceptionDispatchInfo error = null;
-            using var done = new ManualResetEventSlim();
+            var done = new ManualResetEventSlim();
             Post(_ =>
             {
-                try { d(state); }
+                try { action(); }
                 catch (Exception e) { error = ExceptionDispatchInfo.Capture(e); }
                 finally { done.Set(); }
             }, null);
-            done.Wait();
+            if (!done.Wait(cap)) throw new TimeoutException("the UI thread is not responding");
             error?.Throw();
         }
 

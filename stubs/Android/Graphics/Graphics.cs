@@ -15,28 +15,16 @@ namespace Android.Graphics
         public byte R => (byte)(argb >> 16);
         public byte G => (byte)(argb >> 8);
         public byte B => (byte)argb;
-        public int ToArgb() => argb;
 
         public static Color Argb(int alpha, int red, int green, int blue) => new Color(red, green, blue, alpha);
         public static Color Rgb(int red, int green, int blue) => new Color(red, green, blue);
-        public static Color ParseColor(string colorString)
-        {
-            var v = Convert.ToUInt32(colorString.TrimStart('#'), 16);
-            return new Color((int)(colorString.Length <= 7 ? v | 0xff000000 : v));
-        }
 
         public static implicit operator int(Color c) => c.argb;
         public static explicit operator Color(int argb) => new Color(argb);
 
-        public static Color Transparent => new Color(0);
         public static Color Black => new Color(unchecked((int)0xff000000));
         public static Color White => new Color(-1);
         public static Color Gray => new Color(unchecked((int)0xff888888));
-        public static Color DarkGray => new Color(unchecked((int)0xff444444));
-        public static Color LightGray => new Color(unchecked((int)0xffcccccc));
-        public static Color Red => new Color(unchecked((int)0xffff0000));
-        public static Color Green => new Color(unchecked((int)0xff00ff00));
-        public static Color Blue => new Color(unchecked((int)0xff0000ff));
 
         public override string ToString() => "#" + argb.ToString("x8");
     }
@@ -47,18 +35,6 @@ namespace Android.Graphics
     }
 
     public enum TypefaceStyle { Normal = 0, Bold = 1, Italic = 2, BoldItalic = 3 }
-
-    public class Typeface : Java.Lang.Object
-    {
-        public static Typeface Default { get; } = new Typeface();
-        public static Typeface DefaultBold { get; } = new Typeface();
-        public static Typeface Create(Typeface family, TypefaceStyle style) => family;
-    }
-
-    public class Bitmap : Java.Lang.Object
-    {
-        internal string Source;
-    }
 
     public class Canvas : Java.Lang.Object
     {
@@ -83,19 +59,10 @@ namespace Android.Graphics.Drawables
         internal string Source;
     }
 
-    public class ColorDrawable : Drawable
-    {
-        public ColorDrawable(Color color) { Color = color; Source = color.ToString(); }
-        public Color Color { get; set; }
-    }
-
     public class GradientDrawable : Drawable
     {
         public GradientDrawable() { }
         public GradientDrawable(Orientation orientation, int[] colors) { }
-        public void SetCornerRadius(float radius) { }
-        public void SetColor(int argb) { }
-        public void SetStroke(int width, Color color) { }
 
         public enum Orientation { TopBottom, TrBl, RightLeft, BrTl, BottomTop, BlTr, LeftRight, TlBr }
     }

@@ -63,6 +63,7 @@ namespace Android.Runtime
 
 // Namespaces the app imports and uses nothing from.
 namespace Java.Net { static class Imported { } }
+namespace Java.Util.Concurrent { static class Imported { } }
 namespace Android.Telephony { static class Imported { } }
 namespace Android.Media.TV { static class Imported { } }
 namespace Android.Support.V4.Util { static class Imported { } }

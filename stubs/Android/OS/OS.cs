@@ -22,7 +22,6 @@ namespace Android.OS
     public sealed class Looper : Java.Lang.Object
     {
         public static Looper MainLooper { get; } = new Looper();
-        public static Looper MyLooper() => Phone.Ui?.IsCurrent == true ? MainLooper : null;
     }
 
     // Posts to the UI thread; a delayed post is queued when its time comes (it does not keep the phone busy).
@@ -54,8 +53,6 @@ namespace Android.OS
         {
             public static BuildVersionCodes SdkInt => BuildVersionCodes.OMr1;
         }
-        public static string Model => "DraviTix stand-in phone";
-        public static string Manufacturer => "stand-in";
     }
 }
 
@@ -64,8 +61,6 @@ namespace Android.Content.Res
     public class Resources : Java.Lang.Object
     {
         public Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics();
-
-        public string GetString(int id) => AppResources.NameOf("String", id) ?? throw new NotFoundException("no string 0x" + id.ToString("x"));
 
         public class NotFoundException : Exception
         {
@@ -82,8 +77,8 @@ namespace Android.Util
         public int WidthPixels { get; set; } = 1080;
         public int HeightPixels { get; set; } = 1920;
         public float Density { get; set; } = 3f;
-        public float ScaledDensity { get; set; } = 3f;
-        public int DensityDpi { get; set; } = 480;
+        internal float ScaledDensity = 3f;
+        internal int DensityDpi = 480;
     }
 
     public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2, Pt = 3, In = 4, Mm = 5 }
@@ -106,12 +101,6 @@ namespace Android.Util
         string GetAttributeValue(string namespaceUri, string name);
     }
 
-    public static class Log
-    {
-        public static int Debug(string tag, string msg) => 0;
-        public static int Error(string tag, string msg) => 0;
-        public static int Info(string tag, string msg) => 0;
-    }
 }
 
 namespace Android.Net
@@ -122,7 +111,6 @@ namespace Android.Net
         Uri(string text) => this.text = text;
 
         public static Uri Parse(string uriString) => new Uri(uriString);
-        public static Uri FromParts(string scheme, string ssp, string fragment) => new Uri(scheme + ":" + ssp + (fragment != null ? "#" + fragment : ""));
 
         public string Scheme
         {
@@ -132,8 +120,6 @@ namespace Android.Net
                 return i > 0 && text.IndexOf('/') is var s && (s < 0 || s > i) ? text.Substring(0, i) : null;
             }
         }
-        public string Host => System.Uri.TryCreate(text, UriKind.Absolute, out var u) ? u.Host : null;
-        public string Path => System.Uri.TryCreate(text, UriKind.Absolute, out var u) ? u.AbsolutePath : null;
         public override string ToString() => text;
     }
 }
@@ -142,8 +128,6 @@ namespace Android.Locations
 {
     public class Location : Java.Lang.Object
     {
-        public Location(string provider) => Provider = provider;
-        public string Provider { get; }
         public double Latitude { get; set; }
         public double Longitude { get; set; }
     }
@@ -152,7 +136,6 @@ namespace Android.Locations
     public class LocationManager : Java.Lang.Object
     {
         public const string GpsProvider = "gps";
-        public const string NetworkProvider = "network";
 
         internal static Location Current
         {
@@ -160,7 +143,7 @@ namespace Android.Locations
             {
                 var v = Environment.GetEnvironmentVariable("DEVICE_LOCATION");
                 var p = string.IsNullOrEmpty(v) ? null : v.Split(',');
-                return p?.Length == 2 ? new Location(GpsProvider)
+                return p?.Length == 2 ? new Location
                 {
                     Latitude = double.Parse(p[0], CultureInfo.InvariantCulture),
                     Longitude = double.Parse(p[1], CultureInfo.InvariantCulture),
@@ -169,7 +152,6 @@ namespace Android.Locations
         }
 
         public bool IsProviderEnabled(string provider) => Current != null;
-        public Location GetLastKnownLocation(string provider) => Current;
     }
 }
 

@@ -22,7 +22,7 @@ namespace Android.Support.V4.App
         internal FragmentManager Manager;
         internal int ContainerId;
         internal ViewGroup ContainerView;
-        internal bool FromLayout, Hidden;
+        internal bool FromLayout;
         FragmentManager child;
 
         public Fragment() { }
@@ -33,19 +33,11 @@ namespace Android.Support.V4.App
         public View View { get; private set; }
         public FragmentManager FragmentManager => Manager;
         public FragmentManager ChildFragmentManager => child ??= new FragmentManager(null, this);
-        public Fragment ParentFragment => Manager?.Parent;
         public Resources Resources => (Context ?? throw new InvalidOperationException($"Fragment {GetType().Name} not attached to a context.")).Resources;
         public string Tag { get; internal set; }
         public int Id => ContainerId;
-        public Bundle Arguments { get; set; }
-        public bool IsAdded => Manager != null && State > INITIALIZING;
-        public bool IsResumed => State == RESUMED;
-        public bool IsVisible => IsAdded && !Hidden && View != null && View.IsShown;
-        public bool IsHidden => Hidden;
-        public bool UserVisibleHint { get; set; } = true;
-        public bool RetainInstance { get; set; }
-        public bool HasOptionsMenu { get; private set; }
-        public void SetHasOptionsMenu(bool hasMenu) => HasOptionsMenu = hasMenu;
+        public bool IsAdded => Manager != null && Manager.Added.Contains(this);
+        public bool IsVisible => IsAdded && View != null && View.IsShown;
 
         public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
@@ -60,14 +52,11 @@ namespace Android.Support.V4.App
         public virtual void OnDestroy() { }
         public virtual void OnDetach() { }
         public virtual void OnLowMemory() { }
-        public virtual void OnHiddenChanged(bool hidden) { }
         public virtual void OnActivityResult(int requestCode, int resultCode, Intent data) { }
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Android.Content.PM.Permission[] grantResults) { }
 
         public void StartActivity(Intent intent) => Android.App.Activity.Launch(intent, Activity, null, -1);
         public void StartActivityForResult(Intent intent, int requestCode) => Android.App.Activity.Launch(intent, Activity, this, requestCode);
-
-        public string GetString(int resId) => Resources.GetString(resId);
 
         // Moves this fragment up or down its lifecycle, and its children with it.
         internal void MoveTo(int target, LayoutInflater inflater = null, ViewGroup layoutParent = null)
@@ -89,7 +78,6 @@ namespace Android.Support.V4.App
                         if (View != null)
                         {
                             if (!FromLayout && container != null) container.AddView(View);
-                            if (Hidden) View.Visibility = ViewStates.Gone;
                             OnViewCreated(View, null);
                         }
                         OnActivityCreated(null);
@@ -173,10 +161,8 @@ namespace Android.Support.V4.App
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
         public Fragment FindFragmentByTag(string tag) => Added.LastOrDefault(f => f.Tag == tag) ?? backStack.SelectMany(t => t.Removed).LastOrDefault(f => f.Tag == tag);
-        public Fragment FindFragmentById(int id) => Added.LastOrDefault(f => f.ContainerId == id || f.View?.Id == id);
 
         public void PopBackStack() => Phone.Ui.Post(() => PopBackStackImmediate());
-        public bool ExecutePendingTransactions() => false;
 
         public bool PopBackStackImmediate()
         {
@@ -258,13 +244,8 @@ namespace Android.Support.V4.App
         public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Op('r', fragment, containerViewId);
         public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) => Op('r', fragment, containerViewId, tag);
         public FragmentTransaction Remove(Fragment fragment) => Op('d', fragment);
-        public FragmentTransaction Show(Fragment fragment) => Op('s', fragment);
-        public FragmentTransaction Hide(Fragment fragment) => Op('h', fragment);
-        public FragmentTransaction Attach(Fragment fragment) => Op('a', fragment, fragment.ContainerId, fragment.Tag);
-        public FragmentTransaction Detach(Fragment fragment) => Op('x', fragment);
-        public FragmentTransaction SetCustomAnimations(int enter, int exit) => this;
-        public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit) => this;
-        public FragmentTransaction SetTransition(int transit) => this;
+        internal FragmentTransaction Attach(Fragment fragment) => Op('a', fragment, fragment.ContainerId, fragment.Tag);
+        internal FragmentTransaction Detach(Fragment fragment) => Op('x', fragment);
 
         public FragmentTransaction AddToBackStack(string name)
         {
@@ -280,9 +261,11 @@ namespace Android.Support.V4.App
             return 0;
         }
 
-        public int CommitAllowingStateLoss() => Commit();
-        public void CommitNow() { Check(); Run(); }
-        public void CommitNowAllowingStateLoss() => CommitNow();
+        public void CommitNow()
+        {
+            Check();
+            Run();
+        }
 
         void Check()
         {
@@ -311,18 +294,8 @@ namespace Android.Support.V4.App
                         manager.Remove(f, toBackStack || op == 'x');
                         Removed.Add(f);
                         break;
-                    default:
-                        Show(f, op == 's');
-                        break;
                 }
             if (toBackStack) manager.Push(this);
-        }
-
-        static void Show(Fragment f, bool show)
-        {
-            f.Hidden = !show;
-            if (f.View != null) f.View.Visibility = show ? ViewStates.Visible : ViewStates.Gone;
-            f.OnHiddenChanged(!show);
         }
 
         // Popping the back stack undoes the transaction.
@@ -339,12 +312,8 @@ namespace Android.Support.V4.App
                         if (op == 'r')
                             foreach (var old in replaced.Where(x => x.ContainerId == container)) manager.Add(old, container, null);
                         break;
-                    case 'd':
-                    case 'x':
-                        manager.Add(f, f.ContainerId, null);
-                        break;
                     default:
-                        Show(f, op != 's');
+                        manager.Add(f, f.ContainerId, null);
                         break;
                 }
             }

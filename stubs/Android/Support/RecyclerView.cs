@@ -51,16 +51,8 @@ namespace Android.Support.V7.Widget
         public void SmoothScrollToPosition(int position) => ScrolledTo = position;
         public void AddItemDecoration(ItemDecoration decor) { }
         public void AddOnScrollListener(OnScrollListener listener) { }
-        public void RemoveOnScrollListener(OnScrollListener listener) { }
-        public void ClearOnScrollListeners() { }
-        public OnFlingListener GetOnFlingListener() => null;
-        public void SetOnFlingListener(OnFlingListener listener) { }
-        public bool HasFixedSize { get; set; }
-        public void SetHasFixedSize(bool hasFixedSize) => HasFixedSize = hasFixedSize;
-        public bool NestedScrollingEnabled { get; set; }
-
-        public ViewHolder FindViewHolderForAdapterPosition(int position) => position >= 0 && position < holders.Count ? holders[position] : null;
-        public int GetChildAdapterPosition(View child) => holders.FindIndex(h => h.ItemView == child);
+        internal ViewHolder HolderAt(int position) => position >= 0 && position < holders.Count ? holders[position] : null;
+        internal int PositionOf(View child) => holders.FindIndex(h => h.ItemView == child);
 
         // The next layout (after the current message) binds all items again.
         internal void Changed()
@@ -135,17 +127,11 @@ namespace Android.Support.V7.Widget
             public abstract void OnBindViewHolder(ViewHolder holder, int position);
             public virtual int GetItemViewType(int position) => 0;
             public virtual long GetItemId(int position) => -1;
-            public bool HasStableIds { get; set; }
 
             void Notify() { foreach (var v in Views) v.Changed(); }
             public void NotifyDataSetChanged() => Notify();
             public void NotifyItemChanged(int position) => Notify();
-            public void NotifyItemInserted(int position) => Notify();
             public void NotifyItemRemoved(int position) => Notify();
-            public void NotifyItemRangeChanged(int positionStart, int itemCount) => Notify();
-            public void NotifyItemRangeInserted(int positionStart, int itemCount) => Notify();
-            public void NotifyItemRangeRemoved(int positionStart, int itemCount) => Notify();
-            public void NotifyItemMoved(int fromPosition, int toPosition) => Notify();
         }
 
         public abstract class ViewHolder : Java.Lang.Object
@@ -156,20 +142,13 @@ namespace Android.Support.V7.Widget
             public int LayoutPosition => Position;
             public int AdapterPosition => Position;
             public int ItemViewType { get; internal set; }
-            public long ItemId => -1;
-            public bool IsRecyclable { get; set; } = true;
-            public void SetIsRecyclable(bool recyclable) => IsRecyclable = recyclable;
         }
 
         public abstract class LayoutManager : Java.Lang.Object
         {
             internal RecyclerView Recycler;
-            public int ChildCount => Recycler?.ChildCount ?? 0;
-            public View GetChildAt(int index) => Recycler?.GetChildAt(index);
-            public int ItemCount => Recycler?.adapter?.ItemCount ?? 0;
-            public int GetPosition(View view) => Recycler?.GetChildAdapterPosition(view) ?? NoPosition;
-            public View FindViewByPosition(int position) => Recycler?.FindViewHolderForAdapterPosition(position)?.ItemView;
-            public virtual void ScrollToPosition(int position) { if (Recycler != null) Recycler.ScrolledTo = position; }
+            public int GetPosition(View view) => Recycler?.PositionOf(view) ?? NoPosition;
+            internal View FindViewByPosition(int position) => Recycler?.HolderAt(position)?.ItemView;
         }
 
         public abstract class ItemDecoration : Java.Lang.Object { }
@@ -177,7 +156,6 @@ namespace Android.Support.V7.Widget
         public abstract class OnScrollListener : Java.Lang.Object
         {
             public virtual void OnScrollStateChanged(RecyclerView recyclerView, int newState) { }
-            public virtual void OnScrolled(RecyclerView recyclerView, int dx, int dy) { }
         }
 
         public abstract class OnFlingListener : Java.Lang.Object
@@ -197,15 +175,11 @@ namespace Android.Support.V7.Widget
         }
         public int Orientation { get; set; }
         public bool ReverseLayout { get; set; }
-        public int FindFirstVisibleItemPosition() => ItemCount > 0 ? Math.Min(Recycler.ScrolledTo, ItemCount - 1) : RecyclerView.NoPosition;
-        public int FindFirstCompletelyVisibleItemPosition() => FindFirstVisibleItemPosition();
-        public int FindLastVisibleItemPosition() => ItemCount - 1;
     }
 
     public class GridLayoutManager : LinearLayoutManager
     {
         public GridLayoutManager(Context context, int spanCount) : base(context) => SpanCount = spanCount;
-        public GridLayoutManager(Context context, int spanCount, int orientation, bool reverseLayout) : base(context, orientation, reverseLayout) => SpanCount = spanCount;
         public int SpanCount { get; set; }
     }
 
@@ -229,9 +203,4 @@ namespace Android.Support.V7.Widget
         public AppCompatImageView(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
-    public class CardView : FrameLayout
-    {
-        public CardView(Context context) : base(context) { }
-        public CardView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
 }

@@ -20,8 +20,6 @@ namespace Android.Support.V4.Content
             => permission != Manifest.Permission.AccessFineLocation && permission != Manifest.Permission.AccessCoarseLocation
                || Android.Locations.LocationManager.Current != null ? Permission.Granted : Permission.Denied;
 
-        public static Android.Graphics.Color GetColor(Context context, int id) => Android.Graphics.Color.Black;
-        public static Drawable GetDrawable(Context context, int id) => new Drawable { Source = AppResources.NameOf("Drawable", id) };
     }
 }
 
@@ -35,8 +33,6 @@ namespace Android.Support.V4.App
             var results = permissions.Select(p => CheckSelfPermission(activity, p)).ToArray();
             Phone.Ui.Post(() => activity.OnRequestPermissionsResult(requestCode, permissions, results));
         }
-
-        public static bool ShouldShowRequestPermissionRationale(Android.App.Activity activity, string permission) => false;
     }
 }
 
@@ -48,7 +44,6 @@ namespace Android.Support.V4.Widget
         public SwipeRefreshLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public bool Refreshing { get; set; }
         public event EventHandler Refresh;
-        public void SetColorSchemeColors(params int[] colors) { }
     }
 }
 
@@ -64,12 +59,7 @@ namespace Android.Support.V7.App
     {
         readonly V7.Widget.Toolbar toolbar;
         internal ActionBar(V7.Widget.Toolbar toolbar) => this.toolbar = toolbar;
-        public string Title { get => toolbar.Title; set => toolbar.Title = value; }
-        public void SetDisplayShowTitleEnabled(bool showTitle) => toolbar.ShowTitle = showTitle;
-        public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) { }
-        public void SetHomeButtonEnabled(bool enabled) { }
-        public void Hide() => toolbar.Visibility = ViewStates.Gone;
-        public void Show() => toolbar.Visibility = ViewStates.Visible;
+        public void SetDisplayShowTitleEnabled(bool showTitle) { }
     }
 }
 
@@ -79,9 +69,6 @@ namespace Android.Support.V7.Widget
     {
         public Toolbar(Context context) : base(context) { }
         public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public string Title { get; set; }
-        internal bool ShowTitle = true;
-        protected internal override Node Describe() => new Node { Text = ShowTitle ? Title : null };
     }
 }
 
@@ -95,17 +82,10 @@ namespace Android.Support.Design.Widget
         public EditText EditText => Children.OfType<EditText>().FirstOrDefault();
         public string Hint { get; set; }
         public string Error { get; set; }
-        public bool ErrorEnabled { get; set; }
         protected internal override Node Describe() => new Node { Detail = string.Join(" ", new[] { Hint != null ? "hint=\"" + Hint + "\"" : null, Error != null ? "error=\"" + Error + "\"" : null }.Where(s => s != null)) is var d && d.Length > 0 ? d : null };
     }
 
-    public class TextInputEditText : EditText
-    {
-        public TextInputEditText(Context context) : base(context) { }
-        public TextInputEditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
-    public class FloatingActionButton : ImageButton
+    public class FloatingActionButton : ImageView
     {
         public FloatingActionButton(Context context) : base(context) { }
         public FloatingActionButton(Context context, IAttributeSet attrs) : base(context, attrs) { }

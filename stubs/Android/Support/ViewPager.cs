@@ -31,7 +31,6 @@ namespace Android.Support.V4.View
         public virtual void FinishUpdate(ViewGroup container) { }
         public virtual void SetPrimaryItem(ViewGroup container, int position, Java.Lang.Object @object) { }
         public virtual int GetItemPosition(Java.Lang.Object @object) => PositionUnchanged;
-        public virtual Java.Lang.ICharSequence GetPageTitleFormatted(int position) => null;
         public virtual void NotifyDataSetChanged() => Changed?.Invoke();
     }
 
@@ -40,15 +39,12 @@ namespace Android.Support.V4.View
         PagerAdapter adapter;
         int current, limit = 1;
         readonly Dictionary<int, Java.Lang.Object> items = new Dictionary<int, Java.Lang.Object>();
-        readonly List<IOnPageChangeListener> listeners = new List<IOnPageChangeListener>();
 
         public ViewPager(Context context) : base(context) { }
         public ViewPager(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected ViewPager(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public event EventHandler<PageSelectedEventArgs> PageSelected;
-        public event EventHandler<PageScrolledEventArgs> PageScrolled;
-        public event EventHandler<PageScrollStateChangedEventArgs> PageScrollStateChanged;
 
         public PagerAdapter Adapter
         {
@@ -71,12 +67,6 @@ namespace Android.Support.V4.View
             }
         }
 
-        public int CurrentItem
-        {
-            get => current;
-            set => SetCurrentItem(value, false);
-        }
-
         public int OffscreenPageLimit
         {
             get => limit;
@@ -87,9 +77,6 @@ namespace Android.Support.V4.View
             }
         }
 
-        public void AddOnPageChangeListener(IOnPageChangeListener listener) => listeners.Add(listener);
-        public void RemoveOnPageChangeListener(IOnPageChangeListener listener) => listeners.Remove(listener);
-
         public void SetCurrentItem(int item, bool smoothScroll)
         {
             if (adapter == null || adapter.Count <= 0) return;
@@ -97,7 +84,6 @@ namespace Android.Support.V4.View
             if (item == current && items.Count > 0) return;
             current = item;
             Populate();
-            foreach (var l in listeners.ToList()) l.OnPageSelected(item);
             PageSelected?.Invoke(this, new PageSelectedEventArgs(item));
         }
 
@@ -140,27 +126,10 @@ namespace Android.Support.V4.View
 
         protected internal override IEnumerable<View> Shown => CurrentView is View v ? new[] { v } : Enumerable.Empty<View>();
 
-        public interface IOnPageChangeListener : IJavaObject
-        {
-            void OnPageScrollStateChanged(int state);
-            void OnPageScrolled(int position, float positionOffset, int positionOffsetPixels);
-            void OnPageSelected(int position);
-        }
-
         public class PageSelectedEventArgs : EventArgs
         {
             public PageSelectedEventArgs(int position) => Position = position;
             public int Position { get; }
-        }
-
-        public class PageScrolledEventArgs : EventArgs
-        {
-            public int Position { get; }
-        }
-
-        public class PageScrollStateChangedEventArgs : EventArgs
-        {
-            public int State { get; }
         }
     }
 }
@@ -198,36 +167,7 @@ namespace Android.Support.V4.App
 
         public override void FinishUpdate(ViewGroup container)
         {
-            transaction?.CommitNowAllowingStateLoss();
-            transaction = null;
-        }
-
-        public override bool IsViewFromObject(View view, Java.Lang.Object @object) => ((Fragment)@object).View == view;
-    }
-
-    // Pages are fragments that are removed when they leave the pager.
-    public abstract class FragmentStatePagerAdapter : V4.View.PagerAdapter
-    {
-        readonly FragmentManager manager;
-        FragmentTransaction transaction;
-
-        protected FragmentStatePagerAdapter(FragmentManager fm) => manager = fm;
-
-        public abstract Fragment GetItem(int position);
-
-        public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
-        {
-            var f = GetItem(position);
-            (transaction ??= manager.BeginTransaction()).Add(container, f, null);
-            return f;
-        }
-
-        public override void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object)
-            => (transaction ??= manager.BeginTransaction()).Remove((Fragment)@object);
-
-        public override void FinishUpdate(ViewGroup container)
-        {
-            transaction?.CommitNowAllowingStateLoss();
+            transaction?.CommitNow();
             transaction = null;
         }
 

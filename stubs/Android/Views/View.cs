@@ -46,25 +46,16 @@ namespace Android.Views
         public Drawable Background { get; set; }
         public bool Enabled { get; set; } = true;
         public bool Selected { get; set; }
-        public bool Clickable { get; set; }
         public bool LongClickable { get; set; }
-        public bool Focusable { get; set; }
-        public float Alpha { get; set; } = 1f;
-        public int Width => 0;
         public int Height => 0;
-        public int PaddingLeft { get; private set; }
-        public int PaddingTop { get; private set; }
-        public int PaddingRight { get; private set; }
-        public int PaddingBottom { get; private set; }
-        public int ScrollX { get; set; }
         public int ScrollY { get; set; }
         public OverScrollMode OverScrollMode { get; set; }
         public ViewTreeObserver ViewTreeObserver => observer ??= new ViewTreeObserver();
-        public bool IsShown => Visibility == ViewStates.Visible && (Parent is not View p || p.IsShown);
+        internal bool IsShown => Visibility == ViewStates.Visible && (Parent is not View p || p.IsShown);
 
         public event EventHandler Click
         {
-            add { click += value; Clickable = true; }
+            add => click += value;
             remove => click -= value;
         }
 
@@ -74,10 +65,9 @@ namespace Android.Views
             remove => longClick -= value;
         }
 
-        public void SetOnClickListener(IOnClickListener l)
+        internal void SetOnClickListener(IOnClickListener l)
         {
             clickListener = l;
-            Clickable = true;
         }
 
         internal bool HasClick => click != null || clickListener != null;
@@ -91,7 +81,7 @@ namespace Android.Views
             return true;
         }
 
-        public virtual bool PerformLongClick()
+        internal bool PerformLongClick()
         {
             if (longClick == null) return false;
             var e = new LongClickEventArgs(true);
@@ -108,16 +98,9 @@ namespace Android.Views
             return true;
         }
 
-        public bool PostDelayed(Action action, long delayMillis) => new OS.Handler().PostDelayed(action, delayMillis);
-
-        public void SetBackgroundColor(Color color) => Background = new ColorDrawable(color);
+        public void SetBackgroundColor(Color color) => Background = new Drawable { Source = color.ToString() };
         public void SetBackgroundResource(int resid) => Background = new Drawable { Source = AppResources.NameOf("Drawable", resid) };
-        public void SetBackgroundDrawable(Drawable d) => Background = d;
-
-        public void SetPadding(int left, int top, int right, int bottom)
-        {
-            PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom;
-        }
+        public void SetPadding(int left, int top, int right, int bottom) { }
 
         public event EventHandler<ScrollChangeEventArgs> ScrollChange;
 
@@ -127,9 +110,6 @@ namespace Android.Views
 
         public void RequestLayout() { }
         public void ForceLayout() { }
-        public void Invalidate() { }
-        public bool RequestFocus() => true;
-        public void ScrollTo(int x, int y) { ScrollX = x; ScrollY = y; }
 
         // The device side: how this view prints and what a tap on it does.
         protected internal virtual void Snapshot(List<Node> nodes, int depth)
@@ -211,10 +191,9 @@ namespace Android.Views
         public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected ViewGroup(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public int ChildCount => Children.Count;
+        internal int ChildCount => Children.Count;
         public virtual bool ShouldDelayChildPressedState() => true;
         public View GetChildAt(int index) => index >= 0 && index < Children.Count ? Children[index] : null;
-        public int IndexOfChild(View child) => Children.IndexOf(child);
 
         public virtual void AddView(View child) => AddView(child, -1);
         public virtual void AddView(View child, ViewGroup.LayoutParams @params) => AddView(child, -1, @params);
@@ -261,10 +240,8 @@ namespace Android.Views
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int FillParent = -1;
             public const int WrapContent = -2;
             public LayoutParams(int width, int height) { Width = width; Height = height; }
-            public LayoutParams(LayoutParams source) : this(source.Width, source.Height) { }
             protected LayoutParams(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
             public int Width { get; set; }
             public int Height { get; set; }
@@ -273,16 +250,7 @@ namespace Android.Views
         public class MarginLayoutParams : LayoutParams
         {
             public MarginLayoutParams(int width, int height) : base(width, height) { }
-            public MarginLayoutParams(LayoutParams source) : base(source) { }
             protected MarginLayoutParams(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-            public int LeftMargin { get; set; }
-            public int TopMargin { get; set; }
-            public int RightMargin { get; set; }
-            public int BottomMargin { get; set; }
-            public void SetMargins(int left, int top, int right, int bottom)
-            {
-                LeftMargin = left; TopMargin = top; RightMargin = right; BottomMargin = bottom;
-            }
         }
     }
 

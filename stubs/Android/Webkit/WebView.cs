@@ -20,7 +20,6 @@ namespace Android.Webkit
         public WebView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public WebSettings Settings { get; } = new WebSettings();
-        public string Url => url;
 
         public void SetWebViewClient(WebViewClient client) => this.client = client ?? new WebViewClient();
         public void SetWebChromeClient(WebChromeClient client) { }
@@ -28,7 +27,6 @@ namespace Android.Webkit
 
         public void LoadUrl(string url) => Load(url, null);
         public void LoadData(string data, string mimeType, string encoding) => Load("data:" + mimeType + "," , data);
-        public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) => Load(baseUrl ?? "about:blank", data);
 
         void Load(string url, string html)
         {
@@ -76,10 +74,6 @@ namespace Android.Webkit
     public class WebSettings : Java.Lang.Object
     {
         public bool JavaScriptEnabled { get; set; }
-        public bool DomStorageEnabled { get; set; }
-        public bool LoadWithOverviewMode { get; set; }
-        public bool UseWideViewPort { get; set; }
-        public string DefaultTextEncodingName { get; set; }
     }
 
     public class WebViewClient : Java.Lang.Object

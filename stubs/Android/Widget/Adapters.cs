@@ -37,12 +37,6 @@ namespace Android.Widget
         public virtual void NotifyDataSetChanged() => Changed?.Invoke();
     }
 
-    public abstract class BaseAdapter<T> : BaseAdapter
-    {
-        public abstract T this[int position] { get; }
-        public override Java.Lang.Object GetItem(int position) => null;
-    }
-
     public class ArrayAdapter : BaseAdapter
     {
         readonly Context context;
@@ -56,7 +50,6 @@ namespace Android.Widget
             Items = objects;
         }
 
-        public Context Context => context;
         public override int Count => Items.Count;
         public override Java.Lang.Object GetItem(int position) => Items[position]?.ToString();
         public override long GetItemId(int position) => position;
@@ -73,8 +66,6 @@ namespace Android.Widget
     public class ArrayAdapter<T> : ArrayAdapter
     {
         public ArrayAdapter(Context context, int textViewResourceId, IList<T> objects) : base(context, textViewResourceId, (System.Collections.IList)objects) { }
-        public ArrayAdapter(Context context, int textViewResourceId, T[] objects) : base(context, textViewResourceId, objects) { }
-        public new T GetItem(int position) => (T)Items[position];
     }
 
     public abstract class AdapterView : ViewGroup
@@ -92,11 +83,6 @@ namespace Android.Widget
             public View View { get; }
             public int Position { get; }
             public long Id { get; }
-        }
-
-        public class ItemClickEventArgs : ItemSelectedEventArgs
-        {
-            public ItemClickEventArgs(AdapterView parent, View view, int position, long id) : base(parent, view, position, id) { }
         }
     }
 
@@ -118,7 +104,6 @@ namespace Android.Widget
         public Spinner(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
-        public event EventHandler<ItemClickEventArgs> ItemClick;
 
         public override ISpinnerAdapter Adapter
         {
@@ -136,8 +121,6 @@ namespace Android.Widget
 
         public int SelectedItemPosition => selected;
         public View SelectedView => GetChildAt(0);
-        public Java.Lang.Object SelectedItem => selected >= 0 ? adapter.GetItem(selected) : null;
-        public int Count => adapter?.Count ?? 0;
 
         public void SetSelection(int position) => SetSelection(position, false);
         public void SetSelection(int position, bool animate)
@@ -168,7 +151,7 @@ namespace Android.Widget
         {
             Text = Text(SelectedView),
             Detail = adapter == null ? null : "items: " + string.Join(" | ", Enumerable.Range(0, adapter.Count).Select(i => Text(adapter.GetDropDownView(i, null, this)))),
-            Select = SetSelection,
+            Select = i => { if ((adapter as BaseAdapter)?.IsEnabled(i) != false) SetSelection(i); },
         };
 
         protected internal override IEnumerable<View> Shown => Enumerable.Empty<View>();

@@ -30,49 +30,28 @@ namespace Android.Widget
             set => TextFormatted = new Java.Lang.String(value);
         }
 
-        public ICharSequence TextFormatted
+        internal ICharSequence TextFormatted
         {
             get => text;
             set
             {
                 var before = text.ToString();
                 text = value ?? new Java.Lang.String("");
-                if (before != text.ToString())
-                {
-                    TextChanged?.Invoke(this, new TextChangedEventArgs(text));
-                    AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs());
-                }
+                if (before != text.ToString()) TextChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
         public string Hint { get; set; }
-        public Color CurrentTextColor { get; private set; }
-        public float TextSize { get; set; } = 14;
-        public GravityFlags Gravity { get; set; }
-        public int MaxLines { get; private set; } = int.MaxValue;
-
-        public event EventHandler<TextChangedEventArgs> TextChanged;
-        public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
+        internal event EventHandler TextChanged;
 
         public void SetText(ICharSequence text, BufferType type) => TextFormatted = text;
-        public void SetText(string text, BufferType type) => Text = text;
-        public void SetTextColor(Color color) => CurrentTextColor = color;
-        public void SetTextSize(ComplexUnitType unit, float size) => TextSize = size;
-        public void SetMaxLines(int maxLines) => MaxLines = maxLines;
-        public void SetLines(int lines) => MaxLines = lines;
-        public void SetTypeface(Typeface tf, TypefaceStyle style) { }
+        public void SetTextColor(Color color) { }
+        public void SetTextSize(ComplexUnitType unit, float size) { }
+        public void SetMaxLines(int maxLines) { }
 
         protected internal override Node Describe() => new Node { Text = Text.Length > 0 ? Text : null, Detail = Text.Length == 0 && Hint != null ? "hint=\"" + Hint + "\"" : null };
 
         public enum BufferType { Normal = 0, Spannable = 1, Editable = 2 }
-
-        public class TextChangedEventArgs : EventArgs
-        {
-            public TextChangedEventArgs(ICharSequence text) => Text = text.ToString();
-            public IEnumerable<char> Text { get; }
-        }
-
-        public class AfterTextChangedEventArgs : EventArgs { }
     }
 
     public class EditText : TextView
@@ -104,62 +83,7 @@ namespace Android.Widget
     public class CheckedTextView : TextView
     {
         public CheckedTextView(Context context) : base(context) { }
-        public CheckedTextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected CheckedTextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-        public virtual bool Checked { get; set; }
-    }
-
-    public class CompoundButton : Button
-    {
-        bool isChecked;
-        public CompoundButton(Context context) : base(context) { }
-        public CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public bool Checked
-        {
-            get => isChecked;
-            set
-            {
-                if (isChecked == value) return;
-                isChecked = value;
-                CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
-            }
-        }
-
-        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
-
-        public override bool PerformClick()
-        {
-            Checked = !Checked;
-            base.PerformClick();
-            return true;
-        }
-
-        internal override bool TakesTap => true;
-        protected internal override Node Describe()
-        {
-            var n = base.Describe();
-            n.Detail = Checked ? "checked" : "unchecked";
-            return n;
-        }
-
-        public class CheckedChangeEventArgs : EventArgs
-        {
-            public CheckedChangeEventArgs(bool isChecked) => IsChecked = isChecked;
-            public bool IsChecked { get; }
-        }
-    }
-
-    public class CheckBox : CompoundButton
-    {
-        public CheckBox(Context context) : base(context) { }
-        public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
-    public class Switch : CompoundButton
-    {
-        public Switch(Context context) : base(context) { }
-        public Switch(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class ImageView : View
@@ -172,28 +96,9 @@ namespace Android.Widget
         internal string Source;
 
         public void SetImageResource(int resId) => Source = AppResources.NameOf("Drawable", resId) ?? "drawable 0x" + resId.ToString("x");
-        public void SetImageDrawable(Graphics.Drawables.Drawable drawable) => Source = drawable?.Source;
-        public void SetImageBitmap(Bitmap bm) => Source = bm?.Source;
         public void SetColorFilter(Color color, PorterDuff.Mode mode) { }
-        public void SetScaleType(ScaleType scaleType) { }
 
         protected internal override Node Describe() => new Node { Detail = Source != null ? "image=" + Source : null };
-
-        public enum ScaleType { Matrix, FitXy, FitStart, FitCenter, FitEnd, Center, CenterCrop, CenterInside }
-    }
-
-    public class ImageButton : ImageView
-    {
-        public ImageButton(Context context) : base(context) { }
-        public ImageButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
-    public class ProgressBar : View
-    {
-        public ProgressBar(Context context) : base(context) { }
-        public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public int Progress { get; set; }
-        public int Max { get; set; } = 100;
     }
 
     public class Space : View
@@ -224,21 +129,13 @@ namespace Android.Widget
         protected LinearLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public Orientation Orientation { get; set; }
-        public GravityFlags Gravity { get; set; }
 
         public new class LayoutParams : ViewGroup.MarginLayoutParams
         {
             public LayoutParams(int width, int height) : base(width, height) { }
             public LayoutParams(int width, int height, float weight) : base(width, height) => Weight = weight;
             public float Weight { get; set; }
-            public GravityFlags Gravity { get; set; }
         }
-    }
-
-    public class RelativeLayout : ViewGroup
-    {
-        public RelativeLayout(Context context) : base(context) { }
-        public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class ScrollView : FrameLayout
@@ -246,17 +143,7 @@ namespace Android.Widget
         public ScrollView(Context context) : base(context) { }
         public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public int MaxScrollAmount => 0;
-        public bool FullScroll(FocusSearchDirection direction) => true;
-        public void SmoothScrollTo(int x, int y) => ScrollTo(x, y);
     }
-
-    public class HorizontalScrollView : FrameLayout
-    {
-        public HorizontalScrollView(Context context) : base(context) { }
-        public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
-    public enum FocusSearchDirection { Up = 33, Down = 130 }
 
     // Toasts are printed as they are shown.
     public class Toast : Java.Lang.Object
@@ -264,7 +151,6 @@ namespace Android.Widget
         readonly string text;
         Toast(string text) => this.text = text;
         public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(text);
-        public static Toast MakeText(Context context, int resId, ToastLength duration) => new Toast(context.GetString(resId));
         public void Show() => Phone.Print("toast: " + text);
     }
 }
