@@ -34,6 +34,8 @@ namespace Android.App
     public class Activity : Context
     {
         internal readonly FrameLayout Decor;
+        // The UI thread of the phone start this activity belongs to (a later start has another one).
+        readonly UiThread ui = Phone.Ui;
         internal int State; // 0 none, 1 created, 2 started, 3 resumed, -1 destroyed
         internal Activity ResultTo;
         internal Support.V4.App.Fragment ResultFragment;
@@ -80,8 +82,8 @@ namespace Android.App
 
         public void RunOnUiThread(Action action)
         {
-            if (Phone.Ui.IsCurrent) action();
-            else Phone.Ui.Post(action);
+            if (ui.IsCurrent) action();
+            else ui.Post(action);
         }
 
         public void SetResult(Result resultCode) => SetResult(resultCode, null);
@@ -106,12 +108,13 @@ namespace Android.App
         {
             if (IsFinishing) return;
             IsFinishing = true;
-            Phone.Ui.Post(() => Close(this));
+            ui.Post(() => Close(this));
         }
 
         // The phone side: starting, resuming and closing activities.
         internal static void Launch(Intent intent, Activity caller, Support.V4.App.Fragment fragment, int requestCode)
         {
+            if (caller != null && caller.ui != Phone.Ui) return;
             if (intent.ComponentType == null)
             {
                 Phone.Print("external: " + intent.Describe());

@@ -7,17 +7,7 @@ using Android.Device;
 
 namespace Android.OS
 {
-    public class Bundle : Java.Lang.Object
-    {
-        readonly Dictionary<string, object> values = new Dictionary<string, object>();
-        public void PutString(string key, string value) => values[key] = value;
-        public void PutInt(string key, int value) => values[key] = value;
-        public void PutBoolean(string key, bool value) => values[key] = value;
-        public string GetString(string key) => values.TryGetValue(key, out var v) ? v as string : null;
-        public int GetInt(string key) => values.TryGetValue(key, out var v) && v is int i ? i : 0;
-        public bool GetBoolean(string key) => values.TryGetValue(key, out var v) && v is bool b && b;
-        public bool ContainsKey(string key) => values.ContainsKey(key);
-    }
+    public class Bundle : Java.Lang.Object { }
 
     public sealed class Looper : Java.Lang.Object
     {
