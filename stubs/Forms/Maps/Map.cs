@@ -1,0 +1,76 @@
+// Stand-in for Xamarin.Forms.Maps: the map view with its pins and region, positions, spans and distances.
+using System;
+using System.Collections.Generic;
+
+namespace Xamarin.Forms.Maps
+{
+    public class Map : View
+    {
+        public IList<Pin> Pins { get; } = new List<Pin>();
+
+        public MapType MapType { get; set; }
+
+        // Shown at once: the region moved to is the visible one.
+        public MapSpan VisibleRegion { get; private set; }
+
+        public void MoveToRegion(MapSpan mapSpan) => VisibleRegion = mapSpan;
+    }
+
+    public enum MapType { Street, Satellite, Hybrid }
+
+    public enum PinType { Generic, Place, SavedPin, SearchResult }
+
+    public class Pin
+    {
+        public PinType Type { get; set; }
+        public Position Position { get; set; }
+        public string Address { get; set; }
+        public string Label { get; set; }
+    }
+
+    public struct Position
+    {
+        public Position(double latitude, double longitude)
+        {
+            Latitude = latitude;
+            Longitude = longitude;
+        }
+
+        public double Latitude { get; }
+        public double Longitude { get; }
+    }
+
+    public struct Distance
+    {
+        Distance(double meters) => Meters = meters;
+
+        public double Meters { get; }
+        public double Kilometers => Meters / 1000;
+
+        public static Distance FromKilometers(double kilometers) => new Distance(kilometers * 1000);
+    }
+
+    public sealed class MapSpan
+    {
+        const double EarthCircumferenceKm = 40075.016686;
+
+        public MapSpan(Position center, double latitudeDegrees, double longitudeDegrees)
+        {
+            Center = center;
+            LatitudeDegrees = latitudeDegrees;
+            LongitudeDegrees = longitudeDegrees;
+        }
+
+        public Position Center { get; }
+        public double LatitudeDegrees { get; }
+        public double LongitudeDegrees { get; }
+        public Distance Radius { get; private set; }
+
+        public static MapSpan FromCenterAndRadius(Position center, Distance radius)
+        {
+            var latitudeDegrees = 2 * radius.Kilometers / EarthCircumferenceKm * 360;
+            var longitudeDegrees = latitudeDegrees / Math.Cos(center.Latitude * Math.PI / 180);
+            return new MapSpan(center, latitudeDegrees, longitudeDegrees) { Radius = radius };
+        }
+    }
+}

@@ -1,0 +1,112 @@
+// Stand-in for what Xamarin.Forms' renderers show and touch: the shown elements of a page, a line of text for each, and taps.
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using CarouselView.FormsPlugin.Abstractions;
+using FFImageLoading.Forms;
+using Xamarin.Forms.Maps;
+
+namespace Xamarin.Forms.Internals
+{
+    public static class Screen
+    {
+        // The visible children of an element; a carousel shows only the item at its position.
+        public static IEnumerable<Element> Children(Element element)
+        {
+            if (element is CarouselViewControl carousel)
+                return carousel.ItemElements.Skip(carousel.Position).Take(1);
+            return element.LogicalChildren.Where(c => !(c is VisualElement v) || v.IsVisible);
+        }
+
+        public static string Text(Element element) => (element as Label)?.Text;
+
+        public static string Describe(Element element)
+        {
+            var parts = new List<string> { element.GetType().Name };
+            if (element.StyleId != null)
+                parts.Add("#" + element.StyleId);
+            switch (element)
+            {
+                case Label label:
+                    parts.Add("\"" + label.Text + "\"");
+                    break;
+                case Image image:
+                    parts.Add("image=" + image.Source);
+                    break;
+                case CachedImage cached:
+                    parts.Add("image=" + cached.Source);
+                    break;
+                case WebView web:
+                    if (web.Source is HtmlWebViewSource html)
+                        parts.Add("web: " + HtmlText(html.Html));
+                    break;
+                case Map map:
+                    parts.Add(map.MapType.ToString());
+                    parts.AddRange(map.Pins.Select(p => $"pin {p.Label} ({p.Address}) at {Format(p.Position)}"));
+                    if (map.VisibleRegion != null)
+                        parts.Add($"region {Format(map.VisibleRegion.Center)} radius {map.VisibleRegion.Radius.Kilometers.ToString(CultureInfo.InvariantCulture)} km");
+                    break;
+                case CarouselViewControl carousel:
+                    parts.Add($"item {carousel.Position + 1} of {carousel.ItemElements.Count}");
+                    break;
+                case ListView list:
+                    parts.Add(list.ItemElements.Count + " items");
+                    break;
+                case ActivityIndicator indicator:
+                    parts.Add(indicator.IsRunning ? "running" : "stopped");
+                    break;
+            }
+            if (element is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+                parts.Add("[tap]");
+            return string.Join(" ", parts);
+        }
+
+        // A tap goes to the nearest element, from the one touched up, that takes taps: a view with tap gestures or a list row.
+        public static bool Tap(Element element)
+        {
+            for (var e = element; e != null; e = e.Parent)
+            {
+                if (e is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+                {
+                    foreach (var tap in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
+                        tap.SendTapped(view);
+                    return true;
+                }
+                if (e.Parent is ListView list)
+                {
+                    list.NotifyRowTapped(list.ItemElements.ToList().IndexOf(e));
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        // Item N of a list is tapped; a carousel is moved to item N, which is then tapped.
+        public static bool TapItem(Element element, int index)
+        {
+            if (element is ListView list)
+            {
+                list.NotifyRowTapped(index);
+                return true;
+            }
+            if (element is CarouselViewControl carousel)
+            {
+                carousel.Position = index;
+                Tap(carousel.ItemElements[index]);
+                return true;
+            }
+            return false;
+        }
+
+        static string Format(Position p) => p.Latitude.ToString(CultureInfo.InvariantCulture) + "," + p.Longitude.ToString(CultureInfo.InvariantCulture);
+
+        internal static string HtmlText(string html)
+        {
+            var text = Regex.Replace(html ?? "", "<(style|script)[^>]*>.*?</\\1>", " ", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+            text = WebUtility.HtmlDecode(Regex.Replace(text, "<[^>]*>", " "));
+            return Regex.Replace(text, "\\s+", " ").Trim();
+        }
+    }
+}

@@ -1,0 +1,80 @@
+// Stand-in for Xamarin.Forms' pages and Application (with its Properties kept in the device's data folder).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+using System.Threading.Tasks;
+
+namespace Xamarin.Forms
+{
+    public class Page : VisualElement
+    {
+        public string Title { get; set; }
+
+        // The host calls these when the page is shown and hidden.
+        public void SendAppearing() => OnAppearing();
+
+        public void SendDisappearing() => OnDisappearing();
+
+        protected virtual void OnAppearing()
+        {
+        }
+
+        protected virtual void OnDisappearing()
+        {
+        }
+    }
+
+    [ContentProperty("Content")]
+    public class ContentPage : Page
+    {
+        View content;
+
+        public View Content
+        {
+            get => content;
+            set { if (content != null) content.Parent = null; content = value; Adopt(value); }
+        }
+
+        internal override IEnumerable<Element> LogicalItems()
+        {
+            if (content != null)
+                yield return content;
+        }
+    }
+
+    public class Application : Element
+    {
+        IDictionary<string, object> properties;
+
+        public Application() => Current = this;
+
+        public static Application Current { get; set; }
+
+        public Page MainPage { get; set; }
+
+        public IDictionary<string, object> Properties => properties ?? (properties = Load());
+
+        public Task SavePropertiesAsync()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(StorePath));
+            File.WriteAllText(StorePath, JsonSerializer.Serialize(Properties));
+            return Task.CompletedTask;
+        }
+
+        static string StorePath => Path.Combine(Environment.GetEnvironmentVariable("DEVICE_DATA")
+            ?? Path.Combine(Path.GetTempPath(), "dravitix-device"), "PropertyStore.forms");
+
+        static IDictionary<string, object> Load()
+        {
+            var result = new Dictionary<string, object>();
+            if (!File.Exists(StorePath))
+                return result;
+            foreach (var pair in JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(StorePath)))
+                result[pair.Key] = pair.Value.ValueKind == JsonValueKind.String ? pair.Value.GetString()
+                    : pair.Value.ValueKind == JsonValueKind.Number ? pair.Value.GetDouble()
+                    : (object)(pair.Value.ValueKind == JsonValueKind.True);
+            return result;
+        }
+    }
+}
