@@ -1,0 +1,8 @@
+using Xamarin.Forms.Maps;
+
+namespace DraviTix.Core.CustomControls
+{
+    public class CustomMap : Map
+    {
+    }
+}
