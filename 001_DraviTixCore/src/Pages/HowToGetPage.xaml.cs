@@ -39,7 +39,7 @@ namespace DraviTix.Core.Pages
                 if (isTopFacts)
                 {
                     items = (await MPDCContainer.Instance
-                        .Get<Services.ITopFactsService>().GetTopFactsAsync())
+                        .Get<ITopFactsService>().GetTopFactsAsync())
                          .Select<ITopFact, IHowToGet>(x =>
                         new HowToGet()
                         {
@@ -52,7 +52,7 @@ namespace DraviTix.Core.Pages
                 else
                 {
                     items = (await MPDCContainer.Instance
-                           .Get<Services.IHowToGetService>().GetHowToGetsAsync()).ToList();
+                           .Get<IHowToGetService>().GetHowToGetsAsync()).ToList();
 
                 }
 

@@ -6,7 +6,6 @@ using DraviTix.Core.Services;
 using DraviTix.Core.Translations;
 using HtmlAgilityPack;
 using MPDC.Container;
-using MPDC.TinyClient;
 using Plugin.Connectivity;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
