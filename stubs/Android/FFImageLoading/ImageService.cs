@@ -12,7 +12,6 @@ namespace FFImageLoading
 
         public TaskParameter LoadUrl(string url) => new TaskParameter(url);
         public TaskParameter LoadFile(string filepath) => new TaskParameter(filepath);
-        public TaskParameter LoadCompiledResource(string resourceName) => new TaskParameter(resourceName);
 
         // Images are not kept in memory here: there is nothing to drop or pause.
         public void InvalidateMemoryCache() { }

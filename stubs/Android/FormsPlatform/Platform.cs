@@ -32,7 +32,7 @@ namespace Xamarin.Forms.Platform.Android
         public static Fragment CreateSupportFragment(this ContentPage view, Context context)
         {
             if (!Forms.IsInitialized) throw new InvalidOperationException("call Forms.Init() before this");
-            if (view.Parent == null) new Application { MainPage = view };
+            if (Application.Current == null) new Application();
             return new PageFragment(view);
         }
     }

@@ -11,8 +11,7 @@ namespace Android.Gms.Common.Apis
 {
     public sealed class Api : Java.Lang.Object
     {
-        internal Api(string name) => Name = name;
-        internal string Name { get; }
+        internal Api() { }
     }
 
     public class GoogleApiClient : Java.Lang.Object
@@ -31,7 +30,6 @@ namespace Android.Gms.Common.Apis
 
     public static class CommonStatusCodes
     {
-        public const int Success = 0;
         public const int ResolutionRequired = 6;
     }
 
@@ -68,28 +66,12 @@ namespace Android.Gms.Location
     {
         public const int PriorityHighAccuracy = 100;
 
-        internal int Priority;
-        internal long Interval, FastestInterval;
-
         public static LocationRequest Create() => new LocationRequest();
 
-        public LocationRequest SetPriority(int priority)
-        {
-            Priority = priority;
-            return this;
-        }
-
-        public LocationRequest SetInterval(long millis)
-        {
-            Interval = millis;
-            return this;
-        }
-
-        public LocationRequest SetFastestInterval(long millis)
-        {
-            FastestInterval = millis;
-            return this;
-        }
+        // The stand-in reports the one position the phone has: priority and intervals change nothing.
+        public LocationRequest SetPriority(int priority) => this;
+        public LocationRequest SetInterval(long millis) => this;
+        public LocationRequest SetFastestInterval(long millis) => this;
     }
 
     public sealed class LocationSettingsRequest : Java.Lang.Object
@@ -104,7 +86,7 @@ namespace Android.Gms.Location
 
     public static class LocationSettingsStatusCodes
     {
-        public const int Success = CommonStatusCodes.Success;
+        public const int Success = 0;
         public const int ResolutionRequired = CommonStatusCodes.ResolutionRequired;
     }
 
@@ -116,7 +98,7 @@ namespace Android.Gms.Location
 
     public static class LocationServices
     {
-        public static readonly Api API = new Api("LocationServices.API");
+        public static readonly Api API = new Api();
         public static SettingsApi SettingsApi { get; } = new SettingsApi();
         public static FusedLocationProviderApi FusedLocationApi { get; } = new FusedLocationProviderApi();
     }

@@ -10,7 +10,6 @@ using Android.Gms.Maps.Model;
 using LocationManager = Android.Locations.LocationManager;
 using Android.OS;
 using Android.Runtime;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 
@@ -69,8 +68,7 @@ namespace Android.Gms.Maps
     {
         readonly GoogleMap map;
 
-        public MapView(Context context) : this(context, (GoogleMapOptions)null) { }
-        public MapView(Context context, IAttributeSet attrs) : this(context, (GoogleMapOptions)null) { }
+        public MapView(Context context) : this(context, null) { }
         public MapView(Context context, GoogleMapOptions options) : base(context) => map = new GoogleMap(options?.MapType ?? GoogleMap.MapTypeNormal);
 
         public void GetMapAsync(IOnMapReadyCallback callback) => Phone.Ui.Post(() => callback.OnMapReady(map));
@@ -97,14 +95,16 @@ namespace Android.Gms.Maps
         }
 
         // The device verbs "marker N" and "infowindow N" act on the first map the top activity shows.
+#pragma warning disable CA2255 // the stand-in's verbs join the device API when the assembly loads
         [ModuleInitializer]
+#pragma warning restore CA2255
         internal static void AddCommands()
         {
-            Phone.Commands["marker"] = n => OnMap(n, (map, i) => map.ClickMarker(i));
-            Phone.Commands["infowindow"] = n => OnMap(n, (map, i) => map.ClickInfoWindow(i));
+            Phone.Commands["marker"] = n => OnMap(n, false);
+            Phone.Commands["infowindow"] = n => OnMap(n, true);
         }
 
-        static void OnMap(string n, Action<GoogleMap, int> act)
+        static void OnMap(string n, bool infoWindow)
         {
             var index = int.Parse(n, CultureInfo.InvariantCulture);
             GoogleMap map = null;
@@ -112,8 +112,10 @@ namespace Android.Gms.Maps
             {
                 map = (Phone.TopActivity == null || Phone.InBackground ? null : Find(Phone.TopActivity.Decor))?.map ?? throw new ArgumentException("no visible map");
                 if (index < 0 || index >= map.Markers.Count) throw new ArgumentException($"no marker {index}");
+                if (infoWindow && map.InfoWindow != map.Markers[index]) throw new ArgumentException($"the info window of marker {index} is not shown");
             }, Phone.IdleCap);
-            Phone.Run(() => act(map, index));
+            // Nothing in the app listens to info-window clicks: a shown window takes the tap and nothing follows.
+            Phone.Run(() => { if (!infoWindow) map.ClickMarker(index); });
         }
 
         static MapView Find(Android.Views.View v) => v.Visibility != ViewStates.Visible ? null
@@ -190,12 +192,6 @@ namespace Android.Gms.Maps
             InfoWindow = marker.Title != null ? marker : null;
         }
 
-        // Nothing listens to info-window clicks in the app: a shown window takes the tap and nothing follows.
-        internal void ClickInfoWindow(int index)
-        {
-            if (InfoWindow != Markers[index]) throw new ArgumentException($"the info window of marker {index} is not shown");
-        }
-
         internal string Describe() => $"{(mapType == MapTypeNormal ? "normal" : "type " + mapType)} camera {CameraPosition.Target} zoom {CameraPosition.Zoom.ToString(CultureInfo.InvariantCulture)}"
             + (myLocationEnabled && LocationManager.Current is Android.Locations.Location l ? $" my-location {new LatLng(l.Latitude, l.Longitude)}" : "");
 
@@ -206,7 +202,6 @@ namespace Android.Gms.Maps
 
         public interface ICancelableCallback : IJavaObject
         {
-            void OnCancel();
             void OnFinish();
         }
 
@@ -260,14 +255,7 @@ namespace Android.Gms.Maps.Model
 
     public sealed class LatLngBounds : Java.Lang.Object
     {
-        public LatLngBounds(LatLng southwest, LatLng northeast)
-        {
-            Southwest = southwest;
-            Northeast = northeast;
-        }
-
-        public LatLng Southwest { get; }
-        public LatLng Northeast { get; }
+        internal LatLng Southwest, Northeast;
 
         public sealed class Builder : Java.Lang.Object
         {
@@ -282,21 +270,22 @@ namespace Android.Gms.Maps.Model
             public LatLngBounds Build()
             {
                 if (points.Count == 0) throw new InvalidOperationException("no included points");
-                return new LatLngBounds(new LatLng(points.Min(p => p.Latitude), points.Min(p => p.Longitude)), new LatLng(points.Max(p => p.Latitude), points.Max(p => p.Longitude)));
+                return new LatLngBounds { Southwest = new LatLng(points.Min(p => p.Latitude), points.Min(p => p.Longitude)), Northeast = new LatLng(points.Max(p => p.Latitude), points.Max(p => p.Longitude)) };
             }
         }
     }
 
     public sealed class CameraPosition : Java.Lang.Object
     {
-        public CameraPosition(LatLng target, float zoom)
+        internal readonly float Zoom;
+
+        internal CameraPosition(LatLng target, float zoom)
         {
             Target = target;
             Zoom = zoom;
         }
 
         public LatLng Target { get; }
-        public float Zoom { get; }
     }
 
     public sealed class BitmapDescriptor : Java.Lang.Object
@@ -353,7 +342,7 @@ namespace Android.Gms.Maps.Model
             Icon = options.Icon;
         }
 
-        public LatLng Position { get; set; }
+        public LatLng Position { get; }
 
         public void SetIcon(BitmapDescriptor iconDescriptor) => Icon = iconDescriptor;
     }
