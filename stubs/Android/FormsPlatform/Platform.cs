@@ -98,7 +98,13 @@ namespace Xamarin.Forms.Platform.Android
                     Item = e is ItemsElement ? i => Screen.TapItem(e, i) : null,
                 });
             }
-            foreach (var child in Screen.Children(e)) Add(nodes, child, plain ? depth : depth + 1);
+            foreach (var child in Screen.Children(e))
+            {
+                var at = nodes.Count;
+                Add(nodes, child, plain ? depth : depth + 1);
+                if (e is ItemsElement items && at < nodes.Count)
+                    nodes[at].Detail = ("[" + items.ItemElements.ToList().IndexOf(child) + "] " + nodes[at].Detail).TrimEnd();
+            }
         }
     }
 
