@@ -8,7 +8,7 @@ using Com.Dorberel.Materialcalendarview.Format;
 namespace MaterialCalendarLibrary
 {
 	[Register("com/dorberel/materialcalendarview/DayView", DoNotGenerateAcw = true)]
-	public class DayView : CheckedTextView
+	public partial class DayView : CheckedTextView
 	{
 		const string ConstructorSignature = "(Landroid/content/Context;Lcom/dorberel/materialcalendarview/CalendarDay;)V";
 

@@ -10,7 +10,7 @@ namespace MaterialCalendarLibrary
 {
     // Metadata.xml XPath class reference: path="/api/package[@name='com.dorberel.materialcalendarview']/class[@name='CalendarPagerView']"
     [global::Android.Runtime.Register("com/dorberel/materialcalendarview/CalendarPagerView", DoNotGenerateAcw = true)]
-    public abstract class CalendarPagerView : global::Android.Views.ViewGroup, global::Android.Views.View.IOnClickListener
+    public abstract partial class CalendarPagerView : global::Android.Views.ViewGroup, global::Android.Views.View.IOnClickListener
     {
         /// <summary>
         /// Ordinal representing the row for day names
@@ -919,7 +919,7 @@ namespace MaterialCalendarLibrary
         }
         // Metadata.xml XPath class reference: path="/api/package[@name='com.dorberel.materialcalendarview']/class[@name='CalendarPagerView.LayoutParams']"
         [global::Android.Runtime.Register("com/dorberel/materialcalendarview/CalendarPagerView$LayoutParams", DoNotGenerateAcw = true)]
-        public class LayoutParams : global::Android.Views.ViewGroup.MarginLayoutParams
+        public partial class LayoutParams : global::Android.Views.ViewGroup.MarginLayoutParams
         {
             internal static IntPtr java_class_handle;
             internal static IntPtr class_ref

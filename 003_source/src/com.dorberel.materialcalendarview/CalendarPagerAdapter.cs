@@ -10,7 +10,7 @@ namespace MaterialCalendarLibrary
 {
     [global::Java.Interop.JavaTypeParameters(new string [] {"V extends com.dorberel.materialcalendarview.CalendarPagerView"})]
     [Register("com/dorberel/materialcalendarview/CalendarPagerAdapter", DoNotGenerateAcw =true)]
-    public abstract class CalendarPagerAdapter : PagerAdapter
+    public abstract partial class CalendarPagerAdapter : PagerAdapter
     {
 		public override int Count
 		{

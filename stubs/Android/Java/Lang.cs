@@ -28,10 +28,10 @@ namespace Java.Lang
         }
 
         public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
-            => JNIEnv.Lookup(handle) as T;
+            => JNIEnv.GetObject(handle, typeof(T)) as T;
 
         public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
-            => JNIEnv.Lookup(handle) as T;
+            => JNIEnv.GetObject(handle, typeof(T)) as T;
 
         public void Dispose()
         {

@@ -13,7 +13,7 @@ namespace MaterialCalendarLibrary
 {
     [Register ("com/dorberel/materialcalendarview/WeekView", DoNotGenerateAcw=true)]
     // Metadata.xml XPath class reference: path="/api/package[@name='com.dorberel.materialcalendarview']/class[@name='WeekView']"
-    public class WeekView : global::Com.Dorberel.Materialcalendarview.CalendarPagerView {
+    public partial class WeekView : global::MaterialCalendarLibrary.CalendarPagerView {
         internal new static IntPtr java_class_handle;
         internal new static IntPtr class_ref {
             get {
@@ -41,7 +41,7 @@ namespace MaterialCalendarLibrary
         static IntPtr id_ctor_Lcom_dorberel_materialcalendarview_MaterialCalendarView_Lcom_dorberel_materialcalendarview_CalendarDay_I;
         // Metadata.xml XPath constructor reference: path="/api/package[@name='com.dorberel.materialcalendarview']/class[@name='WeekView']/constructor[@name='WeekView' and count(parameter)=3 and parameter[1][@type='com.dorberel.materialcalendarview.MaterialCalendarView'] and parameter[2][@type='com.dorberel.materialcalendarview.CalendarDay'] and parameter[3][@type='int']]"
         [Register (".ctor", "(Lcom/dorberel/materialcalendarview/MaterialCalendarView;Lcom/dorberel/materialcalendarview/CalendarDay;I)V", "")]
-        public unsafe WeekView (global::Com.Dorberel.Materialcalendarview.MaterialCalendarView p0, global::Com.Dorberel.Materialcalendarview.CalendarDay p1, int p2)
+        public unsafe WeekView (global::MaterialCalendarLibrary.MaterialCalendarView p0, global::MaterialCalendarLibrary.CalendarDay p1, int p2)
             : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             if (Handle != IntPtr.Zero)
@@ -115,7 +115,7 @@ namespace MaterialCalendarLibrary
         static void n_BuildDayViews_Ljava_util_Collection_Ljava_util_Calendar_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
         {
             global::MaterialCalendarLibrary.WeekView __this = global::Java.Lang.Object.GetObject<global::MaterialCalendarLibrary.WeekView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-            global::System.Collections.Generic.ICollection<global::Com.Dorberel.Materialcalendarview.DayView> p0 = global::Android.Runtime.JavaCollection<global::Com.Dorberel.Materialcalendarview.DayView>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer);
+            global::System.Collections.Generic.ICollection<global::MaterialCalendarLibrary.DayView> p0 = global::Android.Runtime.JavaCollection<global::MaterialCalendarLibrary.DayView>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer);
             global::Java.Util.Calendar p1 = global::Java.Lang.Object.GetObject<global::Java.Util.Calendar> (native_p1, JniHandleOwnership.DoNotTransfer);
             __this.BuildDayViews (p0, p1);
         }
@@ -124,11 +124,11 @@ namespace MaterialCalendarLibrary
         static IntPtr id_buildDayViews_Ljava_util_Collection_Ljava_util_Calendar_;
         // Metadata.xml XPath method reference: path="/api/package[@name='com.dorberel.materialcalendarview']/class[@name='WeekView']/method[@name='buildDayViews' and count(parameter)=2 and parameter[1][@type='java.util.Collection&lt;com.dorberel.materialcalendarview.DayView&gt;'] and parameter[2][@type='java.util.Calendar']]"
         [Register ("buildDayViews", "(Ljava/util/Collection;Ljava/util/Calendar;)V", "GetBuildDayViews_Ljava_util_Collection_Ljava_util_Calendar_Handler")]
-        protected override unsafe void BuildDayViews (global::System.Collections.Generic.ICollection<global::Com.Dorberel.Materialcalendarview.DayView> p0, global::Java.Util.Calendar p1)
+        protected override unsafe void BuildDayViews (global::System.Collections.Generic.ICollection<global::MaterialCalendarLibrary.DayView> p0, global::Java.Util.Calendar p1)
         {
             if (id_buildDayViews_Ljava_util_Collection_Ljava_util_Calendar_ == IntPtr.Zero)
                 id_buildDayViews_Ljava_util_Collection_Ljava_util_Calendar_ = JNIEnv.GetMethodID (class_ref, "buildDayViews", "(Ljava/util/Collection;Ljava/util/Calendar;)V");
-            IntPtr native_p0 = global::Android.Runtime.JavaCollection<global::Com.Dorberel.Materialcalendarview.DayView>.ToLocalJniHandle (p0);
+            IntPtr native_p0 = global::Android.Runtime.JavaCollection<global::MaterialCalendarLibrary.DayView>.ToLocalJniHandle (p0);
             try {
                 JValue* __args = stackalloc JValue [2];
                 __args [0] = new JValue (native_p0);
@@ -163,18 +163,18 @@ namespace MaterialCalendarLibrary
         static IntPtr id_generateLayoutParams_Landroid_util_AttributeSet_;
         // Metadata.xml XPath method reference: path="/api/package[@name='com.dorberel.materialcalendarview']/class[@name='WeekView']/method[@name='generateLayoutParams' and count(parameter)=1 and parameter[1][@type='android.util.AttributeSet']]"
         [Register ("generateLayoutParams", "(Landroid/util/AttributeSet;)Lcom/dorberel/materialcalendarview/CalendarPagerView$LayoutParams;", "GetGenerateLayoutParams_Landroid_util_AttributeSet_Handler")]
-        public virtual unsafe global::Com.Dorberel.Materialcalendarview.CalendarPagerView.LayoutParams GenerateLayoutParams (global::Android.Util.IAttributeSet p0)
+        public virtual unsafe global::MaterialCalendarLibrary.CalendarPagerView.LayoutParams GenerateLayoutParams (global::Android.Util.IAttributeSet p0)
         {
             if (id_generateLayoutParams_Landroid_util_AttributeSet_ == IntPtr.Zero)
                 id_generateLayoutParams_Landroid_util_AttributeSet_ = JNIEnv.GetMethodID (class_ref, "generateLayoutParams", "(Landroid/util/AttributeSet;)Lcom/dorberel/materialcalendarview/CalendarPagerView$LayoutParams;");
             try {
                 JValue* __args = stackalloc JValue [1];
                 __args [0] = new JValue (p0);
-                global::Com.Dorberel.Materialcalendarview.CalendarPagerView.LayoutParams __ret;
+                global::MaterialCalendarLibrary.CalendarPagerView.LayoutParams __ret;
                 if (GetType () == ThresholdType)
-                    __ret = global::Java.Lang.Object.GetObject<global::Com.Dorberel.Materialcalendarview.CalendarPagerView.LayoutParams> (JNIEnv.CallObjectMethod  (Handle, id_generateLayoutParams_Landroid_util_AttributeSet_, __args), JniHandleOwnership.TransferLocalRef);
+                    __ret = global::Java.Lang.Object.GetObject<global::MaterialCalendarLibrary.CalendarPagerView.LayoutParams> (JNIEnv.CallObjectMethod  (Handle, id_generateLayoutParams_Landroid_util_AttributeSet_, __args), JniHandleOwnership.TransferLocalRef);
                 else
-                    __ret = global::Java.Lang.Object.GetObject<global::Com.Dorberel.Materialcalendarview.CalendarPagerView.LayoutParams> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "generateLayoutParams", "(Landroid/util/AttributeSet;)Lcom/dorberel/materialcalendarview/CalendarPagerView$LayoutParams;"), __args), JniHandleOwnership.TransferLocalRef);
+                    __ret = global::Java.Lang.Object.GetObject<global::MaterialCalendarLibrary.CalendarPagerView.LayoutParams> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "generateLayoutParams", "(Landroid/util/AttributeSet;)Lcom/dorberel/materialcalendarview/CalendarPagerView$LayoutParams;"), __args), JniHandleOwnership.TransferLocalRef);
                 return __ret;
             } finally {
             }
@@ -192,7 +192,7 @@ namespace MaterialCalendarLibrary
         static bool n_IsDayEnabled_Lcom_dorberel_materialcalendarview_CalendarDay_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
         {
             global::MaterialCalendarLibrary.WeekView __this = global::Java.Lang.Object.GetObject<global::MaterialCalendarLibrary.WeekView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-            global::Com.Dorberel.Materialcalendarview.CalendarDay p0 = global::Java.Lang.Object.GetObject<global::Com.Dorberel.Materialcalendarview.CalendarDay> (native_p0, JniHandleOwnership.DoNotTransfer);
+            global::MaterialCalendarLibrary.CalendarDay p0 = global::Java.Lang.Object.GetObject<global::MaterialCalendarLibrary.CalendarDay> (native_p0, JniHandleOwnership.DoNotTransfer);
             bool __ret = __this.IsDayEnabled (p0);
             return __ret;
         }
@@ -201,7 +201,7 @@ namespace MaterialCalendarLibrary
         static IntPtr id_isDayEnabled_Lcom_dorberel_materialcalendarview_CalendarDay_;
         // Metadata.xml XPath method reference: path="/api/package[@name='com.dorberel.materialcalendarview']/class[@name='WeekView']/method[@name='isDayEnabled' and count(parameter)=1 and parameter[1][@type='com.dorberel.materialcalendarview.CalendarDay']]"
         [Register ("isDayEnabled", "(Lcom/dorberel/materialcalendarview/CalendarDay;)Z", "GetIsDayEnabled_Lcom_dorberel_materialcalendarview_CalendarDay_Handler")]
-        protected override unsafe bool IsDayEnabled (global::Com.Dorberel.Materialcalendarview.CalendarDay p0)
+        protected override unsafe bool IsDayEnabled (global::MaterialCalendarLibrary.CalendarDay p0)
         {
             if (id_isDayEnabled_Lcom_dorberel_materialcalendarview_CalendarDay_ == IntPtr.Zero)
                 id_isDayEnabled_Lcom_dorberel_materialcalendarview_CalendarDay_ = JNIEnv.GetMethodID (class_ref, "isDayEnabled", "(Lcom/dorberel/materialcalendarview/CalendarDay;)Z");
@@ -404,7 +404,7 @@ namespace MaterialCalendarLibrary
         static void n_SetMaximumDate_Lcom_dorberel_materialcalendarview_CalendarDay_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
         {
             global::MaterialCalendarLibrary.WeekView __this = global::Java.Lang.Object.GetObject<global::MaterialCalendarLibrary.WeekView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-            global::Com.Dorberel.Materialcalendarview.CalendarDay p0 = global::Java.Lang.Object.GetObject<global::Com.Dorberel.Materialcalendarview.CalendarDay> (native_p0, JniHandleOwnership.DoNotTransfer);
+            global::MaterialCalendarLibrary.CalendarDay p0 = global::Java.Lang.Object.GetObject<global::MaterialCalendarLibrary.CalendarDay> (native_p0, JniHandleOwnership.DoNotTransfer);
             __this.SetMaximumDate (p0);
         }
 #pragma warning restore 0169
@@ -412,7 +412,7 @@ namespace MaterialCalendarLibrary
         static IntPtr id_setMaximumDate_Lcom_dorberel_materialcalendarview_CalendarDay_;
         // Metadata.xml XPath method reference: path="/api/package[@name='com.dorberel.materialcalendarview']/class[@name='WeekView']/method[@name='setMaximumDate' and count(parameter)=1 and parameter[1][@type='com.dorberel.materialcalendarview.CalendarDay']]"
         [Register ("setMaximumDate", "(Lcom/dorberel/materialcalendarview/CalendarDay;)V", "GetSetMaximumDate_Lcom_dorberel_materialcalendarview_CalendarDay_Handler")]
-        public override unsafe void SetMaximumDate (global::Com.Dorberel.Materialcalendarview.CalendarDay p0)
+        public override unsafe void SetMaximumDate (global::MaterialCalendarLibrary.CalendarDay p0)
         {
             if (id_setMaximumDate_Lcom_dorberel_materialcalendarview_CalendarDay_ == IntPtr.Zero)
                 id_setMaximumDate_Lcom_dorberel_materialcalendarview_CalendarDay_ = JNIEnv.GetMethodID (class_ref, "setMaximumDate", "(Lcom/dorberel/materialcalendarview/CalendarDay;)V");
@@ -439,7 +439,7 @@ namespace MaterialCalendarLibrary
         static void n_SetMinimumDate_Lcom_dorberel_materialcalendarview_CalendarDay_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
         {
             global::MaterialCalendarLibrary.WeekView __this = global::Java.Lang.Object.GetObject<global::MaterialCalendarLibrary.WeekView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-            global::Com.Dorberel.Materialcalendarview.CalendarDay p0 = global::Java.Lang.Object.GetObject<global::Com.Dorberel.Materialcalendarview.CalendarDay> (native_p0, JniHandleOwnership.DoNotTransfer);
+            global::MaterialCalendarLibrary.CalendarDay p0 = global::Java.Lang.Object.GetObject<global::MaterialCalendarLibrary.CalendarDay> (native_p0, JniHandleOwnership.DoNotTransfer);
             __this.SetMinimumDate (p0);
         }
 #pragma warning restore 0169
@@ -447,7 +447,7 @@ namespace MaterialCalendarLibrary
         static IntPtr id_setMinimumDate_Lcom_dorberel_materialcalendarview_CalendarDay_;
         // Metadata.xml XPath method reference: path="/api/package[@name='com.dorberel.materialcalendarview']/class[@name='WeekView']/method[@name='setMinimumDate' and count(parameter)=1 and parameter[1][@type='com.dorberel.materialcalendarview.CalendarDay']]"
         [Register ("setMinimumDate", "(Lcom/dorberel/materialcalendarview/CalendarDay;)V", "GetSetMinimumDate_Lcom_dorberel_materialcalendarview_CalendarDay_Handler")]
-        public override unsafe void SetMinimumDate (global::Com.Dorberel.Materialcalendarview.CalendarDay p0)
+        public override unsafe void SetMinimumDate (global::MaterialCalendarLibrary.CalendarDay p0)
         {
             if (id_setMinimumDate_Lcom_dorberel_materialcalendarview_CalendarDay_ == IntPtr.Zero)
                 id_setMinimumDate_Lcom_dorberel_materialcalendarview_CalendarDay_ = JNIEnv.GetMethodID (class_ref, "setMinimumDate", "(Lcom/dorberel/materialcalendarview/CalendarDay;)V");
@@ -474,7 +474,7 @@ namespace MaterialCalendarLibrary
         static void n_SetSelectedDates_Ljava_util_Collection_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
         {
             global::MaterialCalendarLibrary.WeekView __this = global::Java.Lang.Object.GetObject<global::MaterialCalendarLibrary.WeekView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-            global::System.Collections.Generic.ICollection<global::Com.Dorberel.Materialcalendarview.CalendarDay> p0 = global::Android.Runtime.JavaCollection<global::Com.Dorberel.Materialcalendarview.CalendarDay>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer);
+            global::System.Collections.Generic.ICollection<global::MaterialCalendarLibrary.CalendarDay> p0 = global::Android.Runtime.JavaCollection<global::MaterialCalendarLibrary.CalendarDay>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer);
             __this.SetSelectedDates (p0);
         }
 #pragma warning restore 0169
@@ -482,11 +482,11 @@ namespace MaterialCalendarLibrary
         static IntPtr id_setSelectedDates_Ljava_util_Collection_;
         // Metadata.xml XPath method reference: path="/api/package[@name='com.dorberel.materialcalendarview']/class[@name='WeekView']/method[@name='setSelectedDates' and count(parameter)=1 and parameter[1][@type='java.util.Collection&lt;com.dorberel.materialcalendarview.CalendarDay&gt;']]"
         [Register ("setSelectedDates", "(Ljava/util/Collection;)V", "GetSetSelectedDates_Ljava_util_Collection_Handler")]
-        public override unsafe void SetSelectedDates (global::System.Collections.Generic.ICollection<global::Com.Dorberel.Materialcalendarview.CalendarDay> p0)
+        public override unsafe void SetSelectedDates (global::System.Collections.Generic.ICollection<global::MaterialCalendarLibrary.CalendarDay> p0)
         {
             if (id_setSelectedDates_Ljava_util_Collection_ == IntPtr.Zero)
                 id_setSelectedDates_Ljava_util_Collection_ = JNIEnv.GetMethodID (class_ref, "setSelectedDates", "(Ljava/util/Collection;)V");
-            IntPtr native_p0 = global::Android.Runtime.JavaCollection<global::Com.Dorberel.Materialcalendarview.CalendarDay>.ToLocalJniHandle (p0);
+            IntPtr native_p0 = global::Android.Runtime.JavaCollection<global::MaterialCalendarLibrary.CalendarDay>.ToLocalJniHandle (p0);
             try {
                 JValue* __args = stackalloc JValue [1];
                 __args [0] = new JValue (native_p0);

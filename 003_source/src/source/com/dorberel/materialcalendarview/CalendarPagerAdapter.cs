@@ -3,7 +3,6 @@ using Android.Runtime;
 namespace MaterialCalendarLibrary
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.dorberel.materialcalendarview']/class[@name='CalendarPagerAdapter']"
-	[global::Android.Runtime.Register ("com/dorberel/materialcalendarview/CalendarPagerAdapter", DoNotGenerateAcw=true)]
 	public abstract partial class CalendarPagerAdapter : global::Android.Support.V4.View.PagerAdapter {
 	}
 }

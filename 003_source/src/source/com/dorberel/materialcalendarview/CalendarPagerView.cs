@@ -3,7 +3,6 @@ using Android.Runtime;
 namespace MaterialCalendarLibrary
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.dorberel.materialcalendarview']/class[@name='CalendarPagerView']"
-	[global::Android.Runtime.Register ("com/dorberel/materialcalendarview/CalendarPagerView", DoNotGenerateAcw=true)]
 	public partial class CalendarPagerView : global::Android.Views.ViewGroup {
 	}
 }

@@ -13,6 +13,6 @@ namespace MaterialCalendarLibrary
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.dorberel.materialcalendarview']/class[@name='MaterialCalendarView']"
 	[global::Android.Runtime.Register ("com/dorberel/materialcalendarview/MaterialCalendarView", DoNotGenerateAcw=true)]
-	public partial class MaterialCalendarView : global::Android.Widget.FrameLayout {
+	public partial class MaterialCalendarView {
 	}
 }
