@@ -27,7 +27,6 @@ namespace MaterialCalendarLibrary {
 		public bool P2 {
 			get { return p2; }
 		}
-
 	}
 
 	[global::Android.Runtime.Register ("com/dorberel/materialcalendarview/OnDateSelectedListener", DoNotGenerateAcw=true)]

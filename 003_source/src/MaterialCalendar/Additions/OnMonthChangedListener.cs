@@ -21,7 +21,6 @@ namespace MaterialCalendarLibrary {
 		public global::MaterialCalendarLibrary.CalendarDay P1 {
 			get { return p1; }
 		}
-
 	}
 
 	[global::Android.Runtime.Register ("com/dorberel/materialcalendarview/OnMonthChangedListener", DoNotGenerateAcw=true)]
