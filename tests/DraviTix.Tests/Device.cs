@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Http;
@@ -9,6 +8,7 @@ using DraviTix.Core;
 using DraviTix.Core.Abstractions.Services;
 using DraviTix.Core.DependencyServiceInterface;
 using DraviTix.Core.Translations;
+using DraviTix.Droid;
 using DraviTix.Server;
 using MPDC.Container;
 using Xunit;
@@ -18,7 +18,7 @@ using Xunit;
 namespace DraviTix.Tests
 {
     // The phone the tests run the core on: the stub server behind HttpClient.DefaultProxy, a device data folder,
-    // the platform's ILocalStrings and IPlatformSpecificPath, and the core's services as AppCore.Init() registers them.
+    // the app's ILocalStrings and IPlatformSpecificPath, and the core's services as AppCore.Init() registers them.
     public sealed class Device : IAsyncLifetime
     {
         StubServer server;
@@ -28,8 +28,8 @@ namespace DraviTix.Tests
         public async Task InitializeAsync()
         {
             server = await StubServer.StartAsync();
-            MPDCContainer.Instance.Register<ILocalStrings>(new MemoryLocalStrings());
-            MPDCContainer.Instance.Register<IPlatformSpecificPath>(new DeviceDataPath());
+            MPDCContainer.Instance.Register<ILocalStrings>(new LocalStrings());
+            MPDCContainer.Instance.Register<IPlatformSpecificPath>(new PlatformSpecificPath());
             Start();
         }
 
@@ -77,21 +77,6 @@ namespace DraviTix.Tests
         }
 
         public static T Get<T>() => MPDCContainer.Instance.Get<T>();
-
-        // Test-side stand-ins of the platform's services (the app's own read SharedPreferences and the files folder).
-        sealed class MemoryLocalStrings : ILocalStrings
-        {
-            readonly Dictionary<string, string> values = new Dictionary<string, string>();
-
-            public string Get(string key) => values.TryGetValue(key, out var value) ? value : null;
-
-            public void Save(string key, string value) => values[key] = value;
-        }
-
-        sealed class DeviceDataPath : IPlatformSpecificPath
-        {
-            public string PlatformPath => Environment.GetEnvironmentVariable("DEVICE_DATA");
-        }
     }
 
     [CollectionDefinition("Device")]

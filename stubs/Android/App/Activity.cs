@@ -28,7 +28,8 @@ namespace Android.App
 
     public class Application : Context
     {
-        public static Context Context { get; internal set; }
+        // The application's context: there is one from the process start on.
+        public static Context Context { get; internal set; } = new Application();
     }
 
     public class Activity : Context

@@ -31,6 +31,9 @@ namespace Android.Content
             }
         }
 
+        // The app's files folder: <data>/files.
+        public Java.IO.File FilesDir => new Java.IO.File(Path.Combine(DataDir, "files"));
+
         public virtual Java.Lang.Object GetSystemService(string name) => name switch
         {
             LayoutInflaterService => new LayoutInflater(this),

@@ -91,4 +91,10 @@ namespace Java.Lang
 namespace Java.IO
 {
     public interface ISerializable : Android.Runtime.IJavaObject { }
+
+    public class File : Java.Lang.Object
+    {
+        public File(string path) => AbsolutePath = path;
+        public string AbsolutePath { get; }
+    }
 }
