@@ -18,6 +18,7 @@ using DraviTix.Core.Pages;
 using Newtonsoft.Json;
 using Xamarin.Forms.Platform.Android;
 using DraviTix.Core.Translations;
+using DraviTix.Core;
 
 namespace DraviTix.Droid.Activities
 {

@@ -63,9 +63,9 @@ namespace DraviTix.Droid.Fragments
             {
                 TabItems.Add(new TabItem { Title = Words.ShortEvents, DotColor = Color.Rgb(239, 124, 190) });
                 TabItems.Add(new TabItem { Title = Words.ShortToStay, DotColor = Color.Rgb(24, 139, 182) });
-                TabItems.Add(new TabItem { Title = (WordsOptions.Instance.CurrentLanguage == Language.Eng ? "To Eat" : (WordsOptions.Instance.CurrentLanguage == Language.Rus ? "питание" : "საკვები")), DotColor = Color.Rgb(204, 95, 0) });
-                TabItems.Add(new TabItem { Title = (WordsOptions.Instance.CurrentLanguage == Language.Eng ? "Other" : (WordsOptions.Instance.CurrentLanguage == Language.Rus ? "Другие" : "სხვა")), DotColor = Color.Rgb(35, 191, 0) });
-                TabItems.Add(new TabItem { Title = (WordsOptions.Instance.CurrentLanguage == Language.Eng ? "Tours" : (WordsOptions.Instance.CurrentLanguage == Language.Rus ? "туры" : "ტურები")), DotColor = Color.Rgb(232, 103, 53) });
+                TabItems.Add(new TabItem { Title = (WordsOptions.Instance.CurrentLanguage == Language.English ? "To Eat" : (WordsOptions.Instance.CurrentLanguage == Language.Russian ? "питание" : "საკვები")), DotColor = Color.Rgb(204, 95, 0) });
+                TabItems.Add(new TabItem { Title = (WordsOptions.Instance.CurrentLanguage == Language.English ? "Other" : (WordsOptions.Instance.CurrentLanguage == Language.Russian ? "Другие" : "სხვა")), DotColor = Color.Rgb(35, 191, 0) });
+                TabItems.Add(new TabItem { Title = (WordsOptions.Instance.CurrentLanguage == Language.English ? "Tours" : (WordsOptions.Instance.CurrentLanguage == Language.Russian ? "туры" : "ტურები")), DotColor = Color.Rgb(232, 103, 53) });
                 TabItems.Add(new TabItem { Title = Words.Tourism, DotColor = Color.Rgb(55, 13, 173) });
                 TabItems.Add(new TabItem { Title = Words.Reasons, DotColor = Color.Rgb(150, 217, 242) });
                 TabItems.Add(new TabItem { Title = Words.Blog, DotColor = Color.Rgb(239, 201, 124) });

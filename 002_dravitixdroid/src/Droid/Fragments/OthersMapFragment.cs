@@ -17,7 +17,6 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using DraviTix.Core.Abstractions.Models;
-using DraviTix.Core.Localisation;
 using DraviTix.Droid.Activities;
 using DraviTix.Droid.Adapters.RecyclerViewAdapters;
 using DraviTix.Droid.Extensions;
@@ -182,7 +181,7 @@ namespace DraviTix.Droid.Fragments
                 LocationSettingsRequest.Builder builder = new LocationSettingsRequest.Builder().AddLocationRequest(locationRequest);
                 builder.SetAlwaysShow(true);
                 LocationSettingsResult result = await LocationServices.SettingsApi.CheckLocationSettingsAsync(FBase.mGoogleApiClient, builder.Build());
-                if (result.Status.StatusCode == Android.Gms.Common.Api.CommonStatusCodes.ResolutionRequired)
+                if (result.Status.StatusCode == Android.Gms.Common.Apis.CommonStatusCodes.ResolutionRequired)
                 {
                     // api says device level gps off but we want location so show the dialog..
                     try

@@ -3,7 +3,6 @@ using Android.Webkit;
 using Android.Widget;
 using DraviTix.Core.Abstractions.Models;
 using DraviTix.Core.Abstractions.Services;
-using DraviTix.Core.Localisation;
 using DraviTix.Core.Services;
 using DraviTix.Droid.Attributes;
 using DraviTix.Droid.CustomViews;
@@ -38,7 +37,7 @@ namespace DraviTix.Droid.Fragments
             }
         }
 
-        public PostFragment(string link, TypeOfPost typeOfPost = TypeOfPost.DefaultPost)
+        public PostFragment(string link, TypeOfPost typeOfPost = TypeOfPost.normal)
         {
             Link = link;
             if(Link == null)

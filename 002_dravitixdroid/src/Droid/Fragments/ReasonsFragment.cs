@@ -5,7 +5,6 @@ using Android.Text;
 using Android.Widget;
 using DraviTix.Core.Abstractions.Models;
 using DraviTix.Core.Abstractions.Services;
-using DraviTix.Core.Localisation;
 using DraviTix.Core.Services;
 using DraviTix.Droid.Activities;
 using DraviTix.Droid.Adapters;

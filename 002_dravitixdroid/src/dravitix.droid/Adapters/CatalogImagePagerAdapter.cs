@@ -7,7 +7,6 @@ using Android.Support.V4.App;
 using Android.Views;
 using Android.Widget;
 using DraviTix.Droid.Fragments.InnerFragments;
-using DraviTix.Core.Views;
 using Android.Util;
 using DraviTix.Core.Translations;
 

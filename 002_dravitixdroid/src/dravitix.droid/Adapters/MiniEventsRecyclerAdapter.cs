@@ -6,7 +6,6 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using DraviTix.Core.Abstractions.Models;
 using DraviTix.Core.Translations;
-using DraviTix.Core.Views.Controls;
 using DraviTix.Droid.Extensions;
 using DraviTix.Droid.ViewHolders;
 

@@ -16,13 +16,8 @@ using Android.Support.V4.App;
 using Android.Net;
 using Android.OS;
 using Android.Provider;
-using DraviTix.Droid.MapContent;
-using DraviTix.Core.Views.MapPins;
-using DraviTix.Droid.CustomControls;
-using DraviTix.Core.ViewModels;
 using Android.Util;
 using Xamarin.Forms.Platform.Android.FastRenderers;
-using DraviTix.Core.ViewModels.Tabbed.Map;
 
 namespace DraviTix.Droid.CustomRenderers
 {

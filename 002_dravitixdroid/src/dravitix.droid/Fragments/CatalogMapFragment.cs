@@ -26,9 +26,7 @@ using DraviTix.Core.Abstractions.Services;
 using DraviTix.Core.Helper;
 using DraviTix.Droid.Activities;
 using DraviTix.Droid.Adapters.RecyclerViewAdapters;
-using DraviTix.Core.Test;
 using DraviTix.Core.Translations;
-using DraviTix.Droid.Receivers;
 using MPDC.Container;
 using Plugin.Connectivity;
 using Plugin.Geolocator.Abstractions;
@@ -172,8 +170,8 @@ namespace DraviTix.Droid.Fragments
             }
             catch (Exception e)
             {
-                Toast.MakeText(Context, WordsOptions.Instance.CurrentLanguage == Language.MainLanguage ? "Nothing To Show" :
-                                            WordsOptions.Instance.CurrentLanguage == Language.GeorgianLanguage ? "შეუძლებელია" : "невозможно", ToastLength.Short).Show();
+                Toast.MakeText(Context, WordsOptions.Instance.CurrentLanguage == Language.English ? "Nothing To Show" :
+                                            WordsOptions.Instance.CurrentLanguage == Language.Georgian ? "შეუძლებელია" : "невозможно", ToastLength.Short).Show();
                 Information.Instance.FacilityFilters = null;
             }
 

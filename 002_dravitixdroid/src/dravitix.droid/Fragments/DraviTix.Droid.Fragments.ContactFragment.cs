@@ -16,7 +16,6 @@ using Android.Views;
 using Android.Widget;
 using DraviTix.Droid.Activities;
 using DraviTix.Droid.Adapters;
-using DraviTix.Core.Models.Sqlite.Models;
 using Object = Java.Lang.Object;
 using Uri = Android.Net.Uri;
 using Android.Preferences;

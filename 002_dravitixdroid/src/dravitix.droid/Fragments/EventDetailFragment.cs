@@ -13,7 +13,6 @@ using Android.Widget;
 using DraviTix.Core;
 using DraviTix.Core.Abstractions.Models;
 using DraviTix.Core.Extensions;
-using DraviTix.Core.Models.Sqlite.Models;
 using DraviTix.Core.Translations;
 using DraviTix.Droid.Activities;
 using DraviTix.Droid.Adapters;

@@ -11,13 +11,11 @@ using DraviTix.Core.Abstractions.Models;
 using DraviTix.Core.Abstractions.Services;
 using DraviTix.Core.Translations;
 using DraviTix.Droid.Attributes;
-using DraviTix.Droid.Listeners;
 using MPDC.Container;
 using Android.Widget;
 using Android.Locations;
 
 using DraviTix.Droid.Adapters;
-using DraviTix.Droid.Components;
 using FFImageLoading.Forms.Platform;
 using FFImageLoading;
 using FFImageLoading.Work;

@@ -20,8 +20,6 @@ using DraviTix.Droid.Attributes;
 using MPDC.Container;
 using Android.Support.V7.App;
 using DraviTix.Core.Extensions;
-using DraviTix.Droid.DroidUtilities;
-using DraviTix.Droid.Contracts;
 using FFImageLoading;
 using System.Collections;
 using DraviTix.Core;

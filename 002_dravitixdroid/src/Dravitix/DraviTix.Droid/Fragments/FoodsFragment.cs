@@ -224,14 +224,14 @@ namespace DraviTix.Droid.Fragments
             StartActivity(intent);
         }
 
-        public override async void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Android.Content.Intent data)
+        public override async void OnActivityResult(int requestCode, int resultCode, Android.Content.Intent data)
         {
-            if (resultCode == Result.Canceled)
+            if (resultCode == (int)Result.Canceled)
                 return;
 
             if (requestCode == FoodsFilterActivity.requestCode)
             {
-                if (resultCode == Result.Ok)
+                if (resultCode == (int)Result.Ok)
                 {
                     var locationManager = (LocationManager)Activity.GetSystemService(Context.LocationService);
                     if (CrossConnectivity.Current.IsConnected && ContextCompat.CheckSelfPermission(Context, Manifest.Permission.AccessFineLocation) == Permission.Granted

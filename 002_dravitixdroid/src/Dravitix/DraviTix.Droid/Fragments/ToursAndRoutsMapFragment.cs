@@ -22,7 +22,6 @@ using Firebase;
 using Firebase.Auth;
 using Firebase.Iid;
 using DraviTix.Core.Abstractions.Models;
-using DraviTix.Core.DataModels;
 using DraviTix.Droid.Activities;
 using DraviTix.Droid.Adapters.RecyclerViewAdapters;
 using Plugin.Connectivity;

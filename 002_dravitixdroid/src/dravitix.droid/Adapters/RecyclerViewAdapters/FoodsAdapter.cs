@@ -8,7 +8,6 @@ using Android.Views;
 using Android.Widget;
 using FFImageLoading.Forms.Platform;
 using DraviTix.Core.Abstractions.Models;
-using DraviTix.Core.ViewModels;
 using DraviTix.Droid.Extensions;
 using DraviTix.Droid.Fragments;
 using DraviTix.Droid.ViewHolders;
@@ -126,7 +125,7 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
                         if (x.Count() - (x.IndexOf(",") + 1) > 2) x = x.Substring(0, x.IndexOf(",") + 3);
                     }
 
-                    holder2.Distance.Text = x + (DraviTix.Core.Translations.WordsOptions.Instance.CurrentLanguage == Core.Translations.Language.ENG ? " km" : DraviTix.Core.Translations.WordsOptions.Instance.CurrentLanguage == Core.Translations.Language.GEO ? " კმ" : "км");
+                    holder2.Distance.Text = x + (DraviTix.Core.Translations.WordsOptions.Instance.CurrentLanguage == Core.Translations.Language.English ? " km" : DraviTix.Core.Translations.WordsOptions.Instance.CurrentLanguage == Core.Translations.Language.Georgian ? " კმ" : "км");
                 }
                 catch (Exception exc)
                 {

@@ -16,7 +16,7 @@ namespace DraviTix.Droid.Activities
     [Activity(Label = "DraviTix",
               Theme = "@style/SplashTheme",
               ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait,
-              MainLauncher = false,
+              MainLauncher = true,
               ResizeableActivity = false)]
     internal class IntroActivity : BestBaseActivity
     {

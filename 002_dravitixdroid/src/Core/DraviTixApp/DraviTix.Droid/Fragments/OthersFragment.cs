@@ -11,7 +11,6 @@ using DraviTix.Core.Abstractions.Services;
 using DraviTix.Core.Translations;
 using DraviTix.Droid.Activities;
 using DraviTix.Droid.Adapters.RecyclerViewAdapters;
-using DraviTix.Droid.Others;
 using MPDC.Container;
 using Plugin.Connectivity;
 using Plugin.Geolocator;
@@ -26,7 +25,6 @@ using Android.App;
 using static Android.Support.V4.Widget.SwipeRefreshLayout;
 using Android.Util;
 using DraviTix.Core.Services;
-using DraviTix.Droid.Adapters.FragmentAdapters;
 
 namespace DraviTix.Droid.Fragments
 {
@@ -215,13 +213,13 @@ namespace DraviTix.Droid.Fragments
             StartActivity(intent);
         }
 
-        public override async void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
+        public override async void OnActivityResult(int requestCode, int resultCode, Intent data)
         {
-            if (resultCode == Result.Canceled)
+            if (resultCode == (int)Result.Canceled)
             {
                 return;
             }
-            if (requestCode == OthersFilterActivity.requestCode && resultCode == Result.Ok)
+            if (requestCode == OthersFilterActivity.requestCode && resultCode == (int)Result.Ok)
             {
                 LocationManager locationManager = (LocationManager)this.Activity.GetSystemService(Context.LocationService);
                 if (CrossConnectivity.Current.IsConnected && ContextCompat.CheckSelfPermission(Context, Android.Manifest.Permission.AccessFineLocation) == Permission.Granted && ContextCompat.CheckSelfPermission(Context, Android.Manifest.Permission.AccessCoarseLocation) == Permission.Granted && locationManager.IsProviderEnabled(LocationManager.GpsProvider))

@@ -10,9 +10,7 @@ using Android.Widget;
 using FFImageLoading.Forms.Platform;
 using DraviTix.Core;
 using DraviTix.Core.Abstractions.Models;
-using DraviTix.Core.Baseclass;
 using DraviTix.Core.Translations;
-using DraviTix.Core.ViewModels;
 using DraviTix.Droid.Extensions;
 using DraviTix.Droid.Fragments;
 using DraviTix.Droid.ViewHolders;
@@ -105,10 +103,10 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
                     string format;
                     switch (WordsOptions.Instance.CurrentLanguage)
                     {
-                        case Language.ENG:
+                        case Language.English:
                             format = " km";
                             break;
-                        case Language.GEO:
+                        case Language.Georgian:
                             format = " კმ";
                             break;
                         default:

@@ -5,7 +5,6 @@ using Android.Views;
 using Android.Widget;
 using FFImageLoading.Forms.Platform;
 using DraviTix.Core.Abstractions.Models;
-using DraviTix.Core.Baseclass;
 using DraviTix.Core.Translations;
 using DraviTix.Droid.Extensions;
 using DraviTix.Droid.Fragments;
@@ -135,10 +134,10 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
                         string format;
                         switch (WordsOptions.Instance.CurrentLanguage)
                         {
-                            case Language.ENG:
+                            case Language.English:
                                 format = " km";
                                 break;
-                            case Language.GEO:
+                            case Language.Georgian:
                                 format = " კმ";
                                 break;
                             default:

@@ -14,7 +14,6 @@ using DraviTix.Core.Abstractions.Services;
 using DraviTix.Core.Translations;
 using DraviTix.Droid.Activities;
 using DraviTix.Droid.Adapters.RecyclerViewAdapters;
-using DraviTix.Droid.Helpers;
 using MPDC.Container;
 using Plugin.Connectivity;
 using Plugin.Geolocator;

@@ -1,0 +1,48 @@
+using System.Linq;
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.Gms.Common.Apis;
+using Android.Gms.Location;
+using Android.OS;
+using DraviTix.Core;
+using DraviTix.Core.Abstractions.Services;
+using DraviTix.Core.DependencyServiceInterface;
+using MPDC.Container;
+
+namespace DraviTix.Droid.Activities
+{
+    [Activity(Label = "DraviTix", Theme = "@style/SplashTheme", MainLauncher = false,
+              ScreenOrientation = ScreenOrientation.Portrait, ResizeableActivity = false)]
+    class LoadingActivity : BestBaseActivity
+    {
+        protected override int LayoutResource => Resource.Layout.loadidngLayout;
+
+        protected override async void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+
+            if (!Intent.GetBooleanExtra("CalledAfterLanguageChange", false))
+            {
+                MPDCContainer.Instance.Register<ILocalStrings>(new LocalStrings());
+                MPDCContainer.Instance.Register<IPlatformSpecificPath>(new PlatformSpecificPath());
+                Xamarin.Forms.Forms.Init(this, savedInstanceState);
+                FBase.mGoogleApiClient = new GoogleApiClient.Builder(this).AddApi(LocationServices.API).Build();
+                FBase.mGoogleApiClient.Connect();
+            }
+            AppCore.Init();
+            Information.Instance.ScreenHeight = Resources.DisplayMetrics.HeightPixels;
+
+            Information.Instance.events = (await MPDCContainer.Instance.Get<ICachedEventService>().GetEventsAsync()).ToList();
+            Information.Instance.Facilities = (await MPDCContainer.Instance.Get<ICachedCatalogService>().GetFacilityCollectionAsync()).ToList();
+            var news = (INewsService)MPDCContainer.Instance.Get<ICachedNewsService>();
+            Information.Instance.AboutUsCollection = await news.GetWorldAboutUs();
+            Information.Instance.LatesNewsCollection = await news.GetLatestNews();
+            Information.Instance.Reasons = (await MPDCContainer.Instance.Get<ICachedReasonService>().GetReasonsAsync()).ToList();
+            Information.Instance.TypesOfTourism = (await MPDCContainer.Instance.Get<ICachedTourismService>().GetTourCategoriesAsync()).ToList();
+
+            Finish();
+            StartActivity(new Intent(this, typeof(MainActivity)));
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using Android.Gms.Common.Apis;
+
+namespace DraviTix.Droid
+{
+    // The Google API client of the location services; LoadingActivity builds and connects it.
+    class FBase
+    {
+        public static GoogleApiClient mGoogleApiClient;
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using Android.Support.V7.Widget;
+using Android.Views;
+using Android.Widget;
+
+namespace DraviTix.Droid.ViewHolders
+{
+    class FilteredTabVIewHolder : RecyclerView.ViewHolder
+    {
+        public TextView Text { get; }
+
+        public FilteredTabVIewHolder(View itemView, Action<int> tabClick) : base(itemView)
+        {
+            Text = itemView.FindViewById<TextView>(Resource.Id.filteredTabText);
+            itemView.Click += (s, e) => tabClick(AdapterPosition);
+        }
+    }
+}
