@@ -9,7 +9,6 @@ using Android.Widget;
 using FFImageLoading.Forms.Platform;
 using DraviTix.Core.Abstractions.Models;
 using DraviTix.Droid.Extensions;
-using DraviTix.Droid.Fragments;
 using DraviTix.Droid.ViewHolders;
 
 namespace DraviTix.Droid.Adapters.RecyclerViewAdapters

@@ -9,7 +9,6 @@ using DraviTix.Droid.ViewHolders;
 using Plugin.Geolocator.Abstractions;
 using System.Linq;
 using DraviTix.Core.Translations;
-using DraviTix.Droid.Fragments;
 
 namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
 {

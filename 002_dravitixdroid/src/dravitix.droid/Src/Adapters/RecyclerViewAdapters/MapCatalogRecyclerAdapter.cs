@@ -12,7 +12,6 @@ using DraviTix.Core;
 using DraviTix.Core.Abstractions.Models;
 using DraviTix.Core.Translations;
 using DraviTix.Droid.Extensions;
-using DraviTix.Droid.Fragments;
 using DraviTix.Droid.ViewHolders;
 using Plugin.Geolocator.Abstractions;
 using Xamarin.Facebook;

@@ -7,7 +7,6 @@ using FFImageLoading.Forms.Platform;
 using DraviTix.Core.Abstractions.Models;
 using DraviTix.Core.Translations;
 using DraviTix.Droid.Extensions;
-using DraviTix.Droid.Fragments;
 using DraviTix.Droid.ViewHolders;
 using Plugin.Geolocator.Abstractions;
 
