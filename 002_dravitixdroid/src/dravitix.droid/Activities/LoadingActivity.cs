@@ -34,7 +34,12 @@ namespace DraviTix.Droid.Activities
             Information.Instance.ScreenHeight = Resources.DisplayMetrics.HeightPixels;
 
             Information.Instance.events = (await MPDCContainer.Instance.Get<ICachedEventService>().GetEventsAsync()).ToList();
-            Information.Instance.Facilities = (await MPDCContainer.Instance.Get<ICachedCatalogService>().GetFacilityCollectionAsync()).ToList();
+            var catalog = MPDCContainer.Instance.Get<ICachedCatalogService>();
+            Information.Instance.Facilities = (await catalog.GetFacilityCollectionAsync()).ToList();
+            Information.Instance.ToStays = (await catalog.GetToStays()).ToList();
+            Information.Instance.Foods = (await catalog.GetFoodPlaces()).ToList();
+            Information.Instance.Others = (await catalog.GetOtherPlaces()).ToList();
+            Information.Instance.ToursAndRoutes = (await catalog.GetToursAndRoutesAsync()).ToList();
             var news = (INewsService)MPDCContainer.Instance.Get<ICachedNewsService>();
             Information.Instance.AboutUsCollection = await news.GetWorldAboutUs();
             Information.Instance.LatesNewsCollection = await news.GetLatestNews();

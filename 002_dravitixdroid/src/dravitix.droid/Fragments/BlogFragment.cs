@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
 using Android.OS;
+using Android.Text;
 using Android.Views;
 using Android.Widget;
 using DraviTix.Core.Abstractions.Models;
@@ -70,7 +71,7 @@ namespace DraviTix.Droid.Fragments
             image.Url = first.ImageUrl;
             image.LoadFromFileOrUrl(first.ImageUrl);
             title.Text = first.Title;
-            description.Text = first.Summary;
+            description.Text = Html.FromHtml(first.Summary ?? "").ToString();
         }
 
         public void OpenNewsPage()
