@@ -35,6 +35,7 @@ namespace DraviTix.Tests
 
         public async Task DisposeAsync()
         {
+            Android.Device.Phone.Stop();
             await server.DisposeAsync();
             Directory.Delete(DataRoot, true);
         }
@@ -51,6 +52,16 @@ namespace DraviTix.Tests
             AppCore.IsFirstLoadedWithoutInternet = false;
             WordsOptions.Instance.CurrentLanguage = Language.English;
             AppCore.Init();
+        }
+
+        // The app started on the stand-in phone (its launcher, IntroActivity) after Start(keepData); it prints nothing,
+        // Phone.Log keeps its toasts, external intents and errors.
+        public void StartPhone(bool keepData = false)
+        {
+            Start(keepData);
+            Android.Device.Phone.Out = null;
+            Android.Device.Phone.Log.Clear();
+            Android.Device.Phone.Start(typeof(DraviTix.Droid.Resource).Assembly);
         }
 
         public void Online()
