@@ -5,10 +5,8 @@ using Android.Views;
 using Android.Widget;
 using FFImageLoading.Forms.Platform;
 using DraviTix.Core.Abstractions.Models;
-using DraviTix.Core.Baseclass;
 using DraviTix.Core.Translations;
 using DraviTix.Droid.Extensions;
-using DraviTix.Droid.Fragments;
 using DraviTix.Droid.ViewHolders;
 using Plugin.Geolocator.Abstractions;
 
@@ -135,10 +133,10 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
                         string format;
                         switch (WordsOptions.Instance.CurrentLanguage)
                         {
-                            case Language.ENG:
+                            case Language.English:
                                 format = " km";
                                 break;
-                            case Language.GEO:
+                            case Language.Georgian:
                                 format = " კმ";
                                 break;
                             default:
