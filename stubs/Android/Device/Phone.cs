@@ -26,7 +26,7 @@ namespace Android.Device
         public static Activity TopActivity => Stack.LastOrDefault();
         internal static Context CurrentContext => (Context)TopActivity ?? Application.Context;
 
-        // Starts the app of the assembly on a fresh phone (same data folder): launches its MainLauncher activity.
+        // Starts the app of the assembly on a fresh phone (same data folder, a new process with no Forms application yet): launches its MainLauncher activity.
         public static void Start(Assembly app)
         {
             Stop();
@@ -34,6 +34,7 @@ namespace Android.Device
             AppResources.Load(app);
             Ui = new UiThread();
             Application.Context = new Application();
+            Xamarin.Forms.Application.Current = null;
             var launcher = app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)
                 ?? throw new InvalidOperationException("no [Activity(MainLauncher = true)] in " + app.GetName().Name);
             Run(() => Application.Context.StartActivity(new Intent(Application.Context, launcher)));

@@ -82,7 +82,9 @@ namespace Android.Support.Design.Widget
         public EditText EditText => Children.OfType<EditText>().FirstOrDefault();
         public string Hint { get; set; }
         public string Error { get; set; }
-        protected internal override Node Describe() => new Node { Detail = string.Join(" ", new[] { Hint != null ? "hint=\"" + Hint + "\"" : null, Error != null ? "error=\"" + Error + "\"" : null }.Where(s => s != null)) is var d && d.Length > 0 ? d : null };
+        // An empty error is no error; typing into the layout types into its EditText.
+        protected internal override Node Describe() => new Node { Detail = string.Join(" ", new[] { Hint != null ? "hint=\"" + Hint + "\"" : null, !string.IsNullOrEmpty(Error) ? "error=\"" + Error + "\"" : null }.Where(s => s != null)) is var d && d.Length > 0 ? d : null,
+            Enter = EditText == null ? null : s => EditText.Text = s };
     }
 
     public class FloatingActionButton : ImageView
