@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading.Tasks;
 using DraviTix.Core;
 using DraviTix.Core.Abstractions.Services;
@@ -43,14 +44,16 @@ namespace DraviTix.Tests
         static string DataRoot => Path.Combine(Path.GetTempPath(), "dravitix-tests");
 
         // A phone start: a fresh data folder (or the same, to read back what the last start stored), network up,
-        // English, the core's services registered anew (new singletons, nothing cached in memory).
+        // the language read anew from the phone (English on a fresh one), the core's services registered anew
+        // (new singletons, nothing cached in memory).
         public void Start(bool keepData = false)
         {
             if (!keepData)
                 Environment.SetEnvironmentVariable("DEVICE_DATA", Path.Combine(DataRoot, Guid.NewGuid().ToString("N")));
             Online();
             AppCore.IsFirstLoadedWithoutInternet = false;
-            WordsOptions.Instance.CurrentLanguage = Language.English;
+            typeof(WordsOptions).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            _ = WordsOptions.Instance;
             AppCore.Init();
         }
 
