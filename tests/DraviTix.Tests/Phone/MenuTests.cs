@@ -92,6 +92,8 @@ namespace DraviTix.Tests.Phone
                 Assert.StartsWith("PostDetailActivity", post);
                 Assert.Contains("x:titleLabel \"" + title + "\"", post);
                 Assert.Contains(body, post);
+                // the weather page on the server has a slider of two photos, its embedded item one photo
+                Assert.Contains("x:CarouselPictures item 1 of " + (group == 0 ? 2 : 1), post);
                 Assert.Contains("#shareBtn", post);
                 P.Back();
                 Assert.StartsWith("MenuActivity", P.Screen());
@@ -214,10 +216,11 @@ namespace DraviTix.Tests.Phone
         {
             MainScreen();
             device.Offline();
-            var post = Open(4, 2);
+            var post = Open(0, 3);
             Assert.StartsWith("PostDetailActivity", post);
-            Assert.Contains("x:titleLabel \"Insurance\"", post);
-            Assert.Contains("travel health insurance", post);
+            Assert.Contains("x:titleLabel \"Weather and seasonality\"", post);
+            Assert.Contains("x:CarouselPictures item 1 of 1", post);
+            Assert.Contains("the sea is warm from June to October", post);
             P.Back();
             P.Back();
 
