@@ -41,7 +41,8 @@ namespace DraviTix.Tests
             Directory.Delete(DataRoot, true);
         }
 
-        static string DataRoot => Path.Combine(Path.GetTempPath(), "dravitix-tests");
+        // One folder per test run: runs side by side (several checkouts on one machine) keep out of each other's data.
+        static readonly string DataRoot = Path.Combine(Path.GetTempPath(), "dravitix-tests-" + Guid.NewGuid().ToString("N"));
 
         // A phone start: a fresh data folder (or the same, to read back what the last start stored), network up,
         // the language read anew from the phone (English on a fresh one), the core's services registered anew
