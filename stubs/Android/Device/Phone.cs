@@ -26,17 +26,30 @@ namespace Android.Device
         public static Activity TopActivity => Stack.LastOrDefault();
         internal static Context CurrentContext => (Context)TopActivity ?? Application.Context;
 
-        // Starts the app of the assembly on a fresh phone (same data folder): launches its MainLauncher activity.
-        public static void Start(Assembly app)
+        // Starts the app of the assembly on a fresh phone (same data folder): launches its MainLauncher activity, or the
+        // activity named, with the extras given (as a tapped notification hands its data on: strings).
+        public static void Start(Assembly app, string activity = null, IDictionary<string, string> extras = null)
         {
             Stop();
             App = app;
             AppResources.Load(app);
             Ui = new UiThread();
             Application.Context = new Application();
-            var launcher = app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)
-                ?? throw new InvalidOperationException("no [Activity(MainLauncher = true)] in " + app.GetName().Name);
-            Run(() => Application.Context.StartActivity(new Intent(Application.Context, launcher)));
+            var launcher = app.GetTypes().FirstOrDefault(t => activity == null ? t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true : t.Name == activity)
+                ?? throw new InvalidOperationException((activity ?? "no [Activity(MainLauncher = true)]") + " in " + app.GetName().Name);
+            var intent = new Intent(Application.Context, launcher);
+            foreach (var e in extras ?? new Dictionary<string, string>()) intent.PutExtra(e.Key, e.Value);
+            Run(() => Application.Context.StartActivity(intent));
+        }
+
+        // "notification [Activity] key=value ...": the user taps a notification; the app starts afresh with its data.
+        static void Notification(string rest)
+        {
+            var words = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            var activity = words.Length > 0 && !words[0].Contains('=') ? words[0] : null;
+            var extras = words.Skip(activity == null ? 0 : 1).Select(w => w.Split('=', 2))
+                .ToDictionary(kv => kv[0], kv => kv.Length > 1 ? kv[1] : throw new ArgumentException("expected key=value: " + kv[0]));
+            Start(App ?? throw new InvalidOperationException("the phone is not started"), activity, extras);
         }
 
         public static void Stop()
@@ -127,7 +140,7 @@ namespace Android.Device
         });
 
         // Runs one command line of the device program (screen, tap T, longtap T, type T TEXT, select T N, item T N,
-        // page T N, back, or a verb of Commands); returns the screen for "screen", else null.
+        // page T N, back, notification, or a verb of Commands); returns the screen for "screen", else null.
         public static string Command(string line)
         {
             line = line.Trim();
@@ -141,6 +154,7 @@ namespace Android.Device
                 case "back": Back(); return null;
                 case "tap": Tap(rest); return null;
                 case "longtap": LongTap(rest); return null;
+                case "notification": Notification(rest); return null;
             }
             if (Commands.TryGetValue(verb, out var extra))
             {

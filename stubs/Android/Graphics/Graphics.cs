@@ -62,7 +62,7 @@ namespace Android.Graphics.Drawables
     public class GradientDrawable : Drawable
     {
         public GradientDrawable() { }
-        public GradientDrawable(Orientation orientation, int[] colors) { }
+        public GradientDrawable(Orientation orientation, int[] colors) => Source = string.Join(">", Array.ConvertAll(colors, c => new Color(c).ToString()));
 
         public enum Orientation { TopBottom, TrBl, RightLeft, BrTl, BottomTop, BlTr, LeftRight, TlBr }
     }

@@ -123,6 +123,7 @@ namespace Android.Views
                 node.Id ??= AppResources.NameOf("Id", Id);
                 node.Tap ??= () => Tapped(this);
                 node.LongTap ??= () => LongTapped(this);
+                if (Background?.Source != null) node.Detail = (node.Detail + " bg=" + Background.Source).TrimStart();
                 nodes.Add(node);
             }
             foreach (var child in Shown) child.Snapshot(nodes, node != null ? depth + 1 : depth);
