@@ -32,8 +32,14 @@ namespace DraviTix.Droid.Activities
             }
             AppCore.Init();
             Information.Instance.ScreenHeight = Resources.DisplayMetrics.HeightPixels;
+            // A tapped notification starts the app with the event or the news post it is about.
+            Information.Instance.NotificationID = int.TryParse(Intent.GetStringExtra("NotificationID"), out var eventId) ? eventId : (int?)null;
+            Information.Instance.NotificationNewsUril = Intent.GetStringExtra("NotificationNewsUril");
 
-            Information.Instance.events = (await MPDCContainer.Instance.Get<ICachedEventService>().GetEventsAsync()).ToList();
+            var eventService = MPDCContainer.Instance.Get<ICachedEventService>();
+            var events = await eventService.GetEventsAsync();
+            // Nothing stored and no network: the service's embedded events come through GetCurrentMonthEventsAsync.
+            Information.Instance.events = (AppCore.IsFirstLoadedWithoutInternet ? await eventService.GetCurrentMonthEventsAsync() : events).ToList();
             var catalog = MPDCContainer.Instance.Get<ICachedCatalogService>();
             Information.Instance.Facilities = (await catalog.GetFacilityCollectionAsync()).ToList();
             Information.Instance.ToStays = (await catalog.GetToStays()).ToList();

@@ -258,7 +258,7 @@ namespace DraviTix.Droid.Fragments
 
                 View.FindViewById<TextView>(Resource.Id.newsTopPartTextView).Text = Words.UpcomingEvents;
 
-                var adapter = new MiniEventsRecyclerAdapter(Context, Information.Instance.events.Where(x => x != Information.Instance.Event).ToList());
+                var adapter = new MiniEventsRecyclerAdapter(Context, Information.Instance.events.Where(x => x.Id != Information.Instance.Event.Id).ToList());
 
                 adapter.CardClicked += (x) =>
                 {
