@@ -26,8 +26,9 @@ namespace Android.Device
         public static Activity TopActivity => Stack.LastOrDefault();
         internal static Context CurrentContext => (Context)TopActivity ?? Application.Context;
 
-        // Starts the app of the assembly on a fresh phone (same data folder): launches its MainLauncher activity, or the
-        // activity named, with the extras given (as a tapped notification hands its data on: strings).
+        // Starts the app of the assembly on a fresh phone (same data folder, a new process with no Forms application yet):
+        // launches its MainLauncher activity, or the activity named, with the extras given (as a tapped notification hands
+        // its data on: strings).
         public static void Start(Assembly app, string activity = null, IDictionary<string, string> extras = null)
         {
             Stop();
@@ -35,6 +36,7 @@ namespace Android.Device
             AppResources.Load(app);
             Ui = new UiThread();
             Application.Context = new Application();
+            Xamarin.Forms.Application.Current = null;
             var launcher = app.GetTypes().FirstOrDefault(t => activity == null ? t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true : t.Name == activity)
                 ?? throw new InvalidOperationException((activity ?? "no [Activity(MainLauncher = true)]") + " in " + app.GetName().Name);
             var intent = new Intent(Application.Context, launcher);
