@@ -41,7 +41,8 @@ namespace DraviTix.Tests
             Directory.Delete(DataRoot, true);
         }
 
-        static string DataRoot => Path.Combine(Path.GetTempPath(), "dravitix-tests");
+        // One folder per test process: runs side by side (other worktrees) must not delete each other's data.
+        static string DataRoot => Path.Combine(Path.GetTempPath(), "dravitix-tests-" + Environment.ProcessId);
 
         // A phone start: a fresh data folder (or the same, to read back what the last start stored), network up,
         // the language read anew from the phone (English on a fresh one), the core's services registered anew
