@@ -126,7 +126,7 @@ namespace Android.Device
             if (TopActivity != null && !InBackground) TopActivity.OnBackPressed();
         });
 
-        // Runs one command line of the device program (screen, tap T, longtap T, type T TEXT, select T N, item T N,
+        // Runs one command line of the device program (screen, tap T, longtap T, type T [TEXT], select T N, item T N,
         // page T N, back, or a verb of Commands); returns the screen for "screen", else null.
         public static string Command(string line)
         {
@@ -147,7 +147,7 @@ namespace Android.Device
                 extra(rest);
                 return null;
             }
-            var (target, arg) = Split(rest);
+            var (target, arg) = Split(rest, verb == "type");
             switch (verb)
             {
                 case "type": Type(target, arg); break;
@@ -159,9 +159,11 @@ namespace Android.Device
             return null;
         }
 
-        static (string, string) Split(string rest)
+        // The target and the rest; "type T" with no text empties the field.
+        static (string, string) Split(string rest, bool optional = false)
         {
             var end = rest.StartsWith("\"") ? rest.IndexOf('"', 1) + 1 : rest.IndexOf(' ');
+            if (end <= 0 && optional) return (rest, "");
             if (end <= 0) throw new ArgumentException("missing argument");
             return (rest.Substring(0, end), rest.Substring(end).Trim());
         }

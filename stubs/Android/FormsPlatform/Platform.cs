@@ -97,6 +97,9 @@ namespace Xamarin.Forms.Platform.Android
                     Tap = () => Screen.Tap(e),
                     Item = e is ItemsElement ? i => Screen.TapItem(e, i) : null,
                 });
+                if (e is WebView web)
+                    foreach (var (text, href) in Screen.Links(web))
+                        nodes.Add(new Node { Depth = depth + 1, Type = "link", Text = text, Detail = "href=" + href, Tap = () => web.SendNavigating(new WebNavigatingEventArgs(href)) });
             }
             foreach (var child in Screen.Children(e))
             {

@@ -100,6 +100,11 @@ namespace Xamarin.Forms.Internals
             return false;
         }
 
+        // The links of a web view's page (text, href), which a tap follows.
+        public static IEnumerable<(string Text, string Href)> Links(WebView web)
+            => Regex.Matches((web.Source as HtmlWebViewSource)?.Html ?? "", "<a\\s[^>]*href\\s*=\\s*[\"']([^\"']*)[\"'][^>]*>(.*?)</a>", RegexOptions.IgnoreCase | RegexOptions.Singleline)
+                .Select(m => (HtmlText(m.Groups[2].Value), m.Groups[1].Value));
+
         static string Format(Position p) => p.Latitude.ToString(CultureInfo.InvariantCulture) + "," + p.Longitude.ToString(CultureInfo.InvariantCulture);
 
         internal static string HtmlText(string html)

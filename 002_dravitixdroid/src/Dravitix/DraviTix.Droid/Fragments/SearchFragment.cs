@@ -187,7 +187,7 @@ namespace DraviTix.Droid.Fragments
                         }
 
                         alreadyClicked = true;
-                        if (object.Equals(x.Tag, "aboutAdjaraTag"))
+                        if (object.Equals(x.Tag, "aboutAdjaraTag") || object.Equals(x.Tag, MenuModel.HowToGetTag))
                         {
                             Intent intent2 = new Intent(Context, typeof(OpenPageFromMenuActivity));
                             intent2.PutExtra("MenuTag", x.Tag);
