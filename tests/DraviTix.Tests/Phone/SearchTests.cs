@@ -21,18 +21,19 @@ namespace DraviTix.Tests.Phone
             var screen = Search("batumi", "#searchRecycler 9 items");
             Assert.Contains("#searchRecycler 9 items", screen);
             Assert.Matches("(?s)\"Catalog\" \\[0\\].*\"batumi botanical garden\".*\"Events\" \\[3\\].*\"batumi half marathon\".*\"News\" \\[5\\].*\"gandagana festival returns to batumi\"", screen);
-            P.Item("searchRecycler", 2);
-            Assert.Contains("Batumi Botanical Garden", P.Screen());
+            P.Tap("\"batumi botanical garden\"");
+            Assert.Matches("^ToStayDetailActivity(?s).*Batumi Botanical Garden", P.Screen());
             P.Back();
-            P.Item("searchRecycler", 4);
+            P.Tap("\"batumi half marathon\"");
             Assert.Contains("#titleText \"Batumi half marathon\"", P.Screen());
             P.Back();
-            P.Item("searchRecycler", 6);
+            P.Tap("\"gandagana festival returns to batumi\"");
             Assert.Contains("x:titleLabel \"Gandagana festival returns to Batumi\"", P.Screen());
             P.Back();
 
             screen = Search("visa", "#SearchResultText \"visa regime\"");
-            Assert.Matches("(?s)\"Other\" \\[0\\].*\"visa regime\" *\\n", screen + "\n");
+            Assert.Contains("#searchRecycler 2 items", screen);
+            Assert.Contains("#searchHeaderText \"Other\" [0]", screen);
             P.Item("searchRecycler", 1);
             Assert.StartsWith("PostDetailActivity", P.Screen());
             Assert.Contains("x:titleLabel \"Visa regime\"", P.Screen());
