@@ -17,16 +17,16 @@ namespace DraviTix.Tests.Phone
             MainScreen(device);
             P.Tap("\"Tourism\"");
             P.Tap("toolbarItemRight");
-            Search("visa", "#SearchResultText \"visa regime\"");
+            Search("weather", "#SearchResultText \"weather and seasonality\"");
             P.Item("searchRecycler", 1);
 
             var post = P.Screen();
             Assert.Contains("x:CarouselPictures item 1 of 2", post);
-            Assert.Contains("image=http://dravitix.example/img/menu-visa-1.jpg", post);
-            Assert.Contains("x:titleLabel \"Visa regime\"", post);
-            Assert.Contains("web: Citizens of many countries", post);
-            P.Tap("\"e-visa portal\"");
-            Assert.Contains("external: android.intent.action.VIEW http://evisa.example/", P.Log);
+            Assert.Contains("image=http://dravitix.example/img/menu-weather-1.jpg", post);
+            Assert.Contains("x:titleLabel \"Weather and seasonality\"", post);
+            Assert.Contains("web: Summers are warm and humid", post);
+            P.Tap("\"forecast for Batumi\"");
+            Assert.Contains("external: android.intent.action.VIEW http://weather.example/batumi", P.Log);
             Assert.StartsWith("PostDetailActivity", P.Screen());
             NoErrors();
         }
