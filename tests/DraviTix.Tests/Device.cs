@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
@@ -40,7 +41,8 @@ namespace DraviTix.Tests
             Directory.Delete(DataRoot, true);
         }
 
-        static string DataRoot => Path.Combine(Path.GetTempPath(), "dravitix-tests");
+        // one folder per test process: runs side by side do not delete each other's phones
+        static string DataRoot => Path.Combine(Path.GetTempPath(), "dravitix-tests-" + Environment.ProcessId);
 
         // A phone start: a fresh data folder (or the same, to read back what the last start stored), network up,
         // English, the core's services registered anew (new singletons, nothing cached in memory).
@@ -59,6 +61,10 @@ namespace DraviTix.Tests
         public void StartPhone(bool keepData = false)
         {
             Start(keepData);
+            // a new process: the app's shared state (lists, filters, selection, position) starts empty
+            var fresh = new Information();
+            foreach (var p in typeof(Information).GetProperties().Where(p => p.CanWrite))
+                p.SetValue(Information.Instance, p.GetValue(fresh));
             Android.Device.Phone.Out = null;
             Android.Device.Phone.Log.Clear();
             Android.Device.Phone.Start(typeof(DraviTix.Droid.Resource).Assembly);

@@ -22,6 +22,7 @@ namespace Android.Support.V7.Widget
         readonly List<ViewHolder> holders = new List<ViewHolder>();
         bool pending;
         internal int ScrolledTo;
+        readonly List<OnScrollListener> scrollListeners = new List<OnScrollListener>();
 
         public RecyclerView(Context context) : base(context) { }
         public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -48,9 +49,30 @@ namespace Android.Support.V7.Widget
         public LayoutManager GetLayoutManager() => layout;
 
         public void ScrollToPosition(int position) => ScrolledTo = position;
-        public void SmoothScrollToPosition(int position) => ScrolledTo = position;
+        // A smooth scroll settles, then the list comes to rest (idle) at the item.
+        public void SmoothScrollToPosition(int position)
+        {
+            if (position == ScrolledTo) return;
+            ScrolledTo = position;
+            Phone.Ui.Post(() => ScrollState(ScrollStateSettling, ScrollStateIdle));
+        }
         public void AddItemDecoration(ItemDecoration decor) { }
-        public void AddOnScrollListener(OnScrollListener listener) { }
+        public void AddOnScrollListener(OnScrollListener listener) => scrollListeners.Add(listener);
+
+        void ScrollState(params int[] states)
+        {
+            foreach (var state in states)
+                foreach (var l in scrollListeners.ToList()) l.OnScrollStateChanged(this, state);
+        }
+
+        // The user swipes the list to the item: dragging, then at rest there.
+        void Swipe(int position)
+        {
+            if (position < 0 || position >= holders.Count) throw new ArgumentException("no item " + position);
+            ScrollState(ScrollStateDragging);
+            ScrolledTo = position;
+            ScrollState(ScrollStateIdle);
+        }
         internal ViewHolder HolderAt(int position) => position >= 0 && position < holders.Count ? holders[position] : null;
         internal int PositionOf(View child) => holders.FindIndex(h => h.ItemView == child);
 
@@ -90,7 +112,8 @@ namespace Android.Support.V7.Widget
 
         protected internal override Node Describe() => new Node
         {
-            Detail = $"{holders.Count} items",
+            Detail = $"{holders.Count} items" + (ScrolledTo > 0 ? $" scrolled to {ScrolledTo}" : ""),
+            Page = Swipe,
             Item = i =>
             {
                 var item = holders[i].ItemView;

@@ -34,7 +34,7 @@ namespace Plugin.Geolocator.Abstractions
         const double KmPerMile = 1.609344;
 
         // Great-circle (haversine) distance between two positions.
-        public static double CalculateDistance(this Position start, Position end, DistanceUnits units = DistanceUnits.Miles)
+        public static double CalculateDistance(this Position start, Position end, DistanceUnits units = DistanceUnits.Kilometers)
         {
             double dLat = ToRadians(end.Latitude - start.Latitude);
             double dLng = ToRadians(end.Longitude - start.Longitude);

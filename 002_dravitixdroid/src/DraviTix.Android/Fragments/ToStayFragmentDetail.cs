@@ -666,6 +666,7 @@ namespace DraviTix.Droid.Fragments
             base.OnResume();
 
             try{
+                Information.Instance.SelectedFacility = this.Facility;
                 this.alreadyCliceked = false;
                 View.FindViewById<TextView>(Resource.Id.ContactText).Text = Words.Contact;
                 View.FindViewById<TextView>(Resource.Id.tripLoginacyTitle).Text = Words.HotelInformation;

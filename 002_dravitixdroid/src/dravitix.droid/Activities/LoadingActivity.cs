@@ -5,10 +5,12 @@ using Android.Content.PM;
 using Android.Gms.Common.Apis;
 using Android.Gms.Location;
 using Android.OS;
+using Android.Support.V4.Content;
 using DraviTix.Core;
 using DraviTix.Core.Abstractions.Services;
 using DraviTix.Core.DependencyServiceInterface;
 using MPDC.Container;
+using Plugin.Geolocator;
 
 namespace DraviTix.Droid.Activities
 {
@@ -36,9 +38,13 @@ namespace DraviTix.Droid.Activities
             Information.Instance.events = (await MPDCContainer.Instance.Get<ICachedEventService>().GetEventsAsync()).ToList();
             var catalog = MPDCContainer.Instance.Get<ICachedCatalogService>();
             Information.Instance.Facilities = (await catalog.GetFacilityCollectionAsync()).ToList();
-            Information.Instance.ToStays = (await catalog.GetToStays()).ToList();
-            Information.Instance.Foods = (await catalog.GetFoodPlaces()).ToList();
-            Information.Instance.Others = (await catalog.GetOtherPlaces()).ToList();
+            // with the location allowed, the places come nearest first
+            var position = ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.AccessFineLocation) == Permission.Granted
+                ? await CrossGeolocator.Current.GetPositionAsync() : null;
+            Information.Instance.CurrentPosition = position;
+            Information.Instance.ToStays = (await catalog.GetToStays(null, null, null, position)).ToList();
+            Information.Instance.Foods = (await catalog.GetFoodPlaces(null, null, null, position)).ToList();
+            Information.Instance.Others = (await catalog.GetOtherPlaces(null, null, null, position)).ToList();
             Information.Instance.ToursAndRoutes = (await catalog.GetToursAndRoutesAsync()).ToList();
             var news = (INewsService)MPDCContainer.Instance.Get<ICachedNewsService>();
             Information.Instance.AboutUsCollection = await news.GetWorldAboutUs();

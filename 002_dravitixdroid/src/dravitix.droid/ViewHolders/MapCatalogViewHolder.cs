@@ -32,6 +32,7 @@ namespace DraviTix.Droid.ViewHolders
             {
                 IsFavorite = !IsFavorite;
                 bookmarkClick(AdapterPosition);
+                (itemView.Parent as RecyclerView)?.GetAdapter()?.NotifyItemChanged(AdapterPosition);
             };
         }
     }

@@ -41,6 +41,7 @@ namespace DraviTix.Droid.ViewHolders
             {
                 isFavorite = !isFavorite;
                 bookmarkClick(AdapterPosition);
+                (itemView.Parent as RecyclerView)?.GetAdapter()?.NotifyItemChanged(AdapterPosition);
             };
         }
     }
