@@ -135,6 +135,23 @@ namespace DraviTix.Tests.Phone
         }
 
         [Theory]
+        [InlineData("To stay", "FilterBtn", "category_filter_spinner", "place_filter_spinner", "search_button", "MapFilterBtn")]
+        [InlineData("To Eat", "Btn_Filter", "categoriesSpinner", "placeSpinner", "searchButton", "Btn_MapFilter")]
+        [InlineData("Other", "FilterBtn", "categoriesSpinner", "placeSpinner", "searchButton", "mapFilterBtn")]
+        public void AFirstFilterThatMatchesNothingLeavesTheMapNothingToShow(string tab, string filter, string categories, string places, string search, string map)
+        {
+            Start(tab);
+            P.Tap(filter);
+            P.Select(categories, 1);
+            P.Select(places, 4);
+            P.Tap(search);
+            P.Tap(map);
+            Assert.Contains("toast: Nothing To Show", P.Log);
+            Assert.StartsWith("MainActivity", P.Screen());
+            NoError();
+        }
+
+        [Theory]
         [InlineData("To stay", "MapFilterBtn", "ToStayMapActivity", "CatalogRecycler", "PlacePinOrange")]
         [InlineData("To Eat", "Btn_MapFilter", "FoodsMapActivity", "map_recyclerView", "Icon_map_pin_done_selected")]
         [InlineData("Other", "mapFilterBtn", "OthersMapActivity", "recycler_view", "marker")]

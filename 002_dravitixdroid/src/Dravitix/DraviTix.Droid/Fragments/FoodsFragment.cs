@@ -251,6 +251,7 @@ namespace DraviTix.Droid.Fragments
                     {
                         View.FindViewById<FrameLayout>(Resource.Id.Fragment_ToStay_ErrorMessage).Visibility = ViewStates.Visible;
                         View.FindViewById<SwipeRefreshLayout>(Resource.Id.Fragment_ToStay_SwipeRefreshLayout).Visibility = ViewStates.Gone;
+                        Filtered = true;
                     }
                     else
                     {

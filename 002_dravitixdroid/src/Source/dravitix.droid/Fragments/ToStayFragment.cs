@@ -230,6 +230,7 @@ namespace DraviTix.Droid.Fragments
                 {
                     View.FindViewById<FrameLayout>(Resource.Id.Error).Visibility = ViewStates.Visible;
                     View.FindViewById<Android.Support.V4.Widget.SwipeRefreshLayout>(Resource.Id.Refresher).Visibility = ViewStates.Gone;
+                    Filtered = true;
                 }
                 else
                 {

@@ -239,6 +239,7 @@ namespace DraviTix.Droid.Fragments
                 {
                     View.FindViewById<FrameLayout>(Resource.Id.errorTextField).Visibility = ViewStates.Visible;
                     View.FindViewById<Android.Support.V4.Widget.SwipeRefreshLayout>(Resource.Id.container).Visibility = ViewStates.Gone;
+                    Filtered = true;
                 }
                 else
                 {
