@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
@@ -63,6 +64,10 @@ namespace DraviTix.Tests
         public void StartPhone(bool keepData = false)
         {
             Start(keepData);
+            // a new process: the app's shared state (lists, filters, selection, position) starts empty
+            var fresh = new Information();
+            foreach (var p in typeof(Information).GetProperties().Where(p => p.CanWrite))
+                p.SetValue(Information.Instance, p.GetValue(fresh));
             Android.Device.Phone.Out = null;
             Android.Device.Phone.Log.Clear();
             Android.Device.Phone.Start(typeof(DraviTix.Droid.Resource).Assembly);
