@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading.Tasks;
 using DraviTix.Core;
 using DraviTix.Core.Abstractions.Services;
@@ -51,6 +52,8 @@ namespace DraviTix.Tests
             Online();
             AppCore.IsFirstLoadedWithoutInternet = false;
             WordsOptions.Instance.CurrentLanguage = Language.English;
+            // A new process: AppCore.Init has not run yet (in the app it registers once, MainActivity's call keeps the caches).
+            typeof(AppCore).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             AppCore.Init();
         }
 

@@ -10,9 +10,15 @@ namespace DraviTix.Core
         // Set when events had to come from the embedded data (no network, nothing cached).
         public static bool IsFirstLoadedWithoutInternet { get; set; }
 
+        static bool initialized;
+
         // Registers the core's services. The platform registers ILocalStrings and IPlatformSpecificPath first.
+        // MainActivity calls it again after loading: the services, and what their caches hold, stay for the app's life.
         public static void Init()
         {
+            if (initialized)
+                return;
+            initialized = true;
             var container = MPDCContainer.Instance;
 
             container.Register<INewsService, NewsService>();
@@ -22,7 +28,8 @@ namespace DraviTix.Core
             container.Register<ITourismService, TourismService>();
             container.Register<ICachedTourismService, CachedTourismService>();
             container.Register<ICatalogService, CatalogService>();
-            container.Register<ICachedCatalogService, CachedCatalogService>();
+            // One catalog cache: the lists, maps and favourites share its facilities.
+            container.Register<ICachedCatalogService>(new CachedCatalogService());
             container.Register<IEventService, EventService>();
             container.Register<ICachedEventService, CachedEventService>();
             container.Register<INearbyCatalogService, NearbyCatalogService>();

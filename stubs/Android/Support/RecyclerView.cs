@@ -22,6 +22,7 @@ namespace Android.Support.V7.Widget
         readonly List<ViewHolder> holders = new List<ViewHolder>();
         bool pending;
         internal int ScrolledTo;
+        readonly List<OnScrollListener> scrollListeners = new List<OnScrollListener>();
 
         public RecyclerView(Context context) : base(context) { }
         public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -33,6 +34,7 @@ namespace Android.Support.V7.Widget
             adapter?.Views.Add(this);
             holders.Clear();
             RemoveAllViews();
+            ScrolledTo = 0;
             Changed();
         }
 
@@ -48,9 +50,21 @@ namespace Android.Support.V7.Widget
         public LayoutManager GetLayoutManager() => layout;
 
         public void ScrollToPosition(int position) => ScrolledTo = position;
-        public void SmoothScrollToPosition(int position) => ScrolledTo = position;
+        // A smooth scroll settles on the item, then the list is idle; the listeners hear both next.
+        public void SmoothScrollToPosition(int position)
+        {
+            ScrolledTo = position;
+            Phone.Ui.Post(() => Scroll(ScrollStateSettling, ScrollStateIdle));
+        }
+
         public void AddItemDecoration(ItemDecoration decor) { }
-        public void AddOnScrollListener(OnScrollListener listener) { }
+        public void AddOnScrollListener(OnScrollListener listener) => scrollListeners.Add(listener);
+
+        void Scroll(params int[] states)
+        {
+            foreach (var state in states)
+                foreach (var l in scrollListeners.ToList()) l.OnScrollStateChanged(this, state);
+        }
         internal ViewHolder HolderAt(int position) => position >= 0 && position < holders.Count ? holders[position] : null;
         internal int PositionOf(View child) => holders.FindIndex(h => h.ItemView == child);
 
@@ -90,7 +104,14 @@ namespace Android.Support.V7.Widget
 
         protected internal override Node Describe() => new Node
         {
-            Detail = $"{holders.Count} items",
+            Detail = $"{holders.Count} items" + (ScrolledTo > 0 ? $" at {ScrolledTo}" : ""),
+            // "page T N": a swipe that leaves the list on item N (dragging, settling, idle).
+            Page = i =>
+            {
+                if (i < 0 || i >= holders.Count) throw new ArgumentException($"no item {i}");
+                ScrolledTo = i;
+                Scroll(ScrollStateDragging, ScrollStateSettling, ScrollStateIdle);
+            },
             Item = i =>
             {
                 var item = holders[i].ItemView;

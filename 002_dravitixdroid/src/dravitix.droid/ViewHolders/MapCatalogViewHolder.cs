@@ -31,6 +31,7 @@ namespace DraviTix.Droid.ViewHolders
             BookmarkBtn.Click += (s, e) =>
             {
                 IsFavorite = !IsFavorite;
+                BookmarkBtn.SetImageResource(IsFavorite ? Resource.Drawable.BookmarkActive : Resource.Drawable.BookmarkInactive);
                 bookmarkClick(AdapterPosition);
             };
         }
