@@ -38,7 +38,9 @@ namespace DraviTix.Tests
         {
             Android.Device.Phone.Stop();
             await server.DisposeAsync();
-            Directory.Delete(DataRoot, true);
+            // Work the stopped phones left running (timers, requests) may still write there: then the folder stays.
+            try { Directory.Delete(DataRoot, true); }
+            catch (IOException) { }
         }
 
         static string DataRoot => Path.Combine(Path.GetTempPath(), "dravitix-tests");
@@ -62,6 +64,10 @@ namespace DraviTix.Tests
         public void StartPhone(bool keepData = false)
         {
             Start(keepData);
+            // A new process: the app's shared state (Information) starts as new.
+            var fresh = new Information();
+            foreach (var p in typeof(Information).GetProperties())
+                if (p.CanWrite) p.SetValue(Information.Instance, p.GetValue(fresh));
             Android.Device.Phone.Out = null;
             Android.Device.Phone.Log.Clear();
             Android.Device.Phone.Start(typeof(DraviTix.Droid.Resource).Assembly);
