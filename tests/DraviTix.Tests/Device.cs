@@ -38,22 +38,23 @@ namespace DraviTix.Tests
         {
             Android.Device.Phone.Stop();
             await server.DisposeAsync();
-            // Work the stopped phones left running (timers, requests) may still write there: then the folder stays.
-            try { Directory.Delete(DataRoot, true); }
-            catch (IOException) { }
+            Directory.Delete(DataRoot, true);
         }
 
-        static string DataRoot => Path.Combine(Path.GetTempPath(), "dravitix-tests");
+        // One folder per test run: runs side by side (several checkouts on one machine) keep out of each other's data.
+        static readonly string DataRoot = Path.Combine(Path.GetTempPath(), "dravitix-tests-" + Guid.NewGuid().ToString("N"));
 
         // A phone start: a fresh data folder (or the same, to read back what the last start stored), network up,
-        // English, the core's services registered anew (new singletons, nothing cached in memory).
+        // the language read anew from the phone (English on a fresh one), the core's services registered anew
+        // (new singletons, nothing cached in memory).
         public void Start(bool keepData = false)
         {
             if (!keepData)
                 Environment.SetEnvironmentVariable("DEVICE_DATA", Path.Combine(DataRoot, Guid.NewGuid().ToString("N")));
             Online();
             AppCore.IsFirstLoadedWithoutInternet = false;
-            WordsOptions.Instance.CurrentLanguage = Language.English;
+            typeof(WordsOptions).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            _ = WordsOptions.Instance;
             // A new process: AppCore.Init has not run yet (in the app it registers once, MainActivity's call keeps the caches).
             typeof(AppCore).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             AppCore.Init();
