@@ -66,5 +66,22 @@ namespace DraviTix.Tests.Phone
             Assert.StartsWith("FavoritesActivity", Screen());
             NoErrors();
         }
+
+        [Fact]
+        public void OnAFreshPhoneWithoutNetworkTheCatalogMapShowsTheEmbeddedCatalogButTheFavouritesMapHasNothingToShow()
+        {
+            device.StartPhone();
+            device.Offline();
+            FinishIntro();
+            Do("tap \"To stay\"", "tap toolbarItemRight");
+            Assert.Contains("#rvLocations 11 items", Screen());
+            Do("tap bookmartToStMap", "back");
+            OpenFavourites();
+            Assert.Contains("#recyclerview 1 items", Screen());
+            Do("tap MapFilterLl");
+            Assert.Equal("toast: Nothing To Show", Android.Device.Phone.Log.Last());
+            Assert.StartsWith("FavoritesActivity", Screen());
+            NoErrors();
+        }
     }
 }
