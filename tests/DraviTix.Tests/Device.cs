@@ -56,6 +56,8 @@ namespace DraviTix.Tests
             AppCore.IsFirstLoadedWithoutInternet = false;
             typeof(WordsOptions).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             _ = WordsOptions.Instance;
+            // A new process: AppCore.Init has not run yet (in the app it registers once, MainActivity's call keeps the caches).
+            typeof(AppCore).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             AppCore.Init();
         }
 

@@ -34,6 +34,7 @@ namespace Android.Support.V7.Widget
             adapter?.Views.Add(this);
             holders.Clear();
             RemoveAllViews();
+            ScrolledTo = 0;
             Changed();
         }
 
@@ -65,13 +66,13 @@ namespace Android.Support.V7.Widget
                 foreach (var l in scrollListeners.ToList()) l.OnScrollStateChanged(this, state);
         }
 
-        // The user swipes the list to the item: dragging, then at rest there.
+        // The user swipes the list to the item: dragging, settling, then at rest there.
         void Swipe(int position)
         {
             if (position < 0 || position >= holders.Count) throw new ArgumentException("no item " + position);
             ScrollState(ScrollStateDragging);
             ScrolledTo = position;
-            ScrollState(ScrollStateIdle);
+            ScrollState(ScrollStateSettling, ScrollStateIdle);
         }
         internal ViewHolder HolderAt(int position) => position >= 0 && position < holders.Count ? holders[position] : null;
         internal int PositionOf(View child) => holders.FindIndex(h => h.ItemView == child);
