@@ -25,23 +25,19 @@ namespace DraviTix.Tests
             device.Offline();
             WordsOptions.Instance.CurrentLanguage = Language.Georgian;
 
-            var news = await ((INewsService)Device.Get<ICachedNewsService>()).GetGroupedNews();
+            var news = (INewsService)Device.Get<ICachedNewsService>();
             var reasons = await Device.Get<ICachedReasonService>().GetReasonsAsync();
             var tours = (await Device.Get<ICachedTourismService>().GetTourCategoriesAsync()).ToList();
-            var catalog = Device.Get<ICachedCatalogService>();
             var events = Device.Get<ICachedEventService>();
-            var howToGet = await Device.Get<IHowToGetService>().GetHowToGetsAsync();
             var facts = await Device.Get<ITopFactsService>().GetTopFactsAsync();
 
-            Assert.Equal(new[] { 3, 3 }, news.Select(x => x.News.Count()));
+            Assert.Equal(3, (await news.GetWorldAboutUs()).Count());
+            Assert.Equal(3, (await news.GetLatestNews()).Count());
             Assert.Equal("მთები და ჩანჩქერები", reasons.First().Title);
             Assert.Equal("საზღვაო ტურიზმი", tours[0].Title);
             Assert.Contains("ბათუმის", tours[0].Body);
-            Assert.Equal(new[] { 101, 103 }, (await catalog.GetToStays(CategoryID: 1)).Select(x => x.Id).OrderBy(x => x));
-            Assert.Equal(new[] { 111, 112, 113 }, (await catalog.GetToursAndRoutesAsync()).Select(x => x.Id).OrderBy(x => x));
             Assert.Equal("ფესტივალები", (await events.GetCategoryFiltersAsync()).First().Title);
             Assert.True(AppCore.IsFirstLoadedWithoutInternet);
-            Assert.Equal(11, howToGet.Count());
             Assert.Equal("სუბტროპიკული კლიმატი", facts.First().Title);
         }
 

@@ -10,11 +10,10 @@ namespace DraviTix.Core.Clients
     {
         const string BaseUrl = "http://dravitix.example/api/";
 
-        // GET <BaseUrl><path>?lang=<code>&<name>=<value>... and returns the body.
+        // GET <BaseUrl><path>?<name>=<value>&... and returns the body.
         public async Task<string> GetDataAsync(string path, params BaseParameter[] parameters)
         {
-            string query = string.Join("&", parameters.OrderBy(x => x is LanguageParameter ? 0 : 1)
-                                                      .Select(x => x.Name + "=" + Uri.EscapeDataString(x.Value ?? "")));
+            string query = string.Join("&", parameters.Select(x => x.Name + "=" + Uri.EscapeDataString(x.Value ?? "")));
 
             using (HttpClient client = new HttpClient())
             {

@@ -178,6 +178,12 @@ namespace DraviTix.Core.DB
         async Task<List<FilterTable>> GetFiltersAsync(string kind) =>
             await (await Db).Table<FilterTable>().Where(x => x.Kind == kind).OrderBy(x => x.RowId).ToListAsync();
 
+        async Task<List<SelectableFilterCategory>> GetCategoriesAsync(string kind) =>
+            (await GetFiltersAsync(kind)).Select(x => new SelectableFilterCategory { Id = x.Id, Title = x.Title, ImageUrl = x.ImageUrl, Summary = x.Summary, Order = x.Order }).ToList();
+
+        async Task<List<SelectableFilterPlace>> GetPlacesAsync(string kind) =>
+            (await GetFiltersAsync(kind)).Select(x => new SelectableFilterPlace { Id = x.Id, Title = x.Title, ImageUrl = x.ImageUrl }).ToList();
+
         public async Task SaveFacilityCollectionAsync(IFacilityCollection facilities)
         {
             await SaveFiltersAsync(new[] { "category", "place", "region" },
@@ -213,8 +219,8 @@ namespace DraviTix.Core.DB
 
         public async Task<IFacilityCollection> GetFacilityCollectionAsync()
         {
-            var categories = (await GetFiltersAsync("category")).Select(x => new SelectableFilterCategory { Id = x.Id, Title = x.Title, ImageUrl = x.ImageUrl, Summary = x.Summary, Order = x.Order }).ToList();
-            var places = (await GetFiltersAsync("place")).Select(x => new SelectableFilterPlace { Id = x.Id, Title = x.Title, ImageUrl = x.ImageUrl }).ToList();
+            var categories = await GetCategoriesAsync("category");
+            var places = await GetPlacesAsync("place");
             var regions = (await GetFiltersAsync("region")).Select(x => new SelectableFilterRegion { Id = x.Id, Title = x.Title, ImageUrl = x.ImageUrl }).ToList();
             var filters = categories.Cast<IFilter>().Concat(places).Concat(regions).ToDictionary(KeyOf);
             var favorites = await GetFavoritesAsync();
@@ -277,8 +283,8 @@ namespace DraviTix.Core.DB
 
         public async Task<IEventCollection> GetEventsAsync()
         {
-            var categories = (await GetFiltersAsync("event-category")).Select(x => new SelectableFilterCategory { Id = x.Id, Title = x.Title, ImageUrl = x.ImageUrl, Summary = x.Summary, Order = x.Order }).ToList();
-            var places = (await GetFiltersAsync("event-place")).Select(x => new SelectableFilterPlace { Id = x.Id, Title = x.Title, ImageUrl = x.ImageUrl }).ToList();
+            var categories = await GetCategoriesAsync("event-category");
+            var places = await GetPlacesAsync("event-place");
 
             var events = (await AllAsync<EventTable>()).Select(x => new Event
             {

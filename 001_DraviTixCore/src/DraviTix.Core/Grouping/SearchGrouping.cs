@@ -78,8 +78,8 @@ namespace DraviTix.Core.Grouping
                 // CATALOG   
                 collection.Add(new SearchedCollection
                 {
-                    Title = CatalogCollection?.FirstOrDefault()?.GetType().GetInterface(nameof(IFacility))?.GetCustomAttribute(typeof(SearchAttribute)) is SearchAttribute x1 ? x1.Name : "",
-                    Category = CatalogCollection?.FirstOrDefault()?.GetType().GetInterface(nameof(IFacility))?.GetCustomAttribute(typeof(SearchAttribute)) is SearchAttribute x2 ? x2.NameEN : "",
+                    Title = CatalogCollection?.FirstOrDefault()?.GetType().GetCustomAttribute(typeof(SearchAttribute)) is SearchAttribute x1 ? x1.Name : "",
+                    Category = CatalogCollection?.FirstOrDefault()?.GetType().GetCustomAttribute(typeof(SearchAttribute)) is SearchAttribute x2 ? x2.NameEN : "",
                     CategoryCollection = CatalogCollection,
                 });
 
@@ -87,16 +87,16 @@ namespace DraviTix.Core.Grouping
                 // NEWS   
                 collection.Add(new SearchedCollection
                 {
-                    Title = NewsCollection?.FirstOrDefault()?.GetType().GetInterface(nameof(INews))?.GetCustomAttribute(typeof(SearchAttribute)) is SearchAttribute x3 ? x3.Name : "",
-                    Category = NewsCollection?.FirstOrDefault()?.GetType().GetInterface(nameof(INews))?.GetCustomAttribute(typeof(SearchAttribute)) is SearchAttribute x4 ? x4.NameEN : "",
+                    Title = NewsCollection?.FirstOrDefault()?.GetType().GetCustomAttribute(typeof(SearchAttribute)) is SearchAttribute x3 ? x3.Name : "",
+                    Category = NewsCollection?.FirstOrDefault()?.GetType().GetCustomAttribute(typeof(SearchAttribute)) is SearchAttribute x4 ? x4.NameEN : "",
                     CategoryCollection = NewsCollection,
                 });
 
                 // EVENTS 
                 collection.Add(new SearchedCollection
                 {
-                    Title = EventsCollection?.FirstOrDefault()?.GetType().GetInterface(nameof(IEvent))?.GetCustomAttribute(typeof(SearchAttribute)) is SearchAttribute x5 ? x5.Name : "",
-                    Category = EventsCollection?.FirstOrDefault()?.GetType().GetInterface(nameof(IEvent))?.GetCustomAttribute(typeof(SearchAttribute)) is SearchAttribute x6 ? x6.NameEN : "",
+                    Title = EventsCollection?.FirstOrDefault()?.GetType().GetCustomAttribute(typeof(SearchAttribute)) is SearchAttribute x5 ? x5.Name : "",
+                    Category = EventsCollection?.FirstOrDefault()?.GetType().GetCustomAttribute(typeof(SearchAttribute)) is SearchAttribute x6 ? x6.NameEN : "",
                     CategoryCollection = EventsCollection,
                 });
 

@@ -1,30 +1,13 @@
-using System;
 using Android.App;
 using Android.Content.PM;
-using Android.OS;
-using Android.Widget;
 using DraviTix.Droid.Fragments;
 
 namespace DraviTix.Droid.Activities
 {
     [Activity(Label = "OthersMapActivity", Theme = "@style/AppTheme", MainLauncher = false,
               ScreenOrientation = ScreenOrientation.Portrait, HardwareAccelerated = true, ResizeableActivity = false)]
-    class OthersMapActivity : BestBaseActivity
+    class OthersMapActivity : ToStayMapActivity
     {
-        protected override int LayoutResource => Resource.Layout.catalogMapPage;
-
-        protected override void OnCreate(Bundle savedInstanceState)
-        {
-            base.OnCreate(savedInstanceState);
-            ChangeFragmentPage(new OthersMapFragment(null, null), Resource.Id.frame_container, false, false);
-
-            FindViewById<ImageView>(Resource.Id.backBtnInner).Click += (s, e) => Finish();
-            FindViewById<ImageView>(Resource.Id.filter_btn).Visibility = Android.Views.ViewStates.Gone;
-        }
-
-        public override void OnBackPressed()
-        {
-            Finish();
-        }
+        protected override Android.Support.V4.App.Fragment MapFragment => new OthersMapFragment(null, null);
     }
 }

@@ -13,10 +13,13 @@ namespace DraviTix.Droid.Activities
     {
         protected override int LayoutResource => Resource.Layout.catalogMapPage;
 
+        // The map of the tab's places; OthersMapActivity shows its own.
+        protected virtual Android.Support.V4.App.Fragment MapFragment => new ToStayMapFragment(null, null);
+
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            ChangeFragmentPage(new ToStayMapFragment(null, null), Resource.Id.frame_container, false, false);
+            ChangeFragmentPage(MapFragment, Resource.Id.frame_container, false, false);
 
             FindViewById<ImageView>(Resource.Id.backBtnInner).Click += (s, e) => Finish();
             FindViewById<ImageView>(Resource.Id.filter_btn).Visibility = Android.Views.ViewStates.Gone;

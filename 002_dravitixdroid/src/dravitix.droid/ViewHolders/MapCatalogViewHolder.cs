@@ -30,9 +30,8 @@ namespace DraviTix.Droid.ViewHolders
             itemView.FindViewById<ImageView>(Resource.Id.directionToStMap).Click += (s, e) => directionClick(AdapterPosition);
             BookmarkBtn.Click += (s, e) =>
             {
-                IsFavorite = !IsFavorite;
-                BookmarkBtn.SetImageResource(IsFavorite ? Resource.Drawable.BookmarkActive : Resource.Drawable.BookmarkInactive);
                 bookmarkClick(AdapterPosition);
+                // the adapter draws the card again, with its bookmark icon
                 (itemView.Parent as RecyclerView)?.GetAdapter()?.NotifyItemChanged(AdapterPosition);
             };
         }

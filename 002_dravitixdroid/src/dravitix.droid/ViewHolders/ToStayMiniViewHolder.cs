@@ -31,16 +31,12 @@ namespace DraviTix.Droid.ViewHolders
             Address = itemView.FindViewById<TextView>(Resource.Id.toStayMiniAddress);
 
             itemView.Click += (s, e) => cardClick(AdapterPosition);
-            DirectionBtn.Click += (s, e) =>
-            {
-                if (hasCoordinates)
-                    directionClick(AdapterPosition);
-            };
+            DirectionBtn.Click += (s, e) => directionClick(AdapterPosition);
             ShareBtn.Click += (s, e) => shareClick(AdapterPosition);
             BookmarkBtn.Click += (s, e) =>
             {
-                isFavorite = !isFavorite;
                 bookmarkClick(AdapterPosition);
+                // the adapter draws the row again, with its own bookmark icon
                 (itemView.Parent as RecyclerView)?.GetAdapter()?.NotifyItemChanged(AdapterPosition);
             };
         }

@@ -35,7 +35,6 @@ namespace DraviTix.Droid.ViewHolders
             ShareBtn.Click += (s, e) => shareClick(AdapterPosition);
             BookmarkBtn.Click += (s, e) =>
             {
-                isFavorite = !isFavorite;
                 bookmarkClick(AdapterPosition);
                 // the adapter draws the row again, with its own bookmark icon
                 (itemView.Parent as RecyclerView)?.GetAdapter()?.NotifyItemChanged(AdapterPosition);

@@ -7,9 +7,7 @@ namespace DraviTix.Core.Abstractions.Services
 {
     public interface ICachedCatalogService
     {
-        bool Cached { get; set; }
         Task<IFacilityCollection> GetFacilityCollectionAsync();
-        Task<IEnumerable<IGroupedSelectableFilter>> GetFiltersAsync();
         Task<IEnumerable<ISelectableFilterCategory>> GetCategoryFiltersAsync();
         Task<IEnumerable<ISelectableFilterPlace>> GetPlaceFiltersAsync();
         Task<IEnumerable<ISelectableFilterRegion>> GetRegionFiltersAsync();

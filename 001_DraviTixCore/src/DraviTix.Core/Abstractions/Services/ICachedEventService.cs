@@ -7,7 +7,6 @@ namespace DraviTix.Core.Abstractions.Services
 {
     public interface ICachedEventService
     {
-        bool Cached { get; set; }
         Task<IEnumerable<ISelectableFilterCategory>> GetCategoryFiltersAsync();
         Task<IEnumerable<ISelectableFilterPlace>> GetPlaceFiltersAsync();
         Task<IEnumerable<IEvent>> GetEventsAsync();

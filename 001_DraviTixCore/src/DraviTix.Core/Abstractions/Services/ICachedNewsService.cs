@@ -2,6 +2,5 @@ namespace DraviTix.Core.Abstractions.Services
 {
     public interface ICachedNewsService
     {
-        bool Cached { get; set; }
     }
 }

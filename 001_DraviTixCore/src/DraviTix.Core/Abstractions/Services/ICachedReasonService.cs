@@ -6,7 +6,6 @@ namespace DraviTix.Core.Abstractions.Services
 {
     public interface ICachedReasonService
     {
-        bool Cached { get; set; }
         Task<IEnumerable<IReason>> GetReasonsAsync();
     }
 }

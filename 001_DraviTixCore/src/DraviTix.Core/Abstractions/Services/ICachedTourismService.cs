@@ -6,7 +6,6 @@ namespace DraviTix.Core.Abstractions.Services
 {
     public interface ICachedTourismService
     {
-        bool Cached { get; set; }
         Task<IEnumerable<ITour>> GetTourCategoriesAsync();
     }
 }

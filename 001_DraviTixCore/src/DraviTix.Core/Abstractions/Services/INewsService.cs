@@ -7,9 +7,7 @@ namespace DraviTix.Core.Abstractions.Services
     public interface INewsService
     {
         Task<IEnumerable<INews>> GetNewsAsync();
-        Task<IEnumerable<INews>> GetNewsAsync(int pageId);
         Task<IEnumerable<INews>> GetWorldAboutUs();
         Task<IEnumerable<INews>> GetLatestNews();
-        Task<IEnumerable<IGroupedNews>> GetGroupedNews();
     }
 }
