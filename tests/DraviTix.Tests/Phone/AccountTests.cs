@@ -1,5 +1,6 @@
 using System.Linq;
 using Xunit;
+using static DraviTix.Tests.Phone.Drive;
 using P = Android.Device.Phone;
 
 namespace DraviTix.Tests.Phone
@@ -19,22 +20,15 @@ namespace DraviTix.Tests.Phone
         {
             device.StartPhone(keepData);
             if (!keepData)
-                for (int i = 0; i < 4; i++)
-                    P.Tap("nextBtn");
+                FinishIntro();
             P.Tap("toolbarMenuButton");
             P.Tap("loginButton");
         }
 
-        static string Top => P.Screen().Split('\n')[0].Trim();
-
-        static void NoErrors() => Assert.DoesNotContain(P.Log, line => line.StartsWith("error"));
-
         [Fact]
         public void TheAccountShowsTheProfileMenuInTheCurrentLanguageAndEachEntryOpensItsScreen()
         {
-            device.StartPhone();
-            for (int i = 0; i < 4; i++)
-                P.Tap("nextBtn");
+            MainScreen(device);
             P.Tap("toolbarMenuButton");
             P.Select("languageSpinner", 2);
             P.Tap("toolbarMenuButton");
@@ -86,7 +80,7 @@ namespace DraviTix.Tests.Phone
         }
 
         [Fact]
-        public void ChangePasswordAndNumberOffersBothChoicesAndBackReturnsFromEach()
+        public void ChangePasswordAndNumberOffersBothChoicesAndANewNumberReturnsToTheAccount()
         {
             OpenAccount();
             P.Tap("settingsLine");
@@ -103,33 +97,24 @@ namespace DraviTix.Tests.Phone
             Assert.Equal("ChangePasswordAndNumberActivity", Top);
             P.Tap("backBtnInner");
             Assert.Equal("AccountActivity", Top);
+
+            P.Tap("settingsLine");
+            P.Tap("changeNumberLabel");
+            screen = P.Screen();
+            Assert.Contains("#phonenumberInput hint=\"Phone number\"", screen);
+            Assert.Contains("#changePhonenumberButton \"Change number\"", screen);
+            P.Type("phonenumberInput", "555123456");
+            P.Tap("changePhonenumberButton");
+            Assert.Equal("AccountActivity", Top);
             NoErrors();
         }
 
         [Fact]
-        public void AValidNewPasswordIsRefusedWhileSignedOutAndBackReturns()
+        public void ThePasswordFieldsSayWhatIsWrongAndAValidPasswordIsRefusedWhileSignedOut()
         {
             OpenAccount();
             P.Tap("settingsLine");
             P.Tap("changePasswordLayout");
-            P.Type("passwordInput", "secret7");
-            P.Type("repeatePasswordInput", "secret7");
-            P.Tap("changePasswordButton");
-
-            Assert.Equal("toast: Password Could Not Be Changed", P.Log.Last());
-            Assert.Equal("ChangePasswordActivity", Top);
-            Assert.DoesNotContain("error=", P.Screen());
-            P.Back();
-            Assert.Equal("ChangePasswordAndNumberActivity", Top);
-            NoErrors();
-        }
-
-        [Fact]
-        public void ThePasswordFieldsSayWhatIsWrongAndNothingIsAsked()
-        {
-            OpenAccount();
-            P.Tap("settingsLine");
-            P.Tap("changePasswordLabel");
 
             string Errors() => string.Join("|", P.Screen().Split('\n').Where(l => l.Contains("TextInputLayout"))
                 .Select(l => l.Contains("error=") ? l.Substring(l.IndexOf("error=")) : "-"));
@@ -144,22 +129,15 @@ namespace DraviTix.Tests.Phone
             P.Tap("changePasswordButton");
             Assert.Equal("error=\"The password is too short\"|error=\"The password is too short\"", Errors());
             Assert.Empty(P.Log);
-        }
 
-        [Fact]
-        public void ChangingThePhoneNumberReturnsToTheAccount()
-        {
-            OpenAccount();
-            P.Tap("settingsLine");
-            P.Tap("changeNumberLabel");
-            var screen = P.Screen();
-            Assert.Contains("#phonenumberInput hint=\"Phone number\"", screen);
-            Assert.Contains("#changePhonenumberButton \"Change number\"", screen);
-
-            P.Type("phonenumberInput", "555123456");
-            P.Tap("changePhonenumberButton");
-            Assert.Equal("AccountActivity", Top);
-            NoErrors();
+            P.Type("passwordInput", "secret7");
+            P.Type("repeatePasswordInput", "secret7");
+            P.Tap("changePasswordButton");
+            Assert.Equal(new[] { "toast: Password Could Not Be Changed" }, P.Log);
+            Assert.Equal("ChangePasswordActivity", Top);
+            Assert.DoesNotContain("error=", P.Screen());
+            P.Back();
+            Assert.Equal("ChangePasswordAndNumberActivity", Top);
         }
 
         [Fact]

@@ -1,5 +1,5 @@
 using Xunit;
-using static DraviTix.Tests.Phone.SearchAndPosts;
+using static DraviTix.Tests.Phone.Drive;
 using P = Android.Device.Phone;
 
 namespace DraviTix.Tests.Phone
@@ -38,6 +38,8 @@ namespace DraviTix.Tests.Phone
 
             P.Tap("toolbarItemRight");
             Assert.Contains("\"Summer festival in Batumi opens on 3 June\"", P.Screen());
+            P.Tap("searchImageButton");
+            Assert.StartsWith("SearchActivity", P.Screen());
             NoErrors();
         }
 

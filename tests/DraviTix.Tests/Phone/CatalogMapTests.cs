@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -7,36 +6,6 @@ using static DraviTix.Tests.Phone.Drive;
 
 namespace DraviTix.Tests.Phone
 {
-    // Driving the phone for the catalog map and favourites: commands as typed on the device, what the screen shows.
-    static class Drive
-    {
-        public static void Do(params string[] lines)
-        {
-            foreach (var line in lines)
-                Android.Device.Phone.Command(line);
-        }
-
-        public static string Screen() => Android.Device.Phone.Screen();
-
-        public static void FinishIntro() => Do("tap nextBtn", "tap nextBtn", "tap nextBtn", "tap nextBtn");
-
-        // The texts of the views with this id, top to bottom.
-        public static string[] Texts(string screen, string id) =>
-            Regex.Matches(screen, "#" + id + " \"([^\"]*)\"").Select(m => m.Groups[1].Value).ToArray();
-
-        public static string Marker(string screen, int index) =>
-            screen.Split('\n').Single(l => l.TrimStart().StartsWith("marker [" + index + "]"));
-
-        public static string[] Selected(string screen) =>
-            screen.Split('\n').Where(l => l.TrimStart().StartsWith("marker [") && (l.Contains("icon=selected") || l.Contains("_selected"))).ToArray();
-
-        // Distances shown on the cards, in km (cards without coordinates show none).
-        public static double[] Distances(string screen, string id) =>
-            Texts(screen, id).Where(t => t.Length > 0).Select(t => double.Parse(t.Split(' ')[0], CultureInfo.InvariantCulture)).ToArray();
-
-        public static void NoErrors() => Assert.DoesNotContain(Android.Device.Phone.Log, l => l.StartsWith("error"));
-    }
-
     [Collection("Device")]
     public class CatalogMapTests
     {
@@ -50,8 +19,7 @@ namespace DraviTix.Tests.Phone
         [Fact]
         public void TheMapIconOpensTheCatalogMapWhereMarkersAndCardsSelectEachOtherAndCardsShareDirectBookmarkAndOpen()
         {
-            device.StartPhone();
-            FinishIntro();
+            MainScreen(device);
             foreach (var tab in new[] { "To Eat", "Other", "Tours" })
             {
                 Do($"tap \"{tab}\"", "tap toolbarItemRight");
@@ -89,8 +57,7 @@ namespace DraviTix.Tests.Phone
         [Fact]
         public void TheMapFilterRedrawsTheMapWithWhatMatchesCategoryRegionAndPlaceOrSaysNothingToShow()
         {
-            device.StartPhone();
-            FinishIntro();
+            MainScreen(device);
             Do("tap \"To stay\"", "tap toolbarItemRight", "tap filterbtnWholeMap");
             Assert.Contains("#titleTextView \"Map Filter\"", Screen());
 
@@ -124,8 +91,7 @@ namespace DraviTix.Tests.Phone
             Environment.SetEnvironmentVariable("DEVICE_LOCATION", "41.65,41.63");
             try
             {
-                device.StartPhone();
-                FinishIntro();
+                MainScreen(device);
                 Do("tap \"Other\"", "tap bookmarkBtn", "tap \"To Eat\"", "tap bookmarkBtn", "tap \"Tours\"", "tap bookmarkBtn");
                 Do("tap toolbarItemRight", "tap filterbtnWholeMap", "tap nearToMeButton", "tap searchButton");
                 var map = Distances(Screen(), "toStayMapDistance");

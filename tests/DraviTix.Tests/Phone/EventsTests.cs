@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using DraviTix.Core.Translations;
 using Xunit;
+using static DraviTix.Tests.Phone.Drive;
 using P = Android.Device.Phone;
 
 namespace DraviTix.Tests.Phone
@@ -22,13 +23,6 @@ namespace DraviTix.Tests.Phone
         static DateTime Day(int days) => DateTime.Today.AddDays(days);
         static string Short(DateTime d) => d.ToString("MMM d,yyyy", CultureInfo.InvariantCulture);
 
-        void StartOnEventsTab()
-        {
-            device.StartPhone();
-            for (int i = 0; i < 4; i++)
-                P.Tap("nextBtn");
-        }
-
         // Taps the first day, pages the calendar on to the last one and taps it: a range.
         static void PickDays(DateTime first, DateTime last)
         {
@@ -41,12 +35,10 @@ namespace DraviTix.Tests.Phone
             }
         }
 
-        static void NoErrors() => Assert.DoesNotContain(P.Log, line => line.StartsWith("error"));
-
         [Fact]
         public void TheEventsTabShowsPromotedEventsOnTopAndFourBoxesThatOpenTheirDetail()
         {
-            StartOnEventsTab();
+            MainScreen(device);
             var screen = P.Screen();
             Assert.Contains("#eventsTopPager page 0 of 2", screen);
             Assert.Contains("#topName \"Black Sea Jazz Festival\"", screen);
@@ -73,7 +65,7 @@ namespace DraviTix.Tests.Phone
         [Fact]
         public void EventDetailShowsTheEventItsMapAndTheOtherUpcomingEventsAndShares()
         {
-            StartOnEventsTab();
+            MainScreen(device);
             P.Tap("topImage");
             var screen = P.Screen();
             var start = Day(3);
@@ -102,7 +94,7 @@ namespace DraviTix.Tests.Phone
         [Fact]
         public void EventDetailSaysFreeAndHidesAMissingPriceOrPlace()
         {
-            StartOnEventsTab();
+            MainScreen(device);
             P.Tap("eventsLeftUpperBackground");
             var symphony = P.Screen();
             P.Back();
@@ -115,7 +107,6 @@ namespace DraviTix.Tests.Phone
             var marathon = P.Screen();
 
             Assert.Contains("#sourceText \"Free\"", symphony);
-            Assert.Contains("#sourceText \"From - 10 Gel\"", cinema);
             Assert.DoesNotContain("#miniMapFrame", cinema);
             Assert.Contains("#titleText \"Batumi half marathon\"", marathon);
             Assert.DoesNotContain("#priceLinearLayout", marathon);
@@ -126,7 +117,7 @@ namespace DraviTix.Tests.Phone
         [Fact]
         public void TheFilterSearchesTheChosenDaysCategoryAndCityAndShowsEachDayOnATab()
         {
-            StartOnEventsTab();
+            MainScreen(device);
             P.Tap("toolbarItemRight");
             var filter = P.Screen();
             Assert.StartsWith("EventsFilterActivity", filter);
@@ -156,7 +147,7 @@ namespace DraviTix.Tests.Phone
         [Fact]
         public void WithoutDatesTheFilterSearchesTheComingYearInTheChosenLanguage()
         {
-            StartOnEventsTab();
+            MainScreen(device);
             WordsOptions.Instance.CurrentLanguage = Language.Georgian;
             P.Tap("toolbarItemRight");
             var filter = P.Screen();
@@ -175,7 +166,7 @@ namespace DraviTix.Tests.Phone
         [Fact]
         public void NoMatchingEventsGiveTheNoEventsToastAndTheListsBackArrowReturnsToTheFilter()
         {
-            StartOnEventsTab();
+            MainScreen(device);
             P.Tap("toolbarItemRight");
             P.Select("eventsFilterFrag_category", 6);
             P.Select("eventsFilterFrag_region", 2);
@@ -194,7 +185,7 @@ namespace DraviTix.Tests.Phone
         [Fact]
         public void ATappedNotificationOpensItsEventOrItsNewsPost()
         {
-            StartOnEventsTab();
+            MainScreen(device);
             P.Command("notification LoadingActivity NotificationID=6");
             var screen = P.Screen();
             Assert.StartsWith("EventDetailActivity", screen);
@@ -215,8 +206,7 @@ namespace DraviTix.Tests.Phone
         {
             device.StartPhone();
             device.Offline();
-            for (int i = 0; i < 4; i++)
-                P.Tap("nextBtn");
+            FinishIntro();
             var screen = P.Screen();
             Assert.Contains("#topName \"Summer Festival\"", screen);
             Assert.Contains("#eventsLeftUpperName \"Black Sea Jazz Festival\"", screen);

@@ -19,8 +19,7 @@ namespace DraviTix.Tests.Phone
         [Fact]
         public void FavouritesMarkedAnywhereAreListedFilteredMappedOpenedAndRemoved()
         {
-            device.StartPhone();
-            FinishIntro();
+            MainScreen(device);
             Do("tap \"To Eat\"");
             var food = Texts(Screen(), "nameText")[0];
             Do("tap bookmarkBtn", "tap \"To stay\"", "tap toolbarItemRight", "tap filterbtnWholeMap", "select categoriesSpinner 1", "tap searchButton");
@@ -55,8 +54,7 @@ namespace DraviTix.Tests.Phone
         [Fact]
         public void WithoutFavouritesTheListSaysSoAndTheMapHasNothingToShow()
         {
-            device.StartPhone();
-            FinishIntro();
+            MainScreen(device);
             OpenFavourites();
             var list = Screen();
             Assert.Contains("#recyclerview 0 items", list);

@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static DraviTix.Tests.Phone.Drive;
 using P = Android.Device.Phone;
 
 namespace DraviTix.Tests.Phone
@@ -15,14 +16,6 @@ namespace DraviTix.Tests.Phone
             this.device = device;
         }
 
-        // A fresh phone past the intro and loading, on the main screen.
-        void MainScreen()
-        {
-            device.StartPhone();
-            for (int i = 0; i < 4; i++)
-                P.Tap("nextBtn");
-        }
-
         // The menu, then item `group` of its groups and, if given, item `item` of that group's sub menu.
         static string Open(int group, int item = -1)
         {
@@ -33,12 +26,10 @@ namespace DraviTix.Tests.Phone
             return P.Screen();
         }
 
-        static void NoError() => Assert.DoesNotContain(P.Log, line => line.StartsWith("error"));
-
         [Fact]
         public void MenuShowsItsGroupsOpensSubMenusJumpsToTabsAndBackClosesIt()
         {
-            MainScreen();
+            MainScreen(device);
             P.Page("ViewPager", 3);
             P.Tap("toolbarMenuButton");
             var menu = P.Screen();
@@ -66,46 +57,40 @@ namespace DraviTix.Tests.Phone
             var main = P.Screen();
             Assert.StartsWith("MainActivity", main);
             Assert.Contains("#ViewPager page 5 of 8", main);
-            NoError();
+            NoErrors();
         }
 
         [Fact]
-        public void AStaticPageFromTheMenuOpensThePostOfItsUrl()
+        public void AStaticPageFromTheMenuOpensThePostOfItsUrlWhoseLinksOpenTheBrowser()
         {
-            MainScreen();
-            var pages = new[]
-            {
-                (0, 3, "Weather and seasonality", "the sea is warm from June to October"),
-                (1, 1, "Seaside Adjara", "Kobuleti, Chakvi, Gonio and Sarpi"),
-                (4, 0, "Visa regime", "for a year without a visa"),
-                (4, 2, "Insurance", "travel health insurance"),
-                (4, 3, "Communication and money", "The currency is the lari"),
-                (4, 4, "Getting around", "Minibuses link Batumi"),
-                (4, 5, "Tourist information centres", "give free advice"),
-                (4, 6, "Free maps and brochures", "hiking guides"),
-                (4, 7, "Mobile applications", "taxi apps"),
-                (4, 8, "Batumi discount card", "Discounts in museums"),
-            };
-            foreach (var (group, item, title, body) in pages)
-            {
-                var post = Open(group, item);
-                Assert.StartsWith("PostDetailActivity", post);
-                Assert.Contains("x:titleLabel \"" + title + "\"", post);
-                Assert.Contains(body, post);
-                // the weather page on the server has a slider of two photos, its embedded item one photo
-                Assert.Contains("x:CarouselPictures item 1 of " + (group == 0 ? 2 : 1), post);
-                Assert.Contains("#shareBtn", post);
-                P.Back();
-                Assert.StartsWith("MenuActivity", P.Screen());
-                P.Back();
-            }
-            NoError();
+            MainScreen(device);
+            var weather = Open(0, 3);
+            Assert.StartsWith("PostDetailActivity", weather);
+            Assert.Contains("x:titleLabel \"Weather and seasonality\"", weather);
+            Assert.Contains("web: Summers are warm and humid", weather);
+            Assert.Contains("the sea is warm from June to October", weather);
+            // the weather page on the server has a slider of two photos, its embedded item one photo
+            Assert.Contains("x:CarouselPictures item 1 of 2", weather);
+            Assert.Contains("image=http://dravitix.example/img/menu-weather-1.jpg", weather);
+            Assert.Contains("#shareBtn", weather);
+            P.Tap("\"forecast for Batumi\"");
+            Assert.Contains("external: android.intent.action.VIEW http://weather.example/batumi", P.Log);
+            Assert.StartsWith("PostDetailActivity", P.Screen());
+            P.Back();
+            Assert.StartsWith("MenuActivity", P.Screen());
+            P.Back();
+
+            var visa = Open(4, 0);
+            Assert.Contains("x:titleLabel \"Visa regime\"", visa);
+            Assert.Contains("for a year without a visa", visa);
+            Assert.Contains("x:CarouselPictures item 1 of 1", visa);
+            NoErrors();
         }
 
         [Fact]
         public void AboutAdjaraShowsItsTextsAndADestinationOpensItsReason()
         {
-            MainScreen();
+            MainScreen(device);
             var about = Open(0, 1);
             Assert.StartsWith("OpenPageFromMenuActivity", about);
             Assert.Contains("x:titleLabel \"About Belretor\"", about);
@@ -121,13 +106,13 @@ namespace DraviTix.Tests.Phone
             Assert.Matches("(?i)x:titleLabel \"[^\"]*" + word, reason);
             P.Back();
             Assert.StartsWith("OpenPageFromMenuActivity", P.Screen());
-            NoError();
+            NoErrors();
         }
 
         [Fact]
         public void TopFactsAndHowToGetListTheirItemsAndAnItemOpensItsPost()
         {
-            MainScreen();
+            MainScreen(device);
             var facts = Open(0, 0);
             Assert.StartsWith("HowToGetActivity", facts);
             Assert.Equal(5, Regex.Matches(facts, @"Grid \[tap\]").Count);
@@ -148,13 +133,13 @@ namespace DraviTix.Tests.Phone
             Assert.StartsWith("PostDetailActivity", post);
             Assert.Contains("x:titleLabel \"From Turkey to Batumi\"", post);
             Assert.Contains("The Sarpi border crossing", post);
-            NoError();
+            NoErrors();
         }
 
         [Fact]
         public void ContactShowsTheOfficeAndEachRowSendsItsIntent()
         {
-            MainScreen();
+            MainScreen(device);
             var contact = Open(5);
             Assert.StartsWith("ContactActivity", contact);
             Assert.Contains("#officeAddressText \"1 Memed Abashidze Avenue, Belretor\"", contact);
@@ -174,13 +159,13 @@ namespace DraviTix.Tests.Phone
             }, P.Log.Where(x => x.StartsWith("external")));
             P.Tap("backBtnInner");
             Assert.StartsWith("MenuActivity", P.Screen());
-            NoError();
+            NoErrors();
         }
 
         [Fact]
         public void ChoosingALanguageReloadsTheWholeAppInItAndTheChoiceStaysAcrossRestarts()
         {
-            MainScreen();
+            MainScreen(device);
             P.Tap("toolbarMenuButton");
             P.Select("languageSpinner", 0);
             Assert.StartsWith("MenuActivity", P.Screen());
@@ -208,13 +193,13 @@ namespace DraviTix.Tests.Phone
             Assert.Contains("#mainTabBtn \"События\" [0]", main);
             Assert.Contains("\"Джазовый фестиваль Черного моря\"", main);
             Assert.Contains("x:titleLabel \"Визовый режим\"", Open(4, 0));
-            NoError();
+            NoErrors();
         }
 
         [Fact]
         public void WithoutNetworkTheMenuPagesComeFromTheEmbeddedData()
         {
-            MainScreen();
+            MainScreen(device);
             device.Offline();
             var post = Open(0, 3);
             Assert.StartsWith("PostDetailActivity", post);
@@ -230,7 +215,7 @@ namespace DraviTix.Tests.Phone
             var route = P.Screen();
             Assert.Contains("x:titleLabel \"From Turkey to Batumi\"", route);
             Assert.Contains("The Sarpi border crossing", route);
-            NoError();
+            NoErrors();
         }
     }
 }

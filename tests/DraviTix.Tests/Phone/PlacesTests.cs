@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static DraviTix.Tests.Phone.Drive;
 using P = Android.Device.Phone;
 
 namespace DraviTix.Tests.Phone
@@ -31,8 +32,7 @@ namespace DraviTix.Tests.Phone
             Environment.SetEnvironmentVariable("DEVICE_LOCATION", location);
             device.StartPhone(keepData);
             if (!keepData)
-                for (int i = 0; i < 4; i++)
-                    P.Tap("nextBtn");
+                FinishIntro();
             P.Tap("\"" + tab + "\"");
         }
 
@@ -54,8 +54,6 @@ namespace DraviTix.Tests.Phone
         static string Icon(string row, string button) => Regex.Match(row, "#" + button + "\\s+\\S+ image=(\\S+)").Groups[1].Value;
 
         static void Open(string list, string title) => P.Item(list, Rows(list).FindIndex(r => r.Contains("\"" + title + "\"")));
-
-        static void NoError() => Assert.DoesNotContain(P.Log, l => l.StartsWith("error"));
 
         [Theory]
         [InlineData("To stay", "sl_btn_selected", "Sea Breeze Hotel", "0.50 km", true)]
@@ -86,17 +84,17 @@ namespace DraviTix.Tests.Phone
             P.Tap("directionBtn");
             Assert.Contains(P.Log, l => l.StartsWith("external: android.intent.action.SEND type=text/plain TEXT=http://city-guide.example/en/catalog/"));
             Assert.Contains(P.Log, l => l.StartsWith("external: android.intent.action.VIEW google.navigation:q=41.") && l.EndsWith("package=com.google.android.apps.maps"));
-            NoError();
+            NoErrors();
 
             Start(tab, null, keepData: true);
             Assert.Equal(favourite, Icon(Rows(list).Single(r => r.Contains("\"" + title + "\"")), "bookmarkBtn"));
         }
 
         [Theory]
-        [InlineData("To stay", "FilterBtn", "ToStayFilterActivity", "category_filter_spinner", "place_filter_spinner", "near_to_me_button", "search_button", "Error", "Hotels")]
-        [InlineData("To Eat", "Btn_Filter", "FoodsFilterActivity", "categoriesSpinner", "placeSpinner", "nearToMeButton", "searchButton", "Fragment_ToStay_ErrorMessage", "Restaurants")]
-        [InlineData("Other", "FilterBtn", "OthersFilterActivity", "categoriesSpinner", "placeSpinner", "nearToMeButton", "searchButton", "errorTextField", "Museums and monuments")]
-        public void EachFilterNarrowsTheListOfTheTabThatAskedOrSaysNothingMatches(string tab, string filter, string activity, string categories, string places, string near, string search, string error, string category)
+        [InlineData("To stay", "FilterBtn", "ToStayFilterActivity", "category_filter_spinner", "place_filter_spinner", "near_to_me_button", "search_button", "Error", "MapFilterBtn", "Hotels")]
+        [InlineData("To Eat", "Btn_Filter", "FoodsFilterActivity", "categoriesSpinner", "placeSpinner", "nearToMeButton", "searchButton", "Fragment_ToStay_ErrorMessage", "Btn_MapFilter", "Restaurants")]
+        [InlineData("Other", "FilterBtn", "OthersFilterActivity", "categoriesSpinner", "placeSpinner", "nearToMeButton", "searchButton", "errorTextField", "mapFilterBtn", "Museums and monuments")]
+        public void EachFilterSaysWhenNothingMatchesOrNarrowsTheListOfTheTabThatAsked(string tab, string filter, string activity, string categories, string places, string near, string search, string error, string map, string category)
         {
             Start(tab, Batumi);
             var list = Lists[tab];
@@ -107,10 +105,24 @@ namespace DraviTix.Tests.Phone
             Assert.Contains("\"All categories\" items: All categories | " + category, screen);
             Assert.Contains("\"All places\" items: All places | Batumi | Kobuleti | Gonio | Makhuntseti | Chakvi", screen);
             Assert.Contains("\"All regions\" items: All regions | Batumi |", screen);
+
+            // a first filter that matches nothing: the tab says so and its map has nothing to show
             P.Select(categories, 1);
+            P.Select(places, 4);
+            P.Tap(search);
+            screen = P.Screen();
+            Assert.Contains("FrameLayout #" + error, screen);
+            Assert.Contains("TextView \"Nothing matches the filter\"", screen);
+            Assert.DoesNotContain("#" + list + " ", screen);
+            P.Tap(map);
+            Assert.Contains("toast: Nothing To Show", P.Log);
+            Assert.StartsWith("MainActivity", P.Screen());
+
+            P.Tap(filter);
+            Assert.Contains("\"" + category + "\" items:", P.Screen());
+            P.Select(places, 1);
             P.Tap(near);
             P.Tap(search);
-
             Assert.StartsWith("MainActivity", P.Screen());
             var rows = Rows(list);
             Assert.NotEmpty(rows);
@@ -121,34 +133,7 @@ namespace DraviTix.Tests.Phone
                 P.Tap("\"" + other + "\"");
                 Assert.Equal(full[other], Rows(Lists[other]).Count);
             }
-
-            P.Tap("\"" + tab + "\"");
-            P.Tap(filter);
-            Assert.Contains("\"" + category + "\" items:", P.Screen());
-            P.Select(places, 4);
-            P.Tap(search);
-            screen = P.Screen();
-            Assert.Contains("FrameLayout #" + error, screen);
-            Assert.Contains("TextView \"Nothing matches the filter\"", screen);
-            Assert.DoesNotContain("#" + list + " ", screen);
-            NoError();
-        }
-
-        [Theory]
-        [InlineData("To stay", "FilterBtn", "category_filter_spinner", "place_filter_spinner", "search_button", "MapFilterBtn")]
-        [InlineData("To Eat", "Btn_Filter", "categoriesSpinner", "placeSpinner", "searchButton", "Btn_MapFilter")]
-        [InlineData("Other", "FilterBtn", "categoriesSpinner", "placeSpinner", "searchButton", "mapFilterBtn")]
-        public void AFirstFilterThatMatchesNothingLeavesTheMapNothingToShow(string tab, string filter, string categories, string places, string search, string map)
-        {
-            Start(tab);
-            P.Tap(filter);
-            P.Select(categories, 1);
-            P.Select(places, 4);
-            P.Tap(search);
-            P.Tap(map);
-            Assert.Contains("toast: Nothing To Show", P.Log);
-            Assert.StartsWith("MainActivity", P.Screen());
-            NoError();
+            NoErrors();
         }
 
         [Theory]
@@ -186,7 +171,7 @@ namespace DraviTix.Tests.Phone
             screen = P.Screen();
             Assert.StartsWith("ToStayDetailActivity", screen);
             Assert.Contains("#TitleText \"" + title + "\"", screen);
-            NoError();
+            NoErrors();
         }
 
         [Fact]
@@ -239,7 +224,7 @@ namespace DraviTix.Tests.Phone
             P.Back();
             P.Tap("BackBtn");
             Assert.StartsWith("MainActivity", P.Screen());
-            NoError();
+            NoErrors();
         }
 
         [Fact]
@@ -247,8 +232,7 @@ namespace DraviTix.Tests.Phone
         {
             device.StartPhone();
             device.Offline();
-            for (int i = 0; i < 4; i++)
-                P.Tap("nextBtn");
+            FinishIntro();
             P.Tap("\"To stay\"");
             Assert.Equal(4, Rows("RecyclerView").Count);
             P.Tap("MapFilterBtn");
@@ -262,7 +246,7 @@ namespace DraviTix.Tests.Phone
             Assert.Contains("#AddressText \"12 Seaside Boulevard, Batumi\"", screen);
             foreach (var remote in new[] { "#position_block", "#RatingFrame", "#tripLoginacyFrame", "#BlockOFFacilityServices", "#MapFrame" })
                 Assert.DoesNotContain(remote, screen);
-            NoError();
+            NoErrors();
         }
 
         [Fact]

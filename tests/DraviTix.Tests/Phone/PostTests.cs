@@ -1,5 +1,5 @@
 using Xunit;
-using static DraviTix.Tests.Phone.SearchAndPosts;
+using static DraviTix.Tests.Phone.Drive;
 using P = Android.Device.Phone;
 
 namespace DraviTix.Tests.Phone
@@ -10,26 +10,6 @@ namespace DraviTix.Tests.Phone
         readonly Device device;
 
         public PostTests(Device device) => this.device = device;
-
-        [Fact]
-        public void APostByLinkShowsTitlePicturesAndBodyAndItsLinksOpenTheBrowser()
-        {
-            MainScreen(device);
-            P.Tap("\"Tourism\"");
-            P.Tap("toolbarItemRight");
-            Search("weather", "#SearchResultText \"weather and seasonality\"");
-            P.Item("searchRecycler", 1);
-
-            var post = P.Screen();
-            Assert.Contains("x:CarouselPictures item 1 of 2", post);
-            Assert.Contains("image=http://dravitix.example/img/menu-weather-1.jpg", post);
-            Assert.Contains("x:titleLabel \"Weather and seasonality\"", post);
-            Assert.Contains("web: Summers are warm and humid", post);
-            P.Tap("\"forecast for Batumi\"");
-            Assert.Contains("external: android.intent.action.VIEW http://weather.example/batumi", P.Log);
-            Assert.StartsWith("PostDetailActivity", P.Screen());
-            NoErrors();
-        }
 
         [Fact]
         public void APostTheServerCannotGiveShowsNoContent()

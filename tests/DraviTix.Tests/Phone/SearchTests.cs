@@ -1,5 +1,5 @@
 using Xunit;
-using static DraviTix.Tests.Phone.SearchAndPosts;
+using static DraviTix.Tests.Phone.Drive;
 using P = Android.Device.Phone;
 
 namespace DraviTix.Tests.Phone
@@ -29,14 +29,6 @@ namespace DraviTix.Tests.Phone
             P.Back();
             P.Tap("\"gandagana festival returns to batumi\"");
             Assert.Contains("x:titleLabel \"Gandagana festival returns to Batumi\"", P.Screen());
-            P.Back();
-
-            screen = Search("visa", "#SearchResultText \"visa regime\"");
-            Assert.Contains("#searchRecycler 2 items", screen);
-            Assert.Contains("#searchHeaderText \"Other\" [0]", screen);
-            P.Item("searchRecycler", 1);
-            Assert.StartsWith("PostDetailActivity", P.Screen());
-            Assert.Contains("x:titleLabel \"Visa regime\"", P.Screen());
             NoErrors();
         }
 
@@ -55,29 +47,19 @@ namespace DraviTix.Tests.Phone
         }
 
         [Fact]
-        public void TheNewsPageAndTheFacilityDetailOpenSearchToo()
-        {
-            MainScreen(device);
-            P.Tap("\"Blog\"");
-            P.Tap("toolbarItemRight");
-            P.Tap("searchImageButton");
-            Assert.StartsWith("SearchActivity", P.Screen());
-            P.Back();
-            P.Back();
-            P.Tap("\"To stay\"");
-            P.Item("RecyclerView", 0);
-            P.Tap("SearchToplm");
-            Assert.StartsWith("SearchActivity", P.Screen());
-            NoErrors();
-        }
-
-        [Fact]
-        public void MenuResultsOpenHowToGetAboutAdjaraAndOfflineTheStoredPage()
+        public void MenuResultsOpenTheirPageHowToGetAndAboutAdjaraAndOfflineTheStoredPage()
         {
             MainScreen(device);
             P.Tap("\"Tourism\"");
             P.Tap("toolbarItemRight");
 
+            var visa = Search("visa", "#SearchResultText \"visa regime\"");
+            Assert.Contains("#searchRecycler 2 items", visa);
+            Assert.Contains("#searchHeaderText \"Other\" [0]", visa);
+            P.Item("searchRecycler", 1);
+            Assert.StartsWith("PostDetailActivity", P.Screen());
+            Assert.Contains("x:titleLabel \"Visa regime\"", P.Screen());
+            P.Back();
             Search("how", "#SearchResultText \"how to get\"");
             P.Item("searchRecycler", 1);
             Assert.StartsWith("HowToGetActivity", P.Screen());

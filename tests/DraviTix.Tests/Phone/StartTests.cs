@@ -1,5 +1,5 @@
-using Android.Device;
 using Xunit;
+using static DraviTix.Tests.Phone.Drive;
 
 namespace DraviTix.Tests.Phone
 {
@@ -11,12 +11,6 @@ namespace DraviTix.Tests.Phone
         public StartTests(Device device)
         {
             this.device = device;
-        }
-
-        static void FinishIntro()
-        {
-            for (int i = 0; i < 4; i++)
-                Android.Device.Phone.Tap("nextBtn");
         }
 
         [Fact]
@@ -54,14 +48,13 @@ namespace DraviTix.Tests.Phone
                 Assert.Contains("#ViewPager page " + i + " of 8", screen);
                 Assert.Contains(tabs[i].Item2, screen);
             }
-            Assert.DoesNotContain(Android.Device.Phone.Log, line => line.StartsWith("error"));
+            NoErrors();
         }
 
         [Fact]
         public void SecondStartGoesStraightThroughLoading()
         {
-            device.StartPhone();
-            FinishIntro();
+            MainScreen(device);
 
             device.StartPhone(keepData: true);
             var screen = Android.Device.Phone.Screen();
