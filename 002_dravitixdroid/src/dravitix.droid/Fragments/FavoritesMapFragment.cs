@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
@@ -17,7 +16,6 @@ namespace DraviTix.Droid.Fragments
     // The favourites on the map: a marker per favourite with coordinates and their cards; marker and card select each other.
     class FavoritesMapFragment : BestBaseFragment, IOnMapReadyCallback
     {
-        Tuple<double, double> selectedLocation;
         RecyclerView recycler;
         List<IFacility> facilities;
         List<Marker> markers = new List<Marker>();
@@ -27,10 +25,9 @@ namespace DraviTix.Droid.Fragments
         bool alreadyClicked;
         protected override int LayoutResource { get; } = Resource.Layout.layoutActivityCatalogMap;
 
+        // FavoritesMapActivity passes a place only after a direction tap, which nothing asks for.
         public FavoritesMapFragment(double? Lattitude, double? Longtitude)
         {
-            if (Lattitude.HasValue && Longtitude.HasValue)
-                selectedLocation = new Tuple<double, double>(Lattitude.Value, Longtitude.Value);
         }
 
         public override void OnViewCreated(View view, Bundle savedInstanceState)
@@ -116,10 +113,8 @@ namespace DraviTix.Droid.Fragments
                     .SetPosition(new LatLng(facility.Coordinates.Latitude, facility.Coordinates.Longitude))
                     .SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.Icon_map_pin_done))));
             }
-            var selected = selectedLocation == null ? markers.FirstOrDefault()
-                : markers.FirstOrDefault(x => x.Position.Latitude == selectedLocation.Item1 && x.Position.Longitude == selectedLocation.Item2);
-            if (selected != null)
-                Select(selected);
+            if (markers.Count > 0)
+                Select(markers[0]);
         }
 
         private void Select(Marker marker)
