@@ -25,8 +25,6 @@ namespace DraviTix.Tests
     {
         StubServer server;
 
-        public Uri ServerAddress => server.Address;
-
         public async Task InitializeAsync()
         {
             server = await StubServer.StartAsync();
