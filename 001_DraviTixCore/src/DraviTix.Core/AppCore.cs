@@ -33,9 +33,11 @@ namespace DraviTix.Core
             container.Register<IEventService, EventService>();
             container.Register<ICachedEventService, CachedEventService>();
             container.Register<INearbyCatalogService, NearbyCatalogService>();
+            container.Register<ISearchService, SearchService>();
             container.Register<IStaticMenuItemService, StaticMenuItemService>();
             container.Register<ITopFactsService, TopFactService>();
             container.Register<IProfileMenusService, ProfileMenuService>();
+            container.Register<IMenuService, MenuService>();
             container.Register<IHotelServicesService, HotelServicesService>();
             container.Register<IHowToGetService, HowToGetService>();
             container.Register<ICatalogImagesService, CatalogImagesService>();

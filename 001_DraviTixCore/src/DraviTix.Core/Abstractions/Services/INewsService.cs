@@ -9,5 +9,6 @@ namespace DraviTix.Core.Abstractions.Services
         Task<IEnumerable<INews>> GetNewsAsync();
         Task<IEnumerable<INews>> GetWorldAboutUs();
         Task<IEnumerable<INews>> GetLatestNews();
+        Task<IEnumerable<IGroupedNews>> GetGroupedNews();
     }
 }
