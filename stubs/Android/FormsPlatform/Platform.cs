@@ -14,12 +14,9 @@ namespace Xamarin.Forms
 {
     public static class Forms
     {
-        public static bool IsInitialized { get; private set; }
-
         // A URI opened by a page goes to another app, as an Android view intent.
         public static void Init(Context activity, Bundle bundle)
         {
-            IsInitialized = true;
             Device.UriOpener = uri => Phone.CurrentContext.StartActivity(new Intent(Intent.ActionView, global::Android.Net.Uri.Parse(uri.ToString())));
         }
     }
@@ -31,7 +28,6 @@ namespace Xamarin.Forms.Platform.Android
     {
         public static Fragment CreateSupportFragment(this ContentPage view, Context context)
         {
-            if (!Forms.IsInitialized) throw new InvalidOperationException("call Forms.Init() before this");
             if (Application.Current == null) new Application();
             return new PageFragment(view);
         }
@@ -85,15 +81,12 @@ namespace Xamarin.Forms.Platform.Android
 
         static void Add(List<Node> nodes, FormsElement e, int depth)
         {
-            var plain = e is Cell || e is Layout && e.StyleId == null && !(e is View v && v.GestureRecognizers.OfType<TapGestureRecognizer>().Any());
+            var plain = e is ViewCell || e is Layout && e.StyleId == null && !(e is View v && v.GestureRecognizers.OfType<TapGestureRecognizer>().Any());
             if (!plain)
             {
-                var line = Screen.Describe(e);
-                var head = e.GetType().Name + (e.StyleId != null ? " #" + e.StyleId : "") + (e is Label l ? " \"" + l.Text + "\"" : "");
-                var detail = line.StartsWith(head, StringComparison.Ordinal) ? line.Substring(head.Length).Trim() : line;
                 nodes.Add(new Node
                 {
-                    Depth = depth, Type = e.GetType().Name, Name = e.StyleId, Text = Screen.Text(e), Detail = detail.Length > 0 ? detail : null,
+                    Depth = depth, Type = e.GetType().Name, Name = e.StyleId, Text = Screen.Text(e), Detail = Screen.Detail(e),
                     Tap = () => Screen.Tap(e),
                     Item = e is ItemsElement ? i => Screen.TapItem(e, i) : null,
                 });
@@ -111,15 +104,9 @@ namespace Xamarin.Forms.Platform.Android
         }
     }
 
+    // Only named by the app's renderer override, which nothing calls (no renderer is registered).
     public class ElementChangedEventArgs<TElement> : EventArgs where TElement : FormsElement
     {
-        public ElementChangedEventArgs(TElement oldElement, TElement newElement)
-        {
-            OldElement = oldElement;
-            NewElement = newElement;
-        }
-
-        public TElement OldElement { get; }
         public TElement NewElement { get; }
     }
 }

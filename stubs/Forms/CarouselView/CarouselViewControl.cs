@@ -13,7 +13,7 @@ namespace CarouselView.FormsPlugin.Abstractions
         public Color CurrentPageIndicatorTintColor { get; set; }
     }
 
-    public enum CarouselViewOrientation { Horizontal, Vertical }
+    public enum CarouselViewOrientation { Horizontal }
 
-    public enum IndicatorsShape { Circle, Square }
+    public enum IndicatorsShape { Circle }
 }

@@ -16,9 +16,9 @@ namespace Xamarin.Forms.Maps
         public void MoveToRegion(MapSpan mapSpan) => VisibleRegion = mapSpan;
     }
 
-    public enum MapType { Street, Satellite, Hybrid }
+    public enum MapType { Street }
 
-    public enum PinType { Generic, Place, SavedPin, SearchResult }
+    public enum PinType { Place }
 
     public class Pin
     {

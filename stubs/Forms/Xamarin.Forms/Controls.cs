@@ -21,7 +21,6 @@ namespace Xamarin.Forms
     public class Image : View
     {
         public ImageSource Source { get; set; }
-        public Aspect Aspect { get; set; }
     }
 
     public class ActivityIndicator : View
@@ -38,8 +37,6 @@ namespace Xamarin.Forms
 
         public static implicit operator ImageSource(string source) =>
             Uri.TryCreate(source, UriKind.Absolute, out var uri) && uri.Scheme != "file" ? FromUri(uri) : FromFile(source);
-
-        public static implicit operator ImageSource(Uri uri) => FromUri(uri);
     }
 
     public sealed class FileImageSource : ImageSource
@@ -61,7 +58,6 @@ namespace Xamarin.Forms
     public class HtmlWebViewSource : WebViewSource
     {
         public string Html { get; set; }
-        public string BaseUrl { get; set; }
     }
 
     public class WebNavigatingEventArgs : EventArgs
@@ -73,8 +69,6 @@ namespace Xamarin.Forms
 
     public class WebNavigatedEventArgs : EventArgs
     {
-        public WebNavigatedEventArgs(string url) => Url = url;
-        public string Url { get; }
     }
 
     public class WebView : View
@@ -88,24 +82,18 @@ namespace Xamarin.Forms
         public WebViewSource Source
         {
             get => source;
-            set { source = value; SendNavigated(new WebNavigatedEventArgs((value as HtmlWebViewSource)?.BaseUrl)); }
+            set { source = value; Navigated?.Invoke(this, new WebNavigatedEventArgs()); }
         }
 
         // A link followed in the page: the host calls this; when Cancel is set the web view stays where it is.
         public void SendNavigating(WebNavigatingEventArgs args) => Navigating?.Invoke(this, args);
-
-        public void SendNavigated(WebNavigatedEventArgs args) => Navigated?.Invoke(this, args);
     }
 
     public interface IGestureRecognizer
     {
     }
 
-    public class GestureRecognizer : Element, IGestureRecognizer
-    {
-    }
-
-    public sealed class TapGestureRecognizer : GestureRecognizer
+    public sealed class TapGestureRecognizer : IGestureRecognizer
     {
         public event EventHandler Tapped;
 
@@ -121,44 +109,20 @@ namespace Xamarin.Forms
         public object CreateContent() => loadTemplate();
     }
 
-    public abstract class Cell : Element
-    {
-    }
-
     [ContentProperty("View")]
-    public class ViewCell : Cell
+    public class ViewCell : Element
     {
-        View view;
-
         public View View
         {
-            get => view;
-            set { view = value; Adopt(value); }
-        }
-
-        internal override IEnumerable<Element> LogicalItems()
-        {
-            if (view != null)
-                yield return view;
+            get => Child;
+            set => SetChild(value);
         }
     }
 
     public class ItemTappedEventArgs : EventArgs
     {
-        public ItemTappedEventArgs(object group, object item)
-        {
-            Group = group;
-            Item = item;
-        }
-
-        public object Group { get; }
+        public ItemTappedEventArgs(object item) => Item = item;
         public object Item { get; }
-    }
-
-    public class SelectedItemChangedEventArgs : EventArgs
-    {
-        public SelectedItemChangedEventArgs(object selectedItem) => SelectedItem = selectedItem;
-        public object SelectedItem { get; }
     }
 
     // Items instantiated from a template, one per item of ItemsSource, each with the item as its BindingContext.
@@ -203,33 +167,18 @@ namespace Xamarin.Forms
 
     public class ListView : ItemsElement
     {
-        object selectedItem;
-
         public event EventHandler<ItemTappedEventArgs> ItemTapped;
-        public event EventHandler<SelectedItemChangedEventArgs> ItemSelected;
 
         public bool HasUnevenRows { get; set; }
         public SeparatorVisibility SeparatorVisibility { get; set; }
         public Color SeparatorColor { get; set; } = Color.Default;
-
-        public object SelectedItem
-        {
-            get => selectedItem;
-            set
-            {
-                if (Equals(selectedItem, value))
-                    return;
-                selectedItem = value;
-                ItemSelected?.Invoke(this, new SelectedItemChangedEventArgs(value));
-            }
-        }
+        public object SelectedItem { get; set; }
 
         // A row tapped on screen: selects its item, then reports the tap.
         public void NotifyRowTapped(int index)
         {
-            var item = ItemElements[index].BindingContext;
-            SelectedItem = item;
-            ItemTapped?.Invoke(this, new ItemTappedEventArgs(null, item));
+            SelectedItem = ItemElements[index].BindingContext;
+            ItemTapped?.Invoke(this, new ItemTappedEventArgs(SelectedItem));
         }
     }
 }

@@ -20,15 +20,6 @@ namespace Xamarin.Forms
                 Console.WriteLine("external: " + uri);
         }
 
-        public static void BeginInvokeOnMainThread(Action action)
-        {
-            var context = SynchronizationContext.Current;
-            if (context != null)
-                context.Post(_ => action(), null);
-            else
-                action();
-        }
-
         // Each time the interval passes, the callback is posted to the context of the caller; it runs again while it returns true.
         public static void StartTimer(TimeSpan interval, Func<bool> callback)
         {
@@ -59,13 +50,7 @@ namespace Xamarin.Forms
 
         public static double GetNamedSize(NamedSize size, Type targetElementType)
         {
-            switch (size)
-            {
-                case NamedSize.Micro: return 10;
-                case NamedSize.Medium: return 17;
-                case NamedSize.Large: return 22;
-                default: return 14;
-            }
+            return size == NamedSize.Large ? 22 : 14;
         }
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in for Xamarin.Forms' element tree: bindable objects, elements, visual elements and views.
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Reflection;
 
 namespace Xamarin.Forms
@@ -11,7 +10,6 @@ namespace Xamarin.Forms
         object bindingContext;
         bool contextSet;
         internal readonly List<KeyValuePair<PropertyInfo, string>> Bindings = new List<KeyValuePair<PropertyInfo, string>>();
-        internal readonly Dictionary<string, object> Attached = new Dictionary<string, object>();
 
         public object BindingContext
         {
@@ -38,9 +36,8 @@ namespace Xamarin.Forms
             if (bindingContext == null)
                 return;
             object value = bindingContext;
-            if (!string.IsNullOrEmpty(path) && path != ".")
-                foreach (var part in path.Split('.'))
-                    value = value?.GetType().GetProperty(part)?.GetValue(value);
+            if (path != ".")
+                value = value.GetType().GetProperty(path)?.GetValue(value);
             target.SetValue(this, Xaml.XamlLoader.Convert(value, target.PropertyType));
         }
 
@@ -62,11 +59,21 @@ namespace Xamarin.Forms
             set { parent = value; if (value != null) Inherit(value.BindingContext); }
         }
 
-        public ReadOnlyCollection<Element> LogicalChildren => new ReadOnlyCollection<Element>(new List<Element>(LogicalItems()));
+        // The one child of a page, a content view or a cell (their Content or View); other elements hold theirs in lists.
+        internal View Child;
+
+        internal void SetChild(View value)
+        {
+            if (Child != null)
+                Child.Parent = null;
+            Child = value;
+            Adopt(value);
+        }
 
         internal virtual IEnumerable<Element> LogicalItems()
         {
-            yield break;
+            if (Child != null)
+                yield return Child;
         }
 
         protected override void OnBindingContextChanged()
@@ -91,16 +98,9 @@ namespace Xamarin.Forms
         public double WidthRequest { get; set; } = -1;
         public double MinimumHeightRequest { get; set; } = -1;
         public Color BackgroundColor { get; set; } = Color.Default;
-        public Rectangle Bounds { get; private set; }
-        public double Width => Bounds.Width;
-        public double Height => Bounds.Height;
 
         // Called by the host when the element gets its size: raises OnSizeAllocated as a renderer's layout pass does.
-        public void Layout(Rectangle bounds)
-        {
-            Bounds = bounds;
-            OnSizeAllocated(bounds.Width, bounds.Height);
-        }
+        public void Layout(Rectangle bounds) => OnSizeAllocated(bounds.Width, bounds.Height);
 
         protected virtual void OnSizeAllocated(double width, double height)
         {
@@ -119,14 +119,10 @@ namespace Xamarin.Forms
     {
         public Rectangle(double x, double y, double width, double height)
         {
-            X = x;
-            Y = y;
             Width = width;
             Height = height;
         }
 
-        public double X { get; }
-        public double Y { get; }
         public double Width { get; }
         public double Height { get; }
     }
@@ -140,12 +136,8 @@ namespace Xamarin.Forms
 
     public static class NameScopeExtensions
     {
+        // Names are looked up in the scope of the page the XAML was loaded into.
         public static T FindByName<T>(this Element element, string name)
-        {
-            for (var e = element; e != null; e = e.Parent)
-                if (e.NameScope != null)
-                    return e.NameScope.TryGetValue(name, out var found) ? (T)found : default(T);
-            return default(T);
-        }
+            => element.NameScope.TryGetValue(name, out var found) ? (T)found : default(T);
     }
 }

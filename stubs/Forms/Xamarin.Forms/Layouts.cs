@@ -17,24 +17,10 @@ namespace Xamarin.Forms
             owner.Adopt(item);
         }
 
-        protected override void SetItem(int index, T item)
-        {
-            this[index].Parent = null;
-            base.SetItem(index, item);
-            owner.Adopt(item);
-        }
-
         protected override void RemoveItem(int index)
         {
             this[index].Parent = null;
             base.RemoveItem(index);
-        }
-
-        protected override void ClearItems()
-        {
-            foreach (var item in this)
-                item.Parent = null;
-            base.ClearItems();
         }
     }
 
@@ -60,31 +46,27 @@ namespace Xamarin.Forms
 
     public class Grid : Layout<View>
     {
-        public List<RowDefinition> RowDefinitions { get; set; } = new List<RowDefinition>();
-        public List<ColumnDefinition> ColumnDefinitions { get; set; } = new List<ColumnDefinition>();
+        public List<RowDefinition> RowDefinitions { get; } = new List<RowDefinition>();
+        public List<ColumnDefinition> ColumnDefinitions { get; } = new List<ColumnDefinition>();
 
-        public static void SetRow(BindableObject view, int value) => view.Attached["Grid.Row"] = value;
-        public static void SetColumn(BindableObject view, int value) => view.Attached["Grid.Column"] = value;
-        public static void SetRowSpan(BindableObject view, int value) => view.Attached["Grid.RowSpan"] = value;
-        public static int GetRow(BindableObject view) => view.Attached.TryGetValue("Grid.Row", out var v) ? (int)v : 0;
-        public static int GetColumn(BindableObject view) => view.Attached.TryGetValue("Grid.Column", out var v) ? (int)v : 0;
+        // The attached Grid.Row, Grid.Column and Grid.RowSpan of the XAML: cells only place views, which nothing here reads.
+        public static void SetRow(BindableObject view, int value) { }
+        public static void SetColumn(BindableObject view, int value) { }
+        public static void SetRowSpan(BindableObject view, int value) { }
     }
 
     public sealed class RowDefinition
     {
-        public GridLength Height { get; set; } = GridLength.Star;
+        public GridLength Height { get; set; }
     }
 
     public sealed class ColumnDefinition
     {
-        public GridLength Width { get; set; } = GridLength.Star;
+        public GridLength Width { get; set; }
     }
 
     public struct GridLength
     {
-        public static readonly GridLength Star = new GridLength(1, GridUnitType.Star);
-        public static readonly GridLength Auto = new GridLength(1, GridUnitType.Auto);
-
         public GridLength(double value, GridUnitType type = GridUnitType.Absolute)
         {
             Value = value;
@@ -98,25 +80,16 @@ namespace Xamarin.Forms
     public enum GridUnitType
     {
         Absolute,
-        Star,
-        Auto
+        Star
     }
 
     [ContentProperty("Content")]
     public class ContentView : Layout
     {
-        View content;
-
         public View Content
         {
-            get => content;
-            set { if (content != null) content.Parent = null; content = value; Adopt(value); }
-        }
-
-        internal override IEnumerable<Element> LogicalItems()
-        {
-            if (content != null)
-                yield return content;
+            get => Child;
+            set => SetChild(value);
         }
     }
 

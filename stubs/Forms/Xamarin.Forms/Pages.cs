@@ -28,18 +28,10 @@ namespace Xamarin.Forms
     [ContentProperty("Content")]
     public class ContentPage : Page
     {
-        View content;
-
         public View Content
         {
-            get => content;
-            set { if (content != null) content.Parent = null; content = value; Adopt(value); }
-        }
-
-        internal override IEnumerable<Element> LogicalItems()
-        {
-            if (content != null)
-                yield return content;
+            get => Child;
+            set => SetChild(value);
         }
     }
 
@@ -50,8 +42,6 @@ namespace Xamarin.Forms
         public Application() => Current = this;
 
         public static Application Current { get; set; }
-
-        public Page MainPage { get; set; }
 
         public IDictionary<string, object> Properties => properties ?? (properties = Load());
 

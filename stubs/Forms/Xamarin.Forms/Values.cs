@@ -49,10 +49,6 @@ namespace Xamarin.Forms
         {
         }
 
-        public Thickness(double horizontal, double vertical) : this(horizontal, vertical, horizontal, vertical)
-        {
-        }
-
         public Thickness(double left, double top, double right, double bottom)
         {
             Left = left;
@@ -93,15 +89,15 @@ namespace Xamarin.Forms
     public enum StackOrientation { Vertical, Horizontal }
 
     [Flags]
-    public enum FontAttributes { None = 0, Bold = 1, Italic = 2 }
+    public enum FontAttributes { Bold = 1 }
 
-    public enum LineBreakMode { NoWrap, WordWrap, CharacterWrap, HeadTruncation, TailTruncation, MiddleTruncation }
+    public enum LineBreakMode { WordWrap, TailTruncation }
 
-    public enum NamedSize { Default, Micro, Small, Medium, Large }
+    public enum NamedSize { Default, Large }
 
-    public enum TextAlignment { Start, Center, End }
+    public enum TextAlignment { Start, Center }
 
-    public enum Aspect { AspectFit, AspectFill, Fill }
+    public enum Aspect { AspectFill, Fill }
 
     public enum SeparatorVisibility { Default, None }
 }

@@ -17,21 +17,17 @@ namespace Xamarin.Forms.Internals
         {
             if (element is CarouselViewControl carousel)
                 return carousel.ItemElements.Skip(carousel.Position).Take(1);
-            return element.LogicalChildren.Where(c => !(c is VisualElement v) || v.IsVisible);
+            return element.LogicalItems().Where(c => !(c is VisualElement v) || v.IsVisible);
         }
 
         public static string Text(Element element) => (element as Label)?.Text;
 
-        public static string Describe(Element element)
+        // What an element shows besides its type, x:Name and text (image, web page, map, items, state, [tap]), or null.
+        public static string Detail(Element element)
         {
-            var parts = new List<string> { element.GetType().Name };
-            if (element.StyleId != null)
-                parts.Add("#" + element.StyleId);
+            var parts = new List<string>();
             switch (element)
             {
-                case Label label:
-                    parts.Add("\"" + label.Text + "\"");
-                    break;
                 case Image image:
                     parts.Add("image=" + image.Source);
                     break;
@@ -60,7 +56,7 @@ namespace Xamarin.Forms.Internals
             }
             if (element is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
                 parts.Add("[tap]");
-            return string.Join(" ", parts);
+            return parts.Count > 0 ? string.Join(" ", parts) : null;
         }
 
         // A tap goes to the nearest element, from the one touched up, that takes taps: a view with tap gestures or a list row.

@@ -10,13 +10,15 @@ using System.Xml.Linq;
 
 namespace Xamarin.Forms.Xaml
 {
-    public enum XamlCompilationOptions { Skip = 1, Compile = 2 }
+    public enum XamlCompilationOptions { Compile = 2 }
 
-    [AttributeUsage(AttributeTargets.Assembly | AttributeTargets.Module | AttributeTargets.Class)]
+    // The pages ask for compiled XAML; here every page's XAML is loaded at run time.
+    [AttributeUsage(AttributeTargets.Class)]
     public sealed class XamlCompilationAttribute : Attribute
     {
-        public XamlCompilationAttribute(XamlCompilationOptions xamlCompilationOptions) => XamlCompilationOptions = xamlCompilationOptions;
-        public XamlCompilationOptions XamlCompilationOptions { get; set; }
+        public XamlCompilationAttribute(XamlCompilationOptions xamlCompilationOptions)
+        {
+        }
     }
 
     public static class Extensions
@@ -58,7 +60,7 @@ namespace Xamarin.Forms.Xaml
 
         static object Create(XElement node, object root, Dictionary<string, object> scope)
         {
-            var type = ResolveType(node.Name, node, root);
+            var type = ResolveType(node.Name);
             if (type == typeof(DataTemplate))
             {
                 var content = node.Elements().First();
@@ -112,10 +114,10 @@ namespace Xamarin.Forms.Xaml
             var dot = name.IndexOf('.');
             if (dot > 0)
             {
-                var ns = attribute.Name.NamespaceName;
-                if (ns.Contains("PlatformConfiguration"))
+                // Grid.Row...; the iOS page settings (ios:Page.UseSafeArea) do not apply here.
+                if (attribute.Name.NamespaceName != "")
                     return;
-                var owner = ResolveType(XName.Get(name.Substring(0, dot), ns == "" ? FormsNs : ns), node, root);
+                var owner = ResolveType(XName.Get(name.Substring(0, dot), FormsNs));
                 var setter = owner.GetMethod("Set" + name.Substring(dot + 1), BindingFlags.Public | BindingFlags.Static);
                 setter.Invoke(null, new[] { target, Convert(attribute.Value, setter.GetParameters()[1].ParameterType) });
                 return;
@@ -124,7 +126,7 @@ namespace Xamarin.Forms.Xaml
             if (property == null)
             {
                 var eventInfo = target.GetType().GetEvent(name);
-                var handler = FindMethod(root.GetType(), attribute.Value);
+                var handler = root.GetType().GetMethod(attribute.Value, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
                 eventInfo.AddEventHandler(target, Delegate.CreateDelegate(eventInfo.EventHandlerType, root, handler));
                 return;
             }
@@ -132,8 +134,6 @@ namespace Xamarin.Forms.Xaml
             if (value.StartsWith("{Binding", StringComparison.Ordinal))
             {
                 var path = value.Substring(8).TrimEnd('}').Trim();
-                if (path.StartsWith("Path=", StringComparison.Ordinal))
-                    path = path.Substring(5);
                 var bindable = (BindableObject)target;
                 bindable.Bindings.Add(new KeyValuePair<PropertyInfo, string>(property, path));
                 bindable.ApplyBinding(property, path);
@@ -143,14 +143,9 @@ namespace Xamarin.Forms.Xaml
             {
                 var member = value.Substring(10).TrimEnd('}').Trim();
                 var lastDot = member.LastIndexOf('.');
-                var typeName = member.Substring(0, lastDot);
-                var colon = typeName.IndexOf(':');
-                var owner = ResolveType(colon < 0 ? XName.Get(typeName, FormsNs)
-                    : XName.Get(typeName.Substring(colon + 1), node.GetNamespaceOfPrefix(typeName.Substring(0, colon)).NamespaceName), node, root);
-                var flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static;
-                var memberName = member.Substring(lastDot + 1);
-                var staticValue = owner.GetProperty(memberName, flags)?.GetValue(null) ?? owner.GetField(memberName, flags)?.GetValue(null);
-                property.SetValue(target, Convert(staticValue, property.PropertyType));
+                var colon = member.IndexOf(':');
+                var owner = ResolveType(XName.Get(member.Substring(colon + 1, lastDot - colon - 1), node.GetNamespaceOfPrefix(member.Substring(0, colon)).NamespaceName));
+                property.SetValue(target, Convert(owner.GetProperty(member.Substring(lastDot + 1)).GetValue(null), property.PropertyType));
                 return;
             }
             property.SetValue(target, Convert(attribute.Value, property.PropertyType));
@@ -169,38 +164,18 @@ namespace Xamarin.Forms.Xaml
             return null;
         }
 
-        static MethodInfo FindMethod(Type type, string name)
-        {
-            for (var t = type; t != null; t = t.BaseType)
-            {
-                var method = t.GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-                if (method != null)
-                    return method;
-            }
-            throw new InvalidOperationException($"No handler {name} on {type}");
-        }
-
         static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
 
-        // The Forms xmlns names Xamarin.Forms; clr-namespace:N[;assembly=A] names N in the page's assembly or any loaded one.
-        static Type ResolveType(XName name, XElement node, object root)
+        // The Forms xmlns names Xamarin.Forms; clr-namespace:N[;assembly=A] names N in any loaded assembly.
+        static Type ResolveType(XName name)
         {
             var ns = name.NamespaceName;
-            string clrNamespace;
-            if (ns == FormsNs)
-                clrNamespace = "Xamarin.Forms";
-            else if (ns.StartsWith("clr-namespace:", StringComparison.Ordinal))
-                clrNamespace = ns.Substring(14).Split(';')[0];
-            else
-                throw new InvalidOperationException("Unknown xmlns " + ns);
-            var fullName = clrNamespace + "." + name.LocalName;
+            var fullName = (ns == FormsNs ? "Xamarin.Forms" : ns.Substring("clr-namespace:".Length).Split(';')[0]) + "." + name.LocalName;
             lock (types)
             {
                 if (types.TryGetValue(fullName, out var known))
                     return known;
-                var found = new[] { root.GetType().Assembly, typeof(XamlLoader).Assembly }
-                    .Concat(AppDomain.CurrentDomain.GetAssemblies())
-                    .Select(a => a.GetType(fullName)).FirstOrDefault(t => t != null)
+                var found = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(fullName)).FirstOrDefault(t => t != null)
                     ?? throw new InvalidOperationException("Unknown type " + fullName);
                 return types[fullName] = found;
             }
@@ -220,7 +195,7 @@ namespace Xamarin.Forms.Xaml
             text = text.Trim();
             if (type.IsEnum)
                 return Enum.Parse(type, text, true);
-            if (type == typeof(double) && Enum.TryParse(text, out NamedSize named))
+            if (type == typeof(double) && !char.IsDigit(text[0]) && Enum.TryParse(text, out NamedSize named))
                 return Device.GetNamedSize(named, typeof(Label));
             if (type == typeof(bool) || type == typeof(int) || type == typeof(double) || type == typeof(float))
                 return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
@@ -232,12 +207,10 @@ namespace Xamarin.Forms.Xaml
             if (type == typeof(Thickness))
             {
                 var p = text.Split(',').Select(s => double.Parse(s, CultureInfo.InvariantCulture)).ToArray();
-                return p.Length == 1 ? new Thickness(p[0]) : p.Length == 2 ? new Thickness(p[0], p[1]) : new Thickness(p[0], p[1], p[2], p[3]);
+                return p.Length == 1 ? new Thickness(p[0]) : new Thickness(p[0], p[1], p[2], p[3]);
             }
             if (type == typeof(GridLength))
             {
-                if (text == "Auto")
-                    return GridLength.Auto;
                 if (text.EndsWith("*", StringComparison.Ordinal))
                     return new GridLength(text.Length == 1 ? 1 : double.Parse(text.TrimEnd('*'), CultureInfo.InvariantCulture), GridUnitType.Star);
                 return new GridLength(double.Parse(text, CultureInfo.InvariantCulture));
