@@ -1,6 +1,5 @@
 // Stand-in for Xamarin.Forms' XamlG: gives each .xaml with x:Class its partial class, InitializeComponent() and one field per x:Name.
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;

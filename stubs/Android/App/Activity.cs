@@ -1,6 +1,5 @@
 // Stands in for Mono.Android's Android.App: activities on the phone's back stack, with their lifecycle and results.
 using System;
-using System.Linq;
 using Android.Content;
 using Android.Content.PM;
 using Android.Device;
@@ -11,9 +10,10 @@ using Android.Widget;
 
 namespace Android.App
 {
-    public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
+    public enum Result { Canceled = 0, Ok = -1 }
 
-    public enum TrimMemory { Complete = 80, Moderate = 60, Background = 40, UiHidden = 20, RunningCritical = 15, RunningLow = 10, RunningModerate = 5 }
+    // Only named by the app's OnTrimMemory override, which the phone never calls.
+    public enum TrimMemory { }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ActivityAttribute : Attribute
@@ -54,28 +54,17 @@ namespace Android.App
         LayoutInflater LayoutInflater => new LayoutInflater(this);
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
-        protected virtual void OnStart() { }
-        protected virtual void OnRestart() { }
         protected virtual void OnResume() { }
-        protected virtual void OnPause() { }
-        protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
         protected virtual void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data) { }
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults) { }
         public virtual void OnBackPressed() => Finish();
         public virtual void OnTrimMemory([GeneratedEnum] TrimMemory level) { }
-        public virtual void OnLowMemory() { }
 
         public virtual void SetContentView(int layoutResID)
         {
             Decor.RemoveAllViews();
             LayoutInflater.Inflate(layoutResID, Decor, true);
-        }
-
-        public virtual void SetContentView(View view)
-        {
-            Decor.RemoveAllViews();
-            Decor.AddView(view);
         }
 
         public View FindViewById(int id) => Decor.FindViewById(id);
@@ -137,18 +126,16 @@ namespace Android.App
                 a.OnCreate(null);
                 a.State = 1;
                 a.Dispatch(Support.V4.App.Fragment.CREATED);
-                if (!a.IsFinishing) Raise(a, false);
+                if (!a.IsFinishing) Raise(a);
                 if (previous != null && previous.State > 1) Lower(previous, 1);
             });
         }
 
         // Brings a to resumed (started first).
-        static void Raise(Activity a, bool restart)
+        static void Raise(Activity a)
         {
             if (a.State < 2)
             {
-                if (restart) a.OnRestart();
-                a.OnStart();
                 a.State = 2;
                 a.Dispatch(Support.V4.App.Fragment.STARTED);
             }
@@ -166,13 +153,11 @@ namespace Android.App
             if (a.State >= 3 && state < 3)
             {
                 a.Dispatch(Support.V4.App.Fragment.STARTED);
-                a.OnPause();
                 a.State = 2;
             }
             if (a.State >= 2 && state < 2)
             {
                 a.Dispatch(Support.V4.App.Fragment.ACTIVITY_CREATED);
-                a.OnStop();
                 a.State = 1;
             }
             if (a.State >= 1 && state < 1)
@@ -191,7 +176,7 @@ namespace Android.App
             if (top && Phone.TopActivity is Activity next && !Phone.InBackground)
             {
                 if (a.RequestCode >= 0 && a.ResultTo == next) next.DeliverResult(a.ResultFragment, a.RequestCode, a.resultCode, a.resultData);
-                Raise(next, true);
+                Raise(next);
             }
             else if (a.RequestCode >= 0 && a.ResultTo != null && a.ResultTo.State >= 0)
                 a.ResultTo.DeliverResult(a.ResultFragment, a.RequestCode, a.resultCode, a.resultData);

@@ -27,7 +27,5 @@ namespace Android.Device.Materialcalendarview
 
         public override bool equals(object o) => o is CalendarDay c && c.year == year && c.month == month && c.day == day;
         public override int hashCode() => year * 10000 + month * 100 + day;
-        public int compareTo(object o) => hashCode().CompareTo(((CalendarDay)o).hashCode());
-        public override string ToString() => $"CalendarDay{{{year}-{month + 1}-{day}}}";
     }
 }

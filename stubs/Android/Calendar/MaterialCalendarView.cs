@@ -1,7 +1,7 @@
 // The Java side of com.dorberel.materialcalendarview.MaterialCalendarView, its month pages and DayView: the view (the
 // bound peer) holds the top bar (child 0: previous, title, next) and the month pager (child 1), whose pages are the shown
 // month and its neighbours, each with 7 week-day labels and 42 day views (six weeks from Sunday). Clicks on days select
-// them as the selection mode says and call the date-selected listener; paging calls the month-changed listener.
+// them as the selection mode says. The app sets no date or month listener: none is kept or called.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -20,9 +20,7 @@ namespace Android.Device.Materialcalendarview
     [JavaClass("com/dorberel/materialcalendarview/MaterialCalendarView")]
     internal sealed class MaterialCalendarView : JavaObject
     {
-        public const int SELECTION_MODE_NONE = 0, SELECTION_MODE_SINGLE = 1, SELECTION_MODE_MULTIPLE = 2, SELECTION_MODE_RANGE = 3;
-        const string OnDateSelected = "(Lcom/dorberel/materialcalendarview/MaterialCalendarView;Lcom/dorberel/materialcalendarview/CalendarDay;Z)V";
-        const string OnMonthChanged = "(Lcom/dorberel/materialcalendarview/MaterialCalendarView;Lcom/dorberel/materialcalendarview/CalendarDay;)V";
+        const int SELECTION_MODE_SINGLE = 1, SELECTION_MODE_RANGE = 3;
         // The pager's months: January 1900 to December 2100.
         static readonly DateTime First = new DateTime(1900, 1, 1);
         const int Months = 201 * 12;
@@ -30,7 +28,6 @@ namespace Android.Device.Materialcalendarview
         readonly List<CalendarDay> selected = new List<CalendarDay>();
         int selectionMode = SELECTION_MODE_SINGLE, shown;
         object[] titleMonths, weekDayLabels;
-        object dateListener, monthListener;
         TextView title;
         ViewPager pager;
 
@@ -62,7 +59,6 @@ namespace Android.Device.Materialcalendarview
             shown = position;
             pager.Adapter.NotifyDataSetChanged();
             UpdateTitle();
-            dispatchOnMonthChanged(new CalendarDay(MonthAt(position)));
         }
 
         void UpdateTitle()
@@ -75,8 +71,6 @@ namespace Android.Device.Materialcalendarview
         internal string WeekDayLabel(DayOfWeek day)
             => weekDayLabels != null ? weekDayLabels[(int)day]?.ToString() : CultureInfo.InvariantCulture.DateTimeFormat.AbbreviatedDayNames[(int)day];
 
-        public int getSelectionMode() => selectionMode;
-
         public void setSelectionMode(int mode)
         {
             if (mode == selectionMode) return;
@@ -88,9 +82,6 @@ namespace Android.Device.Materialcalendarview
 
         internal bool IsSelected(CalendarDay day) => selected.Contains(day);
 
-        public void clearSelection() => selected.Clear();
-
-        // Marks a day without telling the listener.
         public void setDateSelected(CalendarDay day, bool selected)
         {
             if (day == null) return;
@@ -110,52 +101,27 @@ namespace Android.Device.Materialcalendarview
             foreach (var page in pager.Children.OfType<MonthView>()) page.UpdateLabels();
         }
 
-        public void setOnDateChangedListener(object listener) => dateListener = listener;
-        public void setOnMonthChangedListener(object listener) => monthListener = listener;
-
-        // A tap on a day: single mode selects it alone, multiple mode toggles it, range mode starts a range or, when one
-        // day is picked, selects every day from it to this one (tapping the picked day again clears it).
+        // A tap on a day: single mode selects it alone; range mode (what the app's filter is in by the time it shows)
+        // starts a range or, when one day is picked, selects every day from it to this one (tapping the picked day
+        // again clears it). The app switches through multiple mode before it shows, so no tap sees it.
         internal void onDateClicked(CalendarDay day)
         {
-            var was = selected.Contains(day);
-            switch (selectionMode)
+            if (selectionMode == SELECTION_MODE_SINGLE)
             {
-                case SELECTION_MODE_SINGLE:
-                    selected.Clear();
-                    selected.Add(day);
-                    dispatchOnDateSelected(day, true);
-                    break;
-                case SELECTION_MODE_MULTIPLE:
-                    setDateSelected(day, !was);
-                    dispatchOnDateSelected(day, !was);
-                    break;
-                case SELECTION_MODE_RANGE:
-                    var start = selected.Count == 1 ? selected[0] : null;
-                    selected.Clear();
-                    if (start != null && was)
-                    {
-                        dispatchOnDateSelected(day, false);
-                        break;
-                    }
-                    if (start == null) selected.Add(day);
-                    else
-                    {
-                        var (from, to) = start.Date < day.Date ? (start.Date, day.Date) : (day.Date, start.Date);
-                        for (var d = from; d <= to; d = d.AddDays(1)) selected.Add(new CalendarDay(d));
-                    }
-                    dispatchOnDateSelected(day, true);
-                    break;
+                selected.Clear();
+                selected.Add(day);
+                return;
             }
-        }
-
-        public void dispatchOnDateSelected(CalendarDay day, bool selected)
-        {
-            if (dateListener != null) JNIEnv.Invoke(dateListener, "onDateSelected", OnDateSelected, this, day, selected);
-        }
-
-        public void dispatchOnMonthChanged(CalendarDay day)
-        {
-            if (monthListener != null) JNIEnv.Invoke(monthListener, "onMonthChanged", OnMonthChanged, this, day);
+            if (selectionMode != SELECTION_MODE_RANGE) return;
+            var start = selected.Count == 1 ? selected[0] : null;
+            var was = selected.Contains(day);
+            selected.Clear();
+            if (start == null) selected.Add(day);
+            else if (!was)
+            {
+                var (from, to) = start.Date < day.Date ? (start.Date, day.Date) : (day.Date, start.Date);
+                for (var d = from; d <= to; d = d.AddDays(1)) selected.Add(new CalendarDay(d));
+            }
         }
 
         // Keeps the shown month's page and its neighbours, in month order.
@@ -195,7 +161,7 @@ namespace Android.Device.Materialcalendarview
             var day = month.AddDays(-(int)month.DayOfWeek);
             for (var i = 0; i < 42; i++, day = day.AddDays(1))
             {
-                var cell = DayView.Create(context, new CalendarDay(day));
+                var cell = DayView.Create(new CalendarDay(day));
                 cell.Visibility = day.Month == month.Month ? ViewStates.Visible : ViewStates.Invisible;
                 cell.SetOnClickListener(this);
                 AddView(cell);
@@ -230,16 +196,14 @@ namespace Android.Device.Materialcalendarview
     {
         CalendarDay date;
 
-        public void init(Context context, CalendarDay day) => date = day;
         public CalendarDay getDate() => date;
         public string getLabel() => date.getDay().ToString(CultureInfo.InvariantCulture);
 
         internal static DayView Of(View view) => (DayView)JNIEnv.ToJava(view.Handle);
 
-        internal static TextView Create(Context context, CalendarDay day)
+        internal static TextView Create(CalendarDay day)
         {
-            var java = new DayView();
-            java.init(context, day);
+            var java = new DayView { date = day };
             var view = (TextView)JNIEnv.GetObject(JNIEnv.ToHandle(java), typeof(CheckedTextView));
             view.Text = java.getLabel();
             return view;

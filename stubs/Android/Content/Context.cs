@@ -7,7 +7,6 @@ using System.Linq;
 using Android.App;
 using Android.Content.Res;
 using Android.Locations;
-using Android.OS;
 using Android.Views;
 
 namespace Android.Content
@@ -74,11 +73,9 @@ namespace Android.Content
         public Intent PutExtra(string name, string value) => Put(name, value);
         public Intent PutExtra(string name, bool value) => Put(name, value);
         public Intent PutExtra(string name, int value) => Put(name, value);
-        public Intent PutExtra(string name, double value) => Put(name, value);
         T Get<T>(string name, T defaultValue) => extras.TryGetValue(name, out var v) && v is T t ? t : defaultValue;
         public string GetStringExtra(string name) => Get<string>(name, null);
         public bool GetBooleanExtra(string name, bool defaultValue) => Get(name, defaultValue);
-        public int GetIntExtra(string name, int defaultValue) => Get(name, defaultValue);
         public double GetDoubleExtra(string name, double defaultValue) => Get(name, defaultValue);
 
         // How the phone prints an intent handed to another app.
@@ -179,7 +176,7 @@ namespace Android.Preferences
 namespace Android.Content.PM
 {
     public enum Permission { Denied = -1, Granted = 0 }
-    public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1 }
+    public enum ScreenOrientation { Portrait = 1 }
 }
 
 namespace Android

@@ -1,8 +1,6 @@
 // The app's resources as the phone sees them: the Resource.<Kind> constants of the app assembly (by reflection)
 // and the layout XML embedded in it (Resources/layout/<name>.xml).
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
@@ -56,10 +54,8 @@ namespace Android.Device
         {
             var name = NameOf("Layout", id) ?? throw new Resources.NotFoundException($"no layout with id 0x{id:x}");
             if (layouts.TryGetValue(name, out var x)) return x;
-            var resource = app.GetManifestResourceNames().FirstOrDefault(r =>
-                r.Replace('\\', '/').EndsWith("/layout/" + name + ".xml") || r.EndsWith(".layout." + name + ".xml") || r == "layout/" + name + ".xml")
+            using var s = app.GetManifestResourceStream("layout/" + name + ".xml")
                 ?? throw new Resources.NotFoundException($"layout {name}.xml is not embedded in {app.GetName().Name}");
-            using var s = app.GetManifestResourceStream(resource);
             return layouts[name] = XDocument.Load(s).Root;
         }
     }

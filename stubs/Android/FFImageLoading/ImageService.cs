@@ -47,6 +47,5 @@ namespace FFImageLoading.Forms.Platform
     public class CachedImageView : ImageView
     {
         public CachedImageView(Context context) : base(context) { }
-        public CachedImageView(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 }

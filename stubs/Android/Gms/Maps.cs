@@ -20,16 +20,10 @@ namespace Android.Gms.Maps
         void OnMapReady(GoogleMap googleMap);
     }
 
+    // The app asks only for normal maps and the map's controls draw nothing here: the options change nothing.
     public sealed class GoogleMapOptions : Java.Lang.Object
     {
-        internal int MapType = GoogleMap.MapTypeNormal;
-
-        public GoogleMapOptions InvokeMapType(int mapType)
-        {
-            MapType = mapType;
-            return this;
-        }
-
+        public GoogleMapOptions InvokeMapType(int mapType) => this;
         public GoogleMapOptions InvokeZoomControlsEnabled(bool enabled) => this;
         public GoogleMapOptions InvokeCompassEnabled(bool enabled) => this;
         public GoogleMapOptions InvokeRotateGesturesEnabled(bool enabled) => this;
@@ -43,15 +37,14 @@ namespace Android.Gms.Maps
     // The fragment's view is a MapView; the map is handed out once that view exists.
     public class SupportMapFragment : Support.V4.App.Fragment
     {
-        GoogleMapOptions options;
         MapView view;
         readonly List<IOnMapReadyCallback> waiting = new List<IOnMapReadyCallback>();
 
-        public static SupportMapFragment NewInstance(GoogleMapOptions options) => new SupportMapFragment { options = options };
+        public static SupportMapFragment NewInstance(GoogleMapOptions options) => new SupportMapFragment();
 
         public override Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            view = new MapView(Activity, options);
+            view = new MapView(Activity);
             foreach (var callback in waiting) view.GetMapAsync(callback);
             waiting.Clear();
             return view;
@@ -66,10 +59,9 @@ namespace Android.Gms.Maps
 
     public class MapView : FrameLayout
     {
-        readonly GoogleMap map;
+        readonly GoogleMap map = new GoogleMap();
 
-        public MapView(Context context) : this(context, null) { }
-        public MapView(Context context, GoogleMapOptions options) : base(context) => map = new GoogleMap(options?.MapType ?? GoogleMap.MapTypeNormal);
+        public MapView(Context context) : base(context) { }
 
         public void GetMapAsync(IOnMapReadyCallback callback) => Phone.Ui.Post(() => callback.OnMapReady(map));
 
@@ -126,12 +118,11 @@ namespace Android.Gms.Maps
     {
         public const int MapTypeNormal = 1;
 
-        readonly int mapType;
         internal readonly List<Marker> Markers = new List<Marker>();
         internal Marker InfoWindow;
         bool myLocationEnabled;
 
-        internal GoogleMap(int mapType) => this.mapType = mapType;
+        internal GoogleMap() { }
 
         public CameraPosition CameraPosition { get; private set; } = new CameraPosition(new LatLng(0, 0), 2);
 
@@ -192,7 +183,7 @@ namespace Android.Gms.Maps
             InfoWindow = marker.Title != null ? marker : null;
         }
 
-        internal string Describe() => $"{(mapType == MapTypeNormal ? "normal" : "type " + mapType)} camera {CameraPosition.Target} zoom {CameraPosition.Zoom.ToString(CultureInfo.InvariantCulture)}"
+        internal string Describe() => $"normal camera {CameraPosition.Target} zoom {CameraPosition.Zoom.ToString(CultureInfo.InvariantCulture)}"
             + (myLocationEnabled && LocationManager.Current is Android.Locations.Location l ? $" my-location {new LatLng(l.Latitude, l.Longitude)}" : "");
 
         public interface IOnMapLoadedCallback : IJavaObject
@@ -253,25 +244,20 @@ namespace Android.Gms.Maps.Model
         public override string ToString() => Latitude.ToString(CultureInfo.InvariantCulture) + "," + Longitude.ToString(CultureInfo.InvariantCulture);
     }
 
+    // The app builds bounds and then moves the camera by point and zoom: nothing reads the bounds themselves.
     public sealed class LatLngBounds : Java.Lang.Object
     {
-        internal LatLng Southwest, Northeast;
-
         public sealed class Builder : Java.Lang.Object
         {
-            readonly List<LatLng> points = new List<LatLng>();
+            bool any;
 
             public Builder Include(LatLng point)
             {
-                points.Add(point);
+                any = true;
                 return this;
             }
 
-            public LatLngBounds Build()
-            {
-                if (points.Count == 0) throw new InvalidOperationException("no included points");
-                return new LatLngBounds { Southwest = new LatLng(points.Min(p => p.Latitude), points.Min(p => p.Longitude)), Northeast = new LatLng(points.Max(p => p.Latitude), points.Max(p => p.Longitude)) };
-            }
+            public LatLngBounds Build() => any ? new LatLngBounds() : throw new InvalidOperationException("no included points");
         }
     }
 

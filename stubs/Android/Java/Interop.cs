@@ -1,30 +1,17 @@
 // Stands in for Mono.Android's Java.Util, Java.Text and Java.Interop types the binding and the app name, the
 // Android.Runtime attributes of generated code, and the namespaces the app imports without using.
 using System;
-using Android.Runtime;
 
 namespace Java.Util
 {
-    public abstract class Calendar : Java.Lang.Object
-    {
-        protected Calendar() { }
-        protected Calendar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-    }
+    public abstract class Calendar : Java.Lang.Object { }
 
-    public class Date : Java.Lang.Object
-    {
-        public Date() { }
-        protected Date(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-    }
+    public class Date : Java.Lang.Object { }
 }
 
 namespace Java.Text
 {
-    public abstract class DateFormat : Java.Lang.Object
-    {
-        protected DateFormat() { }
-        protected DateFormat(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-    }
+    public abstract class DateFormat : Java.Lang.Object { }
 }
 
 namespace Java.Interop
@@ -32,15 +19,13 @@ namespace Java.Interop
     [AttributeUsage(AttributeTargets.Method | AttributeTargets.Constructor)]
     public sealed class ExportAttribute : Attribute
     {
-        public ExportAttribute(string name) => Name = name;
-        public string Name { get; }
+        public ExportAttribute(string name) { }
     }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method)]
     public sealed class JavaTypeParametersAttribute : Attribute
     {
-        public JavaTypeParametersAttribute(string[] typeParameters) => TypeParameters = typeParameters;
-        public string[] TypeParameters { get; }
+        public JavaTypeParametersAttribute(string[] typeParameters) { }
     }
 }
 

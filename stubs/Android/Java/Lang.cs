@@ -45,46 +45,23 @@ namespace Java.Lang
         internal object Boxed;
         public override string ToString() => Boxed is IFormattable f ? f.ToString(null, CultureInfo.InvariantCulture) : Boxed?.ToString() ?? base.ToString();
 
-        static Object Box(object v) => new Object { Boxed = v };
         public static implicit operator Object(string value) => value == null ? null : new String(value);
-        public static implicit operator Object(int value) => Box(value);
-        public static implicit operator Object(long value) => Box(value);
-        public static implicit operator Object(bool value) => Box(value);
-        public static implicit operator Object(double value) => Box(value);
-        public static implicit operator Object(float value) => Box(value);
-        public static explicit operator string(Object value) => value?.ToString();
+        public static implicit operator Object(int value) => new Object { Boxed = value };
         public static explicit operator int(Object value) => Convert.ToInt32(value.Boxed, CultureInfo.InvariantCulture);
-        public static explicit operator long(Object value) => Convert.ToInt64(value.Boxed, CultureInfo.InvariantCulture);
-        public static explicit operator bool(Object value) => Convert.ToBoolean(value.Boxed, CultureInfo.InvariantCulture);
-        public static explicit operator double(Object value) => Convert.ToDouble(value.Boxed, CultureInfo.InvariantCulture);
-        public static explicit operator float(Object value) => Convert.ToSingle(value.Boxed, CultureInfo.InvariantCulture);
     }
 
-    public interface ICharSequence : IJavaObject
-    {
-        int Length();
-        char CharAt(int index);
-    }
+    public interface ICharSequence : IJavaObject { }
 
     public sealed class String : Object, ICharSequence
     {
         public String(string value) => Boxed = value ?? "";
-        public int Length() => ToString().Length;
-        public char CharAt(int index) => ToString()[index];
     }
 
-    public interface IComparable : IJavaObject
-    {
-        int CompareTo(Object o);
-    }
+    public interface IComparable : IJavaObject { }
 
     public abstract class Enum : Object
     {
         protected Enum(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-        protected Enum(string name, int ordinal) { Name = name; Ordinal = ordinal; }
-        public string Name { get; }
-        public int Ordinal { get; }
-        public override string ToString() => Name;
     }
 }
 

@@ -1,41 +1,11 @@
-// Stands in for Mono.Android's Android.OS, Android.Content.Res, Android.Util, Android.Net and Android.Locations.
+// Stands in for Mono.Android's Android.OS, Android.Content.Res, Android.Util, Android.Net, Android.Locations and Android.Provider.
 using System;
-using System.Collections.Generic;
-using System.Globalization;
-using System.Threading;
-using Android.Device;
 
 namespace Android.OS
 {
     public class Bundle : Java.Lang.Object { }
 
-    public sealed class Looper : Java.Lang.Object
-    {
-        public static Looper MainLooper { get; } = new Looper();
-    }
-
-    // Posts to the UI thread; a delayed post is queued when its time comes (it does not keep the phone busy).
-    public class Handler : Java.Lang.Object
-    {
-        public Handler() { }
-        public Handler(Looper looper) { }
-
-        public bool Post(Action action)
-        {
-            Phone.Ui.Post(action);
-            return true;
-        }
-
-        public bool PostDelayed(Action action, long delayMillis)
-        {
-            var ui = Phone.Ui;
-            Timer timer = null;
-            timer = new Timer(_ => { timer.Dispose(); ui.Post(action); }, null, Math.Max(0, delayMillis), Timeout.Infinite);
-            return true;
-        }
-    }
-
-    public enum BuildVersionCodes { Lollipop = 21, LollipopMr1 = 22, M = 23, N = 24, NMr1 = 25, O = 26, OMr1 = 27, P = 28 }
+    public enum BuildVersionCodes { N = 24, OMr1 = 27 }
 
     public static class Build
     {
@@ -68,28 +38,18 @@ namespace Android.Util
         public int HeightPixels { get; set; } = 1920;
         public float Density { get; set; } = 3f;
         internal float ScaledDensity = 3f;
-        internal int DensityDpi = 480;
     }
 
-    public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2, Pt = 3, In = 4, Mm = 5 }
+    public enum ComplexUnitType { Dip = 1, Sp = 2 }
 
     public static class TypedValue
     {
-        public static float ApplyDimension(ComplexUnitType unit, float value, DisplayMetrics metrics) => unit switch
-        {
-            ComplexUnitType.Dip => value * metrics.Density,
-            ComplexUnitType.Sp => value * metrics.ScaledDensity,
-            ComplexUnitType.Pt => value * metrics.DensityDpi / 72f,
-            ComplexUnitType.In => value * metrics.DensityDpi,
-            ComplexUnitType.Mm => value * metrics.DensityDpi / 25.4f,
-            _ => value,
-        };
+        public static float ApplyDimension(ComplexUnitType unit, float value, DisplayMetrics metrics)
+            => value * (unit == ComplexUnitType.Dip ? metrics.Density : metrics.ScaledDensity);
     }
 
-    public interface IAttributeSet : Android.Runtime.IJavaObject
-    {
-        string GetAttributeValue(string namespaceUri, string name);
-    }
+    // The inflater hands views no attributes (nothing reads them).
+    public interface IAttributeSet : Android.Runtime.IJavaObject { }
 
 }
 
@@ -122,24 +82,13 @@ namespace Android.Locations
         public double Longitude { get; set; }
     }
 
-    // The phone's position comes from DEVICE_LOCATION="lat,lng"; unset, the GPS is off.
+    // The phone's position is the one the Geolocator stand-in reads from DEVICE_LOCATION="lat,lng"; unset, the GPS is off.
     public class LocationManager : Java.Lang.Object
     {
         public const string GpsProvider = "gps";
 
-        internal static Location Current
-        {
-            get
-            {
-                var v = Environment.GetEnvironmentVariable("DEVICE_LOCATION");
-                var p = string.IsNullOrEmpty(v) ? null : v.Split(',');
-                return p?.Length == 2 ? new Location
-                {
-                    Latitude = double.Parse(p[0], CultureInfo.InvariantCulture),
-                    Longitude = double.Parse(p[1], CultureInfo.InvariantCulture),
-                } : null;
-            }
-        }
+        internal static Location Current => Plugin.Geolocator.CrossGeolocator.Current.GetPositionAsync().Result is Plugin.Geolocator.Abstractions.Position p
+            ? new Location { Latitude = p.Latitude, Longitude = p.Longitude } : null;
 
         public bool IsProviderEnabled(string provider) => Current != null;
     }

@@ -28,7 +28,6 @@ namespace Android.Runtime
             => cachedJniClassHandle != IntPtr.Zero ? cachedJniClassHandle : cachedJniClassHandle = FindClass(className);
 
         public static IntPtr GetMethodID(IntPtr kls, string name, string signature) => Member(kls, name, signature, false);
-        public static IntPtr GetStaticMethodID(IntPtr jclass, string name, string sig) => Member(jclass, name, sig, true);
         public static IntPtr GetFieldID(IntPtr jclass, string name, string sig) => Member(jclass, name, sig, false);
         public static IntPtr GetStaticFieldID(IntPtr jclass, string name, string sig) => Member(jclass, name, sig, true);
 
@@ -71,16 +70,8 @@ namespace Android.Runtime
             fixed (JValue* p = args) return Call(jobject, jmethod, p);
         }
 
-        static unsafe object CallStatic(IntPtr jclass, IntPtr jmethod, JValue* args)
-        {
-            var m = MemberOf(jmethod);
-            var method = JavaMethod(m.Class.Java, m.Name, m.Signature, BindingFlags.Static);
-            return Run(() => method.Invoke(null, Arguments(m.Signature, args)));
-        }
-
         public static unsafe void CallVoidMethod(IntPtr jobject, IntPtr jmethod) => Call(jobject, jmethod);
         public static unsafe void CallVoidMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => Call(jobject, jmethod, parms);
-        public static void CallVoidMethod(IntPtr jobject, IntPtr jmethod, params JValue[] parms) => Call(jobject, jmethod, parms);
         public static unsafe bool CallBooleanMethod(IntPtr jobject, IntPtr jmethod) => (bool)Call(jobject, jmethod);
         public static unsafe bool CallBooleanMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => (bool)Call(jobject, jmethod, parms);
         public static unsafe int CallIntMethod(IntPtr jobject, IntPtr jmethod) => (int)Call(jobject, jmethod);
@@ -99,10 +90,6 @@ namespace Android.Runtime
         public static unsafe IntPtr CallNonvirtualObjectMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => ToHandle(Call(jobject, jmethod, parms));
         public static IntPtr CallNonvirtualObjectMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue[] parms) => ToHandle(Call(jobject, jmethod, parms));
 
-        public static unsafe void CallStaticVoidMethod(IntPtr jclass, IntPtr jmethod, JValue* parms) => CallStatic(jclass, jmethod, parms);
-        public static unsafe int CallStaticIntMethod(IntPtr jclass, IntPtr jmethod, JValue* parms) => (int)CallStatic(jclass, jmethod, parms);
-        public static unsafe IntPtr CallStaticObjectMethod(IntPtr jclass, IntPtr jmethod, JValue* parms) => ToHandle(CallStatic(jclass, jmethod, parms));
-
         // Fields: the Java-side object's C# field of that name.
         static FieldInfo JavaField(IntPtr jfieldID, object target, BindingFlags kind)
         {
@@ -119,13 +106,8 @@ namespace Android.Runtime
         public static IntPtr GetStaticObjectField(IntPtr jclass, IntPtr jfieldID) => ToHandle(JavaField(jfieldID, null, BindingFlags.Static).GetValue(null));
 
         // Constructors: StartCreateInstance allocates the Java-side object, FinishCreateInstance runs its <init> (C# "init").
-        // A class without a Java side is a managed callable wrapper (mono/... implementors): it gets a bare handle.
         static IntPtr Allocate(JniClass c)
-        {
-            if (c.Java == null)
-                return c.Name.StartsWith("mono/") ? NewHandle(null) : throw new TypeLoadException("java.lang.NoClassDefFoundError: " + c.Name);
-            return ToHandle(Activator.CreateInstance(c.Java, true));
-        }
+            => ToHandle(Activator.CreateInstance(c.Java ?? throw new TypeLoadException("java.lang.NoClassDefFoundError: " + c.Name), true));
 
         static JniClass ClassOf(Type type)
         {
@@ -272,22 +254,19 @@ namespace Android.Runtime
             return javaClasses.TryGetValue(name, out var t) ? t : null;
         }
 
-        // Calls a Java method on a Java value (for the Java side too): a Java-side object runs its C# method of that
-        // name; a managed object (a listener implementor) is reached through the connector of its method registered
-        // with that name and signature, as Java calls into C#.
-        internal static object Invoke(object target, string name, string signature, params object[] args)
-        {
-            if (target is IJavaObject managed && !(target is JavaObject)) return InvokeManaged(managed, name, signature, args);
-            var method = JavaMethod(target.GetType(), name, signature, BindingFlags.Instance);
-            return Run(() => method.Invoke(target, args));
-        }
-
-        static MethodInfo JavaMethod(Type type, string name, string signature, BindingFlags kind)
+        // Calls a Java method on a Java-side object: its C# method of that name and signature.
+        static object Invoke(object target, string name, string signature, object[] args)
         {
             var n = name == "<init>" ? "init" : name;
             var parameters = Parameters(signature);
-            return type?.GetMethods(kind | BindingFlags.Public | BindingFlags.NonPublic).FirstOrDefault(m => m.Name == n && Fits(m.GetParameters(), parameters))
-                ?? throw new MissingMethodException($"java.lang.NoSuchMethodError: no method {name}{signature} in {type}");
+            var method = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).FirstOrDefault(m => m.Name == n && Fits(m.GetParameters(), parameters))
+                ?? throw new MissingMethodException($"java.lang.NoSuchMethodError: no method {name}{signature} in {target.GetType()}");
+            try { return method.Invoke(target, args); }
+            catch (TargetInvocationException e) when (e.InnerException != null)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
         }
 
         static bool Fits(ParameterInfo[] ps, List<string> jni)
@@ -298,32 +277,6 @@ namespace Android.Runtime
             'Z' => typeof(bool), 'B' => typeof(sbyte), 'C' => typeof(char), 'S' => typeof(short),
             'I' => typeof(int), 'J' => typeof(long), 'F' => typeof(float), 'D' => typeof(double), _ => null,
         };
-
-        static object InvokeManaged(IJavaObject target, string name, string signature, object[] args)
-        {
-            var type = target.GetType();
-            var method = Enumerable.Repeat(type, 1).Concat(BaseTypes(type)).Concat(type.GetInterfaces())
-                .SelectMany(t => t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                .FirstOrDefault(m => m.GetCustomAttribute<RegisterAttribute>() is RegisterAttribute r && r.Name == name && r.Signature == signature && !string.IsNullOrEmpty(r.Connector))
-                ?? throw new MissingMethodException($"java.lang.AbstractMethodError: {type} has no {name}{signature}");
-            var connector = method.GetCustomAttribute<RegisterAttribute>().Connector.Split(new[] { ':' }, 2);
-            var declaring = connector.Length > 1 ? Type.GetType(connector[1], true) : method.DeclaringType;
-            var handler = (Delegate)declaring.GetMethod(connector[0], BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, null);
-            var jni = Parameters(signature);
-            var native = new object[] { IntPtr.Zero, target.Handle }.Concat(args.Select((a, i) => Primitive(jni[i][0]) != null ? a : ToHandle(a))).ToArray();
-            var result = Run(() => handler.DynamicInvoke(native));
-            return Primitive(signature[signature.Length - 1]) == null && result is IntPtr h ? ToJava(h) : result;
-        }
-
-        static object Run(Func<object> call)
-        {
-            try { return call(); }
-            catch (TargetInvocationException e) when (e.InnerException != null)
-            {
-                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-                throw;
-            }
-        }
 
         // The parameter types of a JNI signature, e.g. "(ILjava/lang/String;[I)V" gives I, Ljava/lang/String;, [I.
         static List<string> Parameters(string signature)

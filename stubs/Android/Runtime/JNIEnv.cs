@@ -31,14 +31,9 @@ namespace Android.Runtime
         {
             lock (objects) return handle != IntPtr.Zero && objects.TryGetValue(handle, out var o) ? o : null;
         }
-
-        internal static void Forget(IntPtr handle)
-        {
-            lock (objects) objects.Remove(handle);
-        }
     }
 
-    public enum JniHandleOwnership { DoNotTransfer = 0, TransferLocalRef = 1, TransferGlobalRef = 2 }
+    public enum JniHandleOwnership { DoNotTransfer = 0, TransferLocalRef = 1 }
 
     public interface IJavaObject : IDisposable
     {
@@ -49,14 +44,9 @@ namespace Android.Runtime
     public sealed class RegisterAttribute : Attribute
     {
         public RegisterAttribute(string name) { Name = name; }
-        public RegisterAttribute(string name, string signature, string connector) : this(name)
-        {
-            Signature = signature;
-            Connector = connector;
-        }
+        // Java never calls into C# here (no connectors are used): the signature and connector are not kept.
+        public RegisterAttribute(string name, string signature, string connector) : this(name) { }
         public string Name { get; }
-        public string Signature { get; set; }
-        public string Connector { get; set; }
         public bool DoNotGenerateAcw { get; set; }
     }
 

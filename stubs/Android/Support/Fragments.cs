@@ -3,12 +3,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Android.App;
 using Android.Content;
 using Android.Content.Res;
 using Android.Device;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 
 namespace Android.Support.V4.App
@@ -22,11 +20,7 @@ namespace Android.Support.V4.App
         internal FragmentManager Manager;
         internal int ContainerId;
         internal ViewGroup ContainerView;
-        internal bool FromLayout;
         FragmentManager child;
-
-        public Fragment() { }
-        protected Fragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public FragmentActivity Activity => Manager?.Host;
         public Context Context => Activity;
@@ -35,57 +29,44 @@ namespace Android.Support.V4.App
         public FragmentManager ChildFragmentManager => child ??= new FragmentManager(null, this);
         public Resources Resources => (Context ?? throw new InvalidOperationException($"Fragment {GetType().Name} not attached to a context.")).Resources;
         public string Tag { get; internal set; }
-        public int Id => ContainerId;
-        public bool IsAdded => Manager != null && Manager.Added.Contains(this);
-        public bool IsVisible => IsAdded && View != null && View.IsShown;
 
-        public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
         public virtual void OnViewCreated(View view, Bundle savedInstanceState) { }
-        public virtual void OnActivityCreated(Bundle savedInstanceState) { }
-        public virtual void OnStart() { }
         public virtual void OnResume() { }
         public virtual void OnPause() { }
         public virtual void OnStop() { }
         public virtual void OnDestroyView() { }
         public virtual void OnDestroy() { }
-        public virtual void OnDetach() { }
         public virtual void OnLowMemory() { }
         public virtual void OnActivityResult(int requestCode, int resultCode, Intent data) { }
-        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Android.Content.PM.Permission[] grantResults) { }
 
         public void StartActivity(Intent intent) => Android.App.Activity.Launch(intent, Activity, null, -1);
         public void StartActivityForResult(Intent intent, int requestCode) => Android.App.Activity.Launch(intent, Activity, this, requestCode);
 
         // Moves this fragment up or down its lifecycle, and its children with it.
-        internal void MoveTo(int target, LayoutInflater inflater = null, ViewGroup layoutParent = null)
+        internal void MoveTo(int target)
         {
             while (State < target)
                 switch (State)
                 {
                     case INITIALIZING:
-                        OnAttach(Activity);
                         OnCreate(null);
                         State = CREATED;
                         child?.Dispatch(CREATED);
                         break;
                     case CREATED:
-                        var container = FromLayout ? layoutParent : ContainerView ?? (ContainerId != 0 ? Manager.Container(ContainerId, this) : null);
-                        inflater ??= new LayoutInflater(Activity);
-                        inflater.Fragments = ChildFragmentManager;
-                        View = OnCreateView(inflater, container, null);
+                        var container = ContainerView ?? (ContainerId != 0 ? Manager.Container(ContainerId, this) : null);
+                        View = OnCreateView(new LayoutInflater(Activity), container, null);
                         if (View != null)
                         {
-                            if (!FromLayout && container != null) container.AddView(View);
+                            container?.AddView(View);
                             OnViewCreated(View, null);
                         }
-                        OnActivityCreated(null);
                         State = ACTIVITY_CREATED;
                         child?.Dispatch(ACTIVITY_CREATED);
                         break;
                     case ACTIVITY_CREATED:
-                        OnStart();
                         State = STARTED;
                         child?.Dispatch(STARTED);
                         break;
@@ -118,7 +99,6 @@ namespace Android.Support.V4.App
                     default:
                         child?.Dispatch(INITIALIZING);
                         OnDestroy();
-                        OnDetach();
                         State = INITIALIZING;
                         break;
                 }
@@ -155,12 +135,11 @@ namespace Android.Support.V4.App
 
         internal FragmentActivity Host => activity ?? Parent?.Activity;
 
-        public IList<Fragment> Fragments => Added.ToList();
         public int BackStackEntryCount => backStack.Count;
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
-        public Fragment FindFragmentByTag(string tag) => Added.LastOrDefault(f => f.Tag == tag) ?? backStack.SelectMany(t => t.Removed).LastOrDefault(f => f.Tag == tag);
+        public Fragment FindFragmentByTag(string tag) => Added.LastOrDefault(f => f.Tag == tag);
 
         public void PopBackStack() => Phone.Ui.Post(() => PopBackStackImmediate());
 
@@ -178,7 +157,7 @@ namespace Android.Support.V4.App
         internal void Dispatch(int newState)
         {
             state = newState;
-            foreach (var f in Added.ToList()) f.MoveTo(f.FromLayout && newState >= Fragment.CREATED ? Math.Max(newState, Fragment.ACTIVITY_CREATED) : newState);
+            foreach (var f in Added.ToList()) f.MoveTo(newState);
         }
 
         internal void Add(Fragment f, int containerId, string tag)
@@ -197,17 +176,6 @@ namespace Android.Support.V4.App
             f.MoveTo(keep ? Fragment.CREATED : Fragment.INITIALIZING);
         }
 
-        internal View AddFromLayout(Fragment f, int id, string tag, LayoutInflater inflater, ViewGroup parent)
-        {
-            f.Manager = this;
-            f.FromLayout = true;
-            f.ContainerId = id;
-            f.Tag = tag;
-            Added.Add(f);
-            f.MoveTo(Math.Max(Fragment.ACTIVITY_CREATED, state), inflater, parent);
-            return f.View ?? throw new InvalidOperationException($"Fragment {f.GetType().Name} did not create a view.");
-        }
-
         internal ViewGroup Container(int id, Fragment f)
         {
             var root = Parent != null ? Parent.View : activity?.Decor;
@@ -220,7 +188,6 @@ namespace Android.Support.V4.App
     {
         readonly FragmentManager manager;
         readonly List<(char op, Fragment f, int container, string tag)> ops = new List<(char, Fragment, int, string)>();
-        internal readonly List<Fragment> Removed = new List<Fragment>();
         readonly List<Fragment> replaced = new List<Fragment>();
         bool toBackStack, committed;
 
@@ -232,9 +199,7 @@ namespace Android.Support.V4.App
             return this;
         }
 
-        public FragmentTransaction Add(int containerViewId, Fragment fragment) => Op('a', fragment, containerViewId);
         public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) => Op('a', fragment, containerViewId, tag);
-        public FragmentTransaction Add(Fragment fragment, string tag) => Op('a', fragment, 0, tag);
         // A pager's page goes straight into the pager.
         internal FragmentTransaction Add(ViewGroup pager, Fragment fragment, string tag)
         {
@@ -243,8 +208,6 @@ namespace Android.Support.V4.App
         }
         public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Op('r', fragment, containerViewId);
         public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) => Op('r', fragment, containerViewId, tag);
-        public FragmentTransaction Remove(Fragment fragment) => Op('d', fragment);
-        internal FragmentTransaction Attach(Fragment fragment) => Op('a', fragment, fragment.ContainerId, fragment.Tag);
         internal FragmentTransaction Detach(Fragment fragment) => Op('x', fragment);
 
         public FragmentTransaction AddToBackStack(string name)
@@ -289,33 +252,22 @@ namespace Android.Support.V4.App
                         }
                         manager.Add(f, container, tag);
                         break;
-                    case 'd':
                     case 'x':
-                        manager.Remove(f, toBackStack || op == 'x');
-                        Removed.Add(f);
+                        manager.Remove(f, true);
                         break;
                 }
             if (toBackStack) manager.Push(this);
         }
 
-        // Popping the back stack undoes the transaction.
+        // Popping the back stack undoes the transaction (only the app's adds and replaces go on it; pagers detach).
         internal void Reverse()
         {
             for (var i = ops.Count - 1; i >= 0; i--)
             {
-                var (op, f, container, tag) = ops[i];
-                switch (op)
-                {
-                    case 'a':
-                    case 'r':
-                        manager.Remove(f, false);
-                        if (op == 'r')
-                            foreach (var old in replaced.Where(x => x.ContainerId == container)) manager.Add(old, container, null);
-                        break;
-                    default:
-                        manager.Add(f, f.ContainerId, null);
-                        break;
-                }
+                var (op, f, container, _) = ops[i];
+                manager.Remove(f, false);
+                if (op == 'r')
+                    foreach (var old in replaced.Where(x => x.ContainerId == container)) manager.Add(old, container, null);
             }
         }
     }

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
 using Android.Device;
-using Android.Runtime;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 
@@ -25,7 +23,6 @@ namespace Android.Support.V7.Widget
         readonly List<OnScrollListener> scrollListeners = new List<OnScrollListener>();
 
         public RecyclerView(Context context) : base(context) { }
-        public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public void SetAdapter(Adapter adapter)
         {
@@ -46,8 +43,6 @@ namespace Android.Support.V7.Widget
             if (layout != null) layout.Recycler = this;
             Changed();
         }
-
-        public LayoutManager GetLayoutManager() => layout;
 
         public void ScrollToPosition(int position) => ScrolledTo = position;
         // A smooth scroll settles, then the list comes to rest (idle) at the item.
@@ -150,7 +145,6 @@ namespace Android.Support.V7.Widget
             public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
             public abstract void OnBindViewHolder(ViewHolder holder, int position);
             public virtual int GetItemViewType(int position) => 0;
-            public virtual long GetItemId(int position) => -1;
 
             void Notify() { foreach (var v in Views) v.Changed(); }
             public void NotifyDataSetChanged() => Notify();
@@ -165,7 +159,7 @@ namespace Android.Support.V7.Widget
             internal int Position = NoPosition;
             public int LayoutPosition => Position;
             public int AdapterPosition => Position;
-            public int ItemViewType { get; internal set; }
+            internal int ItemViewType;
         }
 
         public abstract class LayoutManager : Java.Lang.Object
@@ -192,24 +186,18 @@ namespace Android.Support.V7.Widget
     {
         public const int Horizontal = 0, Vertical = 1;
         public LinearLayoutManager(Context context) : this(context, Vertical, false) { }
-        public LinearLayoutManager(Context context, int orientation, bool reverseLayout)
-        {
-            Orientation = orientation;
-            ReverseLayout = reverseLayout;
-        }
+        public LinearLayoutManager(Context context, int orientation, bool reverseLayout) => Orientation = orientation;
         public int Orientation { get; set; }
-        public bool ReverseLayout { get; set; }
     }
 
+    // Items are bound and printed in order: the grid's columns change nothing here.
     public class GridLayoutManager : LinearLayoutManager
     {
-        public GridLayoutManager(Context context, int spanCount) : base(context) => SpanCount = spanCount;
-        public int SpanCount { get; set; }
+        public GridLayoutManager(Context context, int spanCount) : base(context) { }
     }
 
     public class DividerItemDecoration : RecyclerView.ItemDecoration
     {
-        public const int Horizontal = 0, Vertical = 1;
         public DividerItemDecoration(Context context, int orientation) { }
     }
 
@@ -224,7 +212,6 @@ namespace Android.Support.V7.Widget
     public class AppCompatImageView : ImageView
     {
         public AppCompatImageView(Context context) : base(context) { }
-        public AppCompatImageView(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
 }

@@ -1,13 +1,10 @@
 // Stands in for the Android support libraries (v4 compat, v7 appcompat, design): AppCompatActivity with its action bar,
 // Toolbar, SwipeRefreshLayout, permissions (location granted when DEVICE_LOCATION is set), TextInputLayout, FAB.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
 using Android.Content.PM;
 using Android.Device;
-using Android.Graphics.Drawables;
-using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
@@ -41,7 +38,6 @@ namespace Android.Support.V4.Widget
     public class SwipeRefreshLayout : ViewGroup
     {
         public SwipeRefreshLayout(Context context) : base(context) { }
-        public SwipeRefreshLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public bool Refreshing { get; set; }
         public event EventHandler Refresh;
     }
@@ -52,13 +48,12 @@ namespace Android.Support.V7.App
     public class AppCompatActivity : V4.App.FragmentActivity
     {
         public ActionBar SupportActionBar { get; private set; }
-        public void SetSupportActionBar(V7.Widget.Toolbar toolbar) => SupportActionBar = toolbar == null ? null : new ActionBar(toolbar);
+        public void SetSupportActionBar(V7.Widget.Toolbar toolbar) => SupportActionBar = toolbar == null ? null : new ActionBar();
     }
 
     public class ActionBar : Java.Lang.Object
     {
-        readonly V7.Widget.Toolbar toolbar;
-        internal ActionBar(V7.Widget.Toolbar toolbar) => this.toolbar = toolbar;
+        internal ActionBar() { }
         public void SetDisplayShowTitleEnabled(bool showTitle) { }
     }
 }
@@ -68,7 +63,6 @@ namespace Android.Support.V7.Widget
     public class Toolbar : ViewGroup
     {
         public Toolbar(Context context) : base(context) { }
-        public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 }
 
@@ -78,7 +72,6 @@ namespace Android.Support.Design.Widget
     public class TextInputLayout : LinearLayout
     {
         public TextInputLayout(Context context) : base(context) { }
-        public TextInputLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public EditText EditText => Children.OfType<EditText>().FirstOrDefault();
         public string Hint { get; set; }
         public string Error { get; set; }
@@ -90,6 +83,5 @@ namespace Android.Support.Design.Widget
     public class FloatingActionButton : ImageView
     {
         public FloatingActionButton(Context context) : base(context) { }
-        public FloatingActionButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 }

@@ -1,4 +1,4 @@
-// Stands in for the support library's ViewPager, PagerAdapter and Fragment(State)PagerAdapter: the pager creates the
+// Stands in for the support library's ViewPager, PagerAdapter and FragmentPagerAdapter: the pager creates the
 // shown page and those within its offscreen limit; the screen shows the current page.
 using System;
 using System.Collections.Generic;
@@ -6,9 +6,7 @@ using System.Linq;
 using Android.Content;
 using Android.Device;
 using Android.Runtime;
-using Android.Util;
 using Android.Views;
-using Android.Support.V4.App;
 
 namespace Android.Support.V4.View
 {
@@ -27,9 +25,7 @@ namespace Android.Support.V4.View
         public abstract bool IsViewFromObject(View view, Java.Lang.Object @object);
         public virtual Java.Lang.Object InstantiateItem(ViewGroup container, int position) => throw new NotSupportedException("Required method instantiateItem was not overridden");
         public virtual void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object) => throw new NotSupportedException("Required method destroyItem was not overridden");
-        public virtual void StartUpdate(ViewGroup container) { }
         public virtual void FinishUpdate(ViewGroup container) { }
-        public virtual void SetPrimaryItem(ViewGroup container, int position, Java.Lang.Object @object) { }
         public virtual int GetItemPosition(Java.Lang.Object @object) => PositionUnchanged;
         public virtual void NotifyDataSetChanged() => Changed?.Invoke();
     }
@@ -41,7 +37,6 @@ namespace Android.Support.V4.View
         readonly Dictionary<int, Java.Lang.Object> items = new Dictionary<int, Java.Lang.Object>();
 
         public ViewPager(Context context) : base(context) { }
-        public ViewPager(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected ViewPager(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public event EventHandler<PageSelectedEventArgs> PageSelected;
@@ -54,7 +49,6 @@ namespace Android.Support.V4.View
                 if (adapter != null)
                 {
                     adapter.Changed -= DataSetChanged;
-                    adapter.StartUpdate(this);
                     foreach (var i in items) adapter.DestroyItem(this, i.Key, i.Value);
                     adapter.FinishUpdate(this);
                     items.Clear();
@@ -91,17 +85,14 @@ namespace Android.Support.V4.View
         {
             if (adapter == null) return;
             var count = adapter.Count;
-            adapter.StartUpdate(this);
             for (var i = Math.Max(0, current - limit); i <= Math.Min(count - 1, current + limit); i++)
                 if (!items.ContainsKey(i)) items[i] = adapter.InstantiateItem(this, i);
-            if (items.TryGetValue(current, out var primary)) adapter.SetPrimaryItem(this, current, primary);
             adapter.FinishUpdate(this);
         }
 
         void DataSetChanged()
         {
             var count = adapter.Count;
-            adapter.StartUpdate(this);
             var moved = new Dictionary<int, Java.Lang.Object>();
             foreach (var i in items)
             {
@@ -147,15 +138,17 @@ namespace Android.Support.V4.App
         protected FragmentPagerAdapter(FragmentManager fm) => manager = fm;
 
         public abstract Fragment GetItem(int position);
-        public virtual long GetItemId(int position) => position;
 
+        // A page is kept under its tag while it is added; a detached page is made anew when it comes back.
         public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
         {
-            var name = "android:switcher:" + container.Id + ":" + GetItemId(position);
+            var name = "android:switcher:" + container.Id + ":" + position;
             var f = manager.FindFragmentByTag(name);
-            transaction ??= manager.BeginTransaction();
-            if (f != null && !f.IsAdded) transaction.Attach(f);
-            else if (f == null) transaction.Add(container, f = GetItem(position), name);
+            if (f == null)
+            {
+                transaction ??= manager.BeginTransaction();
+                transaction.Add(container, f = GetItem(position), name);
+            }
             return f;
         }
 

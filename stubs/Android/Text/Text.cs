@@ -1,4 +1,4 @@
-// Stands in for Mono.Android's Android.Text: Html.FromHtml gives the text without tags; spans are kept with the text.
+// Stands in for Mono.Android's Android.Text: Html.FromHtml gives the text without tags; spans style nothing here.
 using System;
 using System.Net;
 using System.Text.RegularExpressions;
@@ -9,22 +9,17 @@ using Java.Lang;
 namespace Android.Text
 {
     public interface ISpanned : ICharSequence { }
-    public interface ISpannable : ISpanned
-    {
-        void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags);
-    }
+    public interface ISpannable : ISpanned { }
 
     [Flags]
-    public enum SpanTypes { ExclusiveExclusive = 33, ExclusiveInclusive = 34, InclusiveExclusive = 17, InclusiveInclusive = 18, Paragraph = 51 }
+    public enum SpanTypes { InclusiveInclusive = 18 }
 
-    public enum FromHtmlOptions { ModeLegacy = 0, ModeCompact = 63 }
+    public enum FromHtmlOptions { ModeLegacy = 0 }
 
+    // Spans are styles: the text keeps none (the screen prints plain text).
     public class SpannableString : Java.Lang.Object, ISpannable
     {
         public SpannableString(string source) => Boxed = source ?? "";
-        public SpannableString(ICharSequence source) : this(source?.ToString()) { }
-        public int Length() => ToString().Length;
-        public char CharAt(int index) => ToString()[index];
         public void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags) { }
     }
 
@@ -32,7 +27,6 @@ namespace Android.Text
     {
         public SpannableStringBuilder() : base("") { }
         public SpannableStringBuilder(string text) : base(text) { }
-        public SpannableStringBuilder Append(string text) { Boxed = ToString() + text; return this; }
     }
 
     public static class Html
@@ -58,20 +52,15 @@ namespace Android.Text.Style
 {
     public class ForegroundColorSpan : Java.Lang.Object
     {
-        public ForegroundColorSpan(Color color) => ForegroundColor = color;
-        public Color ForegroundColor { get; }
+        public ForegroundColorSpan(Color color) { }
     }
 
     public class StyleSpan : Java.Lang.Object
     {
-        public StyleSpan(TypefaceStyle style) => Style = style;
-        public TypefaceStyle Style { get; }
+        public StyleSpan(TypefaceStyle style) { }
     }
 
     public interface IParagraphStyle : IJavaObject { }
 
-    public interface ILineBackgroundSpan : IParagraphStyle
-    {
-        void DrawBackground(Canvas canvas, Paint paint, int left, int right, int top, int baseline, int bottom, ICharSequence text, int start, int end, int lnum);
-    }
+    public interface ILineBackgroundSpan : IParagraphStyle { }
 }

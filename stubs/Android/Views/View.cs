@@ -12,19 +12,12 @@ using Android.Util;
 namespace Android.Views
 {
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
-    public enum OverScrollMode { Always = 0, IfContentScrolls = 1, Never = 2 }
+    public enum OverScrollMode { Never = 2 }
 
     [Flags]
-    public enum GravityFlags
-    {
-        NoGravity = 0, Left = 3, Right = 5, Top = 48, Bottom = 80, CenterHorizontal = 1, CenterVertical = 16, Center = 17,
-        Start = 8388611, End = 8388613, FillHorizontal = 7, FillVertical = 112, Fill = 119,
-    }
+    public enum GravityFlags { Center = 17, Bottom = 80 }
 
-    public interface IViewParent : IJavaObject
-    {
-        IViewParent Parent { get; }
-    }
+    public interface IViewParent : IJavaObject { }
 
     public class View : Java.Lang.Object
     {
@@ -51,7 +44,6 @@ namespace Android.Views
         public int ScrollY { get; set; }
         public OverScrollMode OverScrollMode { get; set; }
         public ViewTreeObserver ViewTreeObserver => observer ??= new ViewTreeObserver();
-        internal bool IsShown => Visibility == ViewStates.Visible && (Parent is not View p || p.IsShown);
 
         public event EventHandler Click
         {
@@ -81,13 +73,7 @@ namespace Android.Views
             return true;
         }
 
-        internal bool PerformLongClick()
-        {
-            if (longClick == null) return false;
-            var e = new LongClickEventArgs(true);
-            longClick(this, e);
-            return e.Handled;
-        }
+        internal void PerformLongClick() => longClick?.Invoke(this, new LongClickEventArgs(true));
 
         public virtual View FindViewById(int id) => Id == id ? this : null;
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
@@ -101,8 +87,6 @@ namespace Android.Views
         public void SetBackgroundColor(Color color) => Background = new Drawable { Source = color.ToString() };
         public void SetBackgroundResource(int resid) => Background = new Drawable { Source = AppResources.NameOf("Drawable", resid) };
         public void SetPadding(int left, int top, int right, int bottom) { }
-
-        public event EventHandler<ScrollChangeEventArgs> ScrollChange;
 
         protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom) { }
         public virtual void OnInitializeAccessibilityEvent(Accessibility.AccessibilityEvent e) { }
@@ -164,18 +148,8 @@ namespace Android.Views
             void OnClick(View v);
         }
 
-        public class ScrollChangeEventArgs : EventArgs
-        {
-            public ScrollChangeEventArgs(View v, int scrollX, int scrollY, int oldScrollX, int oldScrollY)
-            {
-                V = v; ScrollX = scrollX; ScrollY = scrollY; OldScrollX = oldScrollX; OldScrollY = oldScrollY;
-            }
-            public View V { get; }
-            public int ScrollX { get; }
-            public int ScrollY { get; }
-            public int OldScrollX { get; }
-            public int OldScrollY { get; }
-        }
+        // Named by scroll handlers the app never subscribes (nothing scrolls here).
+        public class ScrollChangeEventArgs : EventArgs { }
 
         public class LongClickEventArgs : EventArgs
         {
@@ -189,20 +163,12 @@ namespace Android.Views
         internal readonly List<View> Children = new List<View>();
 
         public ViewGroup(Context context) : base(context) { }
-        public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected ViewGroup(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        internal int ChildCount => Children.Count;
         public virtual bool ShouldDelayChildPressedState() => true;
         public View GetChildAt(int index) => index >= 0 && index < Children.Count ? Children[index] : null;
 
         public virtual void AddView(View child) => AddView(child, -1);
-        public virtual void AddView(View child, ViewGroup.LayoutParams @params) => AddView(child, -1, @params);
-        public virtual void AddView(View child, int index, ViewGroup.LayoutParams @params)
-        {
-            child.LayoutParameters = @params;
-            AddView(child, index);
-        }
 
         public virtual void AddView(View child, int index)
         {
@@ -238,14 +204,12 @@ namespace Android.Views
         // Plain layouts print only when they have an id or take taps.
         protected internal override Node Describe() => Id != -1 && AppResources.NameOf("Id", Id) != null || HasClick ? new Node() : null;
 
+        // Nothing is laid out here: layout params are only handed to views.
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int WrapContent = -2;
-            public LayoutParams(int width, int height) { Width = width; Height = height; }
+            public LayoutParams(int width, int height) { }
             protected LayoutParams(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-            public int Width { get; set; }
-            public int Height { get; set; }
         }
 
         public class MarginLayoutParams : LayoutParams
@@ -262,13 +226,10 @@ namespace Android.Views
 
     public class ViewTreeObserver : Java.Lang.Object
     {
+        // Nothing scrolls here: the listener is never called.
         public void AddOnScrollChangedListener(IOnScrollChangedListener listener) { }
-        public void RemoveOnScrollChangedListener(IOnScrollChangedListener listener) { }
 
-        public interface IOnScrollChangedListener : IJavaObject
-        {
-            void OnScrollChanged();
-        }
+        public interface IOnScrollChangedListener : IJavaObject { }
     }
 }
 

@@ -1,12 +1,10 @@
 // Stands in for Mono.Android's Android.Webkit: a WebView records the URL or HTML it loads; its links can be tapped.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Text.RegularExpressions;
 using Android.Content;
 using Android.Device;
 using Android.Runtime;
-using Android.Util;
 using Android.Views;
 
 namespace Android.Webkit
@@ -17,7 +15,6 @@ namespace Android.Webkit
         string url, html;
 
         public WebView(Context context) : base(context) { }
-        public WebView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public WebSettings Settings { get; } = new WebSettings();
 

@@ -5,7 +5,6 @@ using System.Linq;
 using Android.Content;
 using Android.Device;
 using Android.Runtime;
-using Android.Util;
 using Android.Views;
 
 namespace Android.Widget
@@ -13,28 +12,22 @@ namespace Android.Widget
     public interface IAdapter : IJavaObject
     {
         int Count { get; }
-        Java.Lang.Object GetItem(int position);
-        long GetItemId(int position);
         View GetView(int position, View convertView, ViewGroup parent);
     }
-
-    public interface IListAdapter : IAdapter { }
 
     public interface ISpinnerAdapter : IAdapter
     {
         View GetDropDownView(int position, View convertView, ViewGroup parent);
     }
 
-    public abstract class BaseAdapter : Java.Lang.Object, IListAdapter, ISpinnerAdapter
+    public abstract class BaseAdapter : Java.Lang.Object, ISpinnerAdapter
     {
-        internal event Action Changed;
         public abstract int Count { get; }
         public abstract Java.Lang.Object GetItem(int position);
         public abstract long GetItemId(int position);
         public abstract View GetView(int position, View convertView, ViewGroup parent);
         public virtual View GetDropDownView(int position, View convertView, ViewGroup parent) => GetView(position, convertView, parent);
         public virtual bool IsEnabled(int position) => true;
-        public virtual void NotifyDataSetChanged() => Changed?.Invoke();
     }
 
     public class ArrayAdapter : BaseAdapter
@@ -71,25 +64,17 @@ namespace Android.Widget
     public abstract class AdapterView : ViewGroup
     {
         protected AdapterView(Context context) : base(context) { }
-        protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public class ItemSelectedEventArgs : EventArgs
         {
-            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id)
-            {
-                Parent = parent; View = view; Position = position; Id = id;
-            }
-            public AdapterView Parent { get; }
-            public View View { get; }
+            public ItemSelectedEventArgs(int position) => Position = position;
             public int Position { get; }
-            public long Id { get; }
         }
     }
 
     public abstract class AdapterView<T> : AdapterView where T : class, IAdapter
     {
         protected AdapterView(Context context) : base(context) { }
-        protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public abstract T Adapter { get; set; }
     }
 
@@ -101,7 +86,6 @@ namespace Android.Widget
         bool pending;
 
         public Spinner(Context context) : base(context) { }
-        public Spinner(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
 
@@ -110,9 +94,7 @@ namespace Android.Widget
             get => adapter;
             set
             {
-                if (adapter is BaseAdapter old) old.Changed -= Relayout;
                 adapter = value;
-                if (adapter is BaseAdapter b) b.Changed += Relayout;
                 selected = adapter != null && adapter.Count > 0 ? 0 : -1;
                 notified = -1;
                 Relayout();
@@ -122,8 +104,7 @@ namespace Android.Widget
         public int SelectedItemPosition => selected;
         public View SelectedView => GetChildAt(0);
 
-        public void SetSelection(int position) => SetSelection(position, false);
-        public void SetSelection(int position, bool animate)
+        public void SetSelection(int position)
         {
             if (adapter == null || position < 0 || position >= adapter.Count) return;
             selected = position;
@@ -132,7 +113,6 @@ namespace Android.Widget
 
         void Relayout()
         {
-            if (adapter != null && selected >= adapter.Count) selected = adapter.Count - 1;
             RemoveAllViews();
             if (selected >= 0) AddView(adapter.GetView(selected, null, this));
             if (pending) return;
@@ -142,7 +122,7 @@ namespace Android.Widget
                 pending = false;
                 if (selected == notified || selected < 0) return;
                 notified = selected;
-                ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, SelectedView, selected, adapter.GetItemId(selected)));
+                ItemSelected?.Invoke(this, new ItemSelectedEventArgs(selected));
             });
         }
 

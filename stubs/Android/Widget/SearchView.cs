@@ -1,12 +1,10 @@
 // Stands in for Mono.Android's SearchView, built like the platform's search_view layout:
 // [0] search_bar { [0] badge, [1] search button, [2] edit frame { [0] mag icon, [1] plate { [0] text, [1] close }, [2] submit area } }.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
 using Android.Device;
 using Android.Runtime;
-using Android.Util;
 using Android.Views;
 using Android.Support.V7.Widget;
 
@@ -19,9 +17,7 @@ namespace Android.Widget
         readonly AppCompatImageView searchButton;
         IOnQueryTextListener listener;
 
-        public SearchView(Context context) : this(context, null) { }
-
-        public SearchView(Context context, IAttributeSet attrs) : base(context, attrs)
+        public SearchView(Context context) : base(context)
         {
             text = new AutoCompleteTextView(context);
             var close = new AppCompatImageView(context);
@@ -43,7 +39,6 @@ namespace Android.Widget
         }
 
         public string Query => text.Text;
-        public string QueryHint { get => text.Hint; set => text.Hint = value; }
 
         public bool Iconified
         {
@@ -55,21 +50,12 @@ namespace Android.Widget
             }
         }
 
-        public void SetIconifiedByDefault(bool iconified) => Iconified = iconified;
-        public void SetQueryHint(string hint) => QueryHint = hint;
         public void SetOnQueryTextListener(IOnQueryTextListener listener) => this.listener = listener;
-
-        public void SetQuery(string query, bool submit)
-        {
-            text.Text = query;
-            if (submit) listener?.OnQueryTextSubmit(query);
-        }
 
         // One line: the query (typing into it opens the search field).
         protected internal override Node Describe() => new Node
         {
             Text = Query.Length > 0 ? Query : null,
-            Detail = QueryHint != null ? "hint=\"" + QueryHint + "\"" : null,
             Enter = s => { Iconified = false; text.Text = s; },
             Tap = () => Iconified = false,
         };
@@ -79,7 +65,6 @@ namespace Android.Widget
         public interface IOnQueryTextListener : IJavaObject
         {
             bool OnQueryTextChange(string newText);
-            bool OnQueryTextSubmit(string query);
         }
     }
 }

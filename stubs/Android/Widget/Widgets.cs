@@ -1,19 +1,16 @@
 // Stands in for Mono.Android's Android.Widget: the widgets the app uses, with their events, and how the phone prints them.
 using System;
-using System.Collections.Generic;
-using System.Linq;
 using Android.Content;
 using Android.Device;
 using Android.Graphics;
 using Android.Runtime;
-using Android.Text;
 using Android.Util;
 using Android.Views;
 using Java.Lang;
 
 namespace Android.Widget
 {
-    public enum Orientation { Horizontal = 0, Vertical = 1 }
+    public enum Orientation { Vertical = 1 }
     public enum ToastLength { Short = 0, Long = 1 }
 
     public class TextView : View
@@ -21,7 +18,6 @@ namespace Android.Widget
         ICharSequence text = new Java.Lang.String("");
 
         public TextView(Context context) : base(context) { }
-        public TextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected TextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public string Text
@@ -41,7 +37,6 @@ namespace Android.Widget
             }
         }
 
-        public string Hint { get; set; }
         internal event EventHandler TextChanged;
 
         public void SetText(ICharSequence text, BufferType type) => TextFormatted = text;
@@ -49,16 +44,14 @@ namespace Android.Widget
         public void SetTextSize(ComplexUnitType unit, float size) { }
         public void SetMaxLines(int maxLines) { }
 
-        protected internal override Node Describe() => new Node { Text = Text.Length > 0 ? Text : null, Detail = Text.Length == 0 && Hint != null ? "hint=\"" + Hint + "\"" : null };
+        protected internal override Node Describe() => new Node { Text = Text.Length > 0 ? Text : null };
 
-        public enum BufferType { Normal = 0, Spannable = 1, Editable = 2 }
+        public enum BufferType { Spannable = 1 }
     }
 
     public class EditText : TextView
     {
         public EditText(Context context) : base(context) { }
-        public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        protected EditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         protected internal override Node Describe()
         {
             var n = base.Describe();
@@ -70,19 +63,15 @@ namespace Android.Widget
     public class AutoCompleteTextView : EditText
     {
         public AutoCompleteTextView(Context context) : base(context) { }
-        public AutoCompleteTextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class Button : TextView
     {
         public Button(Context context) : base(context) { }
-        public Button(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        protected Button(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
 
     public class CheckedTextView : TextView
     {
-        public CheckedTextView(Context context) : base(context) { }
         protected CheckedTextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
 
@@ -90,7 +79,6 @@ namespace Android.Widget
     {
         public ImageView(Context context) : base(context) { }
         public ImageView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        protected ImageView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         // What the image shows: a drawable name, a URL or a file.
         internal string Source;
@@ -104,29 +92,23 @@ namespace Android.Widget
     public class Space : View
     {
         public Space(Context context) : base(context) { }
-        public Space(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected internal override Node Describe() => null;
     }
 
     public class FrameLayout : ViewGroup
     {
         public FrameLayout(Context context) : base(context) { }
-        public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        protected FrameLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public new class LayoutParams : ViewGroup.MarginLayoutParams
         {
             public LayoutParams(int width, int height) : base(width, height) { }
-            public LayoutParams(int width, int height, GravityFlags gravity) : base(width, height) => Gravity = gravity;
-            public GravityFlags Gravity { get; set; }
+            public LayoutParams(int width, int height, GravityFlags gravity) : base(width, height) { }
         }
     }
 
     public class LinearLayout : ViewGroup
     {
         public LinearLayout(Context context) : base(context) { }
-        public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        protected LinearLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public Orientation Orientation { get; set; }
 
@@ -141,7 +123,6 @@ namespace Android.Widget
     public class ScrollView : FrameLayout
     {
         public ScrollView(Context context) : base(context) { }
-        public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public int MaxScrollAmount => 0;
     }
 

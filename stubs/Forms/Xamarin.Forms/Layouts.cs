@@ -1,5 +1,4 @@
 // Stand-in for Xamarin.Forms' layouts: Layout<T>, StackLayout, Grid, ContentView, ScrollView, Frame.
-using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
