@@ -27,8 +27,8 @@ namespace Android.Widget
             searchButton = new AppCompatImageView(context);
             AddView(Group(new LinearLayout(context), new TextView(context), searchButton, editFrame));
             editFrame.Visibility = ViewStates.Gone;
-            searchButton.Click += (s, e) => Iconified = false;
-            close.Click += (s, e) => { text.Text = ""; Iconified = true; };
+            searchButton.Click += (s, e) => Iconify(false);
+            close.Click += (s, e) => { text.Text = ""; Iconify(true); };
             text.TextChanged += (s, e) => listener?.OnQueryTextChange(text.Text);
         }
 
@@ -40,14 +40,11 @@ namespace Android.Widget
 
         public string Query => text.Text;
 
-        public bool Iconified
+        // Iconified, only the search button shows; opened, the edit frame.
+        void Iconify(bool iconified)
         {
-            get => editFrame.Visibility != ViewStates.Visible;
-            set
-            {
-                editFrame.Visibility = value ? ViewStates.Gone : ViewStates.Visible;
-                searchButton.Visibility = value ? ViewStates.Visible : ViewStates.Gone;
-            }
+            editFrame.Visibility = iconified ? ViewStates.Gone : ViewStates.Visible;
+            searchButton.Visibility = iconified ? ViewStates.Visible : ViewStates.Gone;
         }
 
         public void SetOnQueryTextListener(IOnQueryTextListener listener) => this.listener = listener;
@@ -56,8 +53,8 @@ namespace Android.Widget
         protected internal override Node Describe() => new Node
         {
             Text = Query.Length > 0 ? Query : null,
-            Enter = s => { Iconified = false; text.Text = s; },
-            Tap = () => Iconified = false,
+            Enter = s => { Iconify(false); text.Text = s; },
+            Tap = () => Iconify(false),
         };
 
         protected internal override IEnumerable<View> Shown => Enumerable.Empty<View>();

@@ -1,5 +1,4 @@
 // Stand-in for Xamarin.Forms.Maps: the map view with its pins and region, positions, spans and distances.
-using System;
 using System.Collections.Generic;
 
 namespace Xamarin.Forms.Maps
@@ -50,27 +49,18 @@ namespace Xamarin.Forms.Maps
         public static Distance FromKilometers(double kilometers) => new Distance(kilometers * 1000);
     }
 
+    // A region is shown as its centre and radius.
     public sealed class MapSpan
     {
-        const double EarthCircumferenceKm = 40075.016686;
-
-        public MapSpan(Position center, double latitudeDegrees, double longitudeDegrees)
+        MapSpan(Position center, Distance radius)
         {
             Center = center;
-            LatitudeDegrees = latitudeDegrees;
-            LongitudeDegrees = longitudeDegrees;
+            Radius = radius;
         }
 
         public Position Center { get; }
-        public double LatitudeDegrees { get; }
-        public double LongitudeDegrees { get; }
-        public Distance Radius { get; private set; }
+        public Distance Radius { get; }
 
-        public static MapSpan FromCenterAndRadius(Position center, Distance radius)
-        {
-            var latitudeDegrees = 2 * radius.Kilometers / EarthCircumferenceKm * 360;
-            var longitudeDegrees = latitudeDegrees / Math.Cos(center.Latitude * Math.PI / 180);
-            return new MapSpan(center, latitudeDegrees, longitudeDegrees) { Radius = radius };
-        }
+        public static MapSpan FromCenterAndRadius(Position center, Distance radius) => new MapSpan(center, radius);
     }
 }
