@@ -41,7 +41,7 @@ namespace DraviTix.Server
 
 		static string E(string tag, string attributes, params string[] children) => E(tag, attributes, (IEnumerable<string>)children);
 
-				// The page read by WebPostService (webpost-shape.md): h1 title, main image, optional slider, body.
+		// The page read by WebPostService: h1 title, main image, optional slider, body.
 		static string Post(JsonObject item, string image, string body)
 		{
 			if (item == null)
