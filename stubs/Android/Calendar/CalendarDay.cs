@@ -1,4 +1,4 @@
-// The Java side of com.dorberel.materialcalendarview.CalendarDay: a day whose month is zero-based, as in java.util.Calendar.
+// Stands in for the Java class com.dorberel.materialcalendarview.CalendarDay: a day whose month is zero-based, as in java.util.Calendar.
 using System;
 using Android.Runtime;
 

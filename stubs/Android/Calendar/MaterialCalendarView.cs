@@ -1,5 +1,5 @@
-// The Java side of com.dorberel.materialcalendarview.MaterialCalendarView, its month pages and DayView: the view (the
-// bound peer) holds the top bar (child 0: previous, title, next) and the month pager (child 1), whose pages are the shown
+// Stands in for the Java classes com.dorberel.materialcalendarview.MaterialCalendarView, its month pages and DayView: the
+// view (the bound peer) holds the top bar (child 0: previous, title, next) and the month pager (child 1), whose pages are the shown
 // month and its neighbours, each with 7 week-day labels and 42 day views (six weeks from Sunday). Clicks on days select
 // them as the selection mode says. The app sets no date or month listener: none is kept or called.
 using System;
@@ -185,7 +185,7 @@ namespace Android.Device.Materialcalendarview
             {
                 var at = nodes.Count;
                 cell.Snapshot(nodes, depth + 1);
-                if (nodes.Count > at && mcv.IsSelected(DayView.Of(cell).getDate())) nodes[at].Detail = "selected";
+                if (mcv.IsSelected(DayView.Of(cell).getDate())) Node.Mark(nodes, at, "selected");
             }
         }
     }

@@ -1,4 +1,4 @@
-// The app's resources as the phone sees them: the Resource.<Kind> constants of the app assembly (by reflection)
+// Stands in for Android's compiled app resources: the Resource.<Kind> constants of the app assembly (by reflection)
 // and the layout XML embedded in it (Resources/layout/<name>.xml).
 using System.Collections.Generic;
 using System.Linq;
@@ -37,6 +37,9 @@ namespace Android.Device
 
         // The name of a constant of Resource.<kind> (Id, Layout, Drawable...), or null.
         public static string NameOf(string kind, int value) => value != 0 && Values(kind).TryGetValue(value, out var n) ? n : null;
+
+        // How the screen names a drawable: its Resource.Drawable name, else its number.
+        internal static string Drawable(int id) => NameOf("Drawable", id) ?? "drawable 0x" + id.ToString("x");
 
         // The value of Resource.<kind>.<name>; an id named only in a layout gets a new value.
         public static int ValueOf(string kind, string name)

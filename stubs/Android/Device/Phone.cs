@@ -1,5 +1,5 @@
-// The device API: starts the app on the stand-in phone, runs its UI thread until idle, prints the screen,
-// finds targets on it and acts on them. Used by the device program and the tests.
+// Stands in for the phone and its user (the device API): starts the app, runs its UI thread until idle, prints the
+// screen, finds targets on it and acts on them. Used by the device program and the tests.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -193,6 +193,12 @@ namespace Android.Device
         public Action Tap, LongTap;
         public Action<string> Enter;
         public Action<int> Select, Item, Page;
+
+        // Puts a mark (an item's [index]) before the detail of the line at `at`, when a line was added there.
+        internal static void Mark(List<Node> nodes, int at, string mark)
+        {
+            if (at < nodes.Count) nodes[at].Detail = (mark + " " + nodes[at].Detail).TrimEnd();
+        }
 
         public override string ToString()
             => new string(' ', Depth * 2) + Type + (Id != null ? " #" + Id : "") + (Name != null ? " x:" + Name : "")

@@ -98,8 +98,8 @@ namespace Xamarin.Forms.Platform.Android
             {
                 var at = nodes.Count;
                 Add(nodes, child, plain ? depth : depth + 1);
-                if (e is ItemsElement items && at < nodes.Count)
-                    nodes[at].Detail = ("[" + items.ItemElements.ToList().IndexOf(child) + "] " + nodes[at].Detail).TrimEnd();
+                if (e is ItemsElement items)
+                    Node.Mark(nodes, at, "[" + items.ItemElements.ToList().IndexOf(child) + "]");
             }
         }
     }

@@ -281,7 +281,7 @@ namespace Android.Gms.Maps.Model
 
     public static class BitmapDescriptorFactory
     {
-        public static BitmapDescriptor FromResource(int resourceId) => new BitmapDescriptor { Source = AppResources.NameOf("Drawable", resourceId) ?? "drawable 0x" + resourceId.ToString("x") };
+        public static BitmapDescriptor FromResource(int resourceId) => new BitmapDescriptor { Source = AppResources.Drawable(resourceId) };
     }
 
     public sealed class MarkerOptions : Java.Lang.Object

@@ -1,5 +1,5 @@
 // Stands in for the Android support library v4 fragments: Fragment with its lifecycle, FragmentManager with
-// transactions (add, replace, remove, show, hide, back stack, child managers) that put fragment views in their containers.
+// transactions (add, replace, a pager's detach, back stack, child managers) that put fragment views in their containers.
 using System;
 using System.Collections.Generic;
 using System.Linq;

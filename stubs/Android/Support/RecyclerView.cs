@@ -133,7 +133,7 @@ namespace Android.Support.V7.Widget
             {
                 var at = nodes.Count;
                 holders[i].ItemView.Snapshot(nodes, depth + 1);
-                if (at < nodes.Count) nodes[at].Detail = ("[" + i + "] " + nodes[at].Detail).TrimEnd();
+                Node.Mark(nodes, at, "[" + i + "]");
             }
         }
 

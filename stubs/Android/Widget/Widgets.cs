@@ -83,7 +83,7 @@ namespace Android.Widget
         // What the image shows: a drawable name, a URL or a file.
         internal string Source;
 
-        public void SetImageResource(int resId) => Source = AppResources.NameOf("Drawable", resId) ?? "drawable 0x" + resId.ToString("x");
+        public void SetImageResource(int resId) => Source = AppResources.Drawable(resId);
         public void SetColorFilter(Color color, PorterDuff.Mode mode) { }
 
         protected internal override Node Describe() => new Node { Detail = Source != null ? "image=" + Source : null };

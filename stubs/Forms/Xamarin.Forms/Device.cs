@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Forms' Device: timers and main-thread calls through the UI SynchronizationContext, named sizes, opening URIs.
+// Stand-in for Xamarin.Forms' Device: timers through the UI SynchronizationContext, named sizes, opening URIs.
 using System;
 using System.Collections.Generic;
 using System.Threading;
