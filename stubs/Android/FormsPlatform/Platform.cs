@@ -33,7 +33,7 @@ namespace Xamarin.Forms.Platform.Android
         }
     }
 
-    // The page appears once its view is on screen and disappears with the view.
+    // The page appears when the fragment first resumes with a view, and again once the view is made anew.
     sealed class PageFragment : Fragment
     {
         readonly ContentPage page;
@@ -55,12 +55,7 @@ namespace Xamarin.Forms.Platform.Android
             page.SendAppearing();
         }
 
-        public override void OnDestroyView()
-        {
-            if (!shown) return;
-            shown = false;
-            page.SendDisappearing();
-        }
+        public override void OnDestroyView() => shown = false;
     }
 
     // Prints the page's shown elements under its own line; plain layouts and cells print only their children.

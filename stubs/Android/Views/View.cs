@@ -53,7 +53,7 @@ namespace Android.Views
 
         public event EventHandler<LongClickEventArgs> LongClick
         {
-            add { longClick += value; LongClickable = true; }
+            add => longClick += value;
             remove => longClick -= value;
         }
 
@@ -123,7 +123,7 @@ namespace Android.Views
         internal static void Tapped(View v)
         {
             for (; v != null; v = v.Parent as View)
-                if (v.HasClick || v.TakesTap)
+                if (v.HasClick)
                 {
                     if (v.Enabled) v.PerformClick();
                     return;
@@ -139,9 +139,6 @@ namespace Android.Views
                     return;
                 }
         }
-
-        // Widgets that act on a tap by themselves (check boxes, search buttons).
-        internal virtual bool TakesTap => false;
 
         public interface IOnClickListener : IJavaObject
         {

@@ -11,16 +11,10 @@ namespace Xamarin.Forms
     {
         public string Title { get; set; }
 
-        // The host calls these when the page is shown and hidden.
+        // The host calls this when the page is shown.
         public void SendAppearing() => OnAppearing();
 
-        public void SendDisappearing() => OnDisappearing();
-
         protected virtual void OnAppearing()
-        {
-        }
-
-        protected virtual void OnDisappearing()
         {
         }
     }
