@@ -15,9 +15,9 @@ namespace Android.Device
         public static TextWriter Out { get; set; } = Console.Out;
         // Toasts, external intents and errors, as printed.
         public static List<string> Log { get; } = new List<string>();
-        public static TimeSpan IdleCap { get; set; } = TimeSpan.FromSeconds(30);
+        internal static readonly TimeSpan IdleCap = TimeSpan.FromSeconds(30);
         // Verbs other parts of the stand-in add to Command (e.g. "marker"): they get the rest of the line.
-        public static Dictionary<string, Action<string>> Commands { get; } = new Dictionary<string, Action<string>>();
+        internal static readonly Dictionary<string, Action<string>> Commands = new Dictionary<string, Action<string>>();
 
         internal static UiThread Ui { get; private set; }
         internal static readonly List<Activity> Stack = new List<Activity>();

@@ -86,8 +86,8 @@ namespace Xamarin.Forms.Platform.Android
                     Item = e is ItemsElement ? i => Screen.TapItem(e, i) : null,
                 });
                 if (e is WebView web)
-                    foreach (var (text, href) in Screen.Links(web))
-                        nodes.Add(new Node { Depth = depth + 1, Type = "link", Text = text, Detail = "href=" + href, Tap = () => web.SendNavigating(new WebNavigatingEventArgs(href)) });
+                    foreach (var (html, href) in Screen.Links((web.Source as HtmlWebViewSource)?.Html))
+                        nodes.Add(new Node { Depth = depth + 1, Type = "link", Text = Screen.HtmlText(html), Detail = "href=" + href, Tap = () => web.SendNavigating(new WebNavigatingEventArgs(href)) });
             }
             foreach (var child in Screen.Children(e))
             {

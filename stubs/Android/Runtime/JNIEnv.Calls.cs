@@ -19,7 +19,7 @@ namespace Android.Runtime
         static Dictionary<string, Type> javaClasses;
 
         sealed record JniClass(string Name, Type Java);
-        sealed record JniMember(JniClass Class, string Name, string Signature, bool Static);
+        sealed record JniMember(JniClass Class, string Name, string Signature);
 
         public static IntPtr FindClass(string classname)
             => Id("class " + classname, () => new JniClass(classname, JavaSide(classname)));
@@ -34,7 +34,7 @@ namespace Android.Runtime
         static IntPtr Member(IntPtr kls, string name, string signature, bool isStatic)
         {
             var c = Lookup(kls) as JniClass ?? throw new ArgumentException("not a class reference", nameof(kls));
-            return Id($"{(isStatic ? "static " : "")}{c.Name}.{name}{signature}", () => new JniMember(c, name, signature, isStatic));
+            return Id($"{(isStatic ? "static " : "")}{c.Name}.{name}{signature}", () => new JniMember(c, name, signature));
         }
 
         static IntPtr Id(string key, Func<object> make)

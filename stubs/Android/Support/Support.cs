@@ -5,7 +5,6 @@ using System.Linq;
 using Android.Content;
 using Android.Content.PM;
 using Android.Device;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 

@@ -1,7 +1,6 @@
 // Stands in for Mono.Android's Android.Webkit: a WebView records the URL or HTML it loads; its links can be tapped.
 using System;
 using System.Collections.Generic;
-using System.Text.RegularExpressions;
 using Android.Content;
 using Android.Device;
 using Android.Runtime;
@@ -47,12 +46,11 @@ namespace Android.Webkit
         {
             base.Snapshot(nodes, depth);
             if (Visibility != ViewStates.Visible || html == null) return;
-            foreach (Match m in Regex.Matches(html, "<a\\s[^>]*href\\s*=\\s*[\"']([^\"']*)[\"'][^>]*>(.*?)</a>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
+            foreach (var (link, href) in Xamarin.Forms.Internals.Screen.Links(html))
             {
-                var href = m.Groups[1].Value;
                 nodes.Add(new Node
                 {
-                    Depth = depth + 1, Type = "link", Text = Text.Html.Plain(m.Groups[2].Value), Detail = "href=" + href,
+                    Depth = depth + 1, Type = "link", Text = Text.Html.Plain(link), Detail = "href=" + href,
                     Tap = () =>
                     {
                         if (!client.ShouldOverrideUrlLoading(this, new WebResourceRequest(Android.Net.Uri.Parse(href)))) LoadUrl(href);

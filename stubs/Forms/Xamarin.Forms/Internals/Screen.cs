@@ -96,14 +96,14 @@ namespace Xamarin.Forms.Internals
             return false;
         }
 
-        // The links of a web view's page (text, href), which a tap follows.
-        public static IEnumerable<(string Text, string Href)> Links(WebView web)
-            => Regex.Matches((web.Source as HtmlWebViewSource)?.Html ?? "", "<a\\s[^>]*href\\s*=\\s*[\"']([^\"']*)[\"'][^>]*>(.*?)</a>", RegexOptions.IgnoreCase | RegexOptions.Singleline)
-                .Select(m => (HtmlText(m.Groups[2].Value), m.Groups[1].Value));
+        // The links of a page (the HTML inside each, its href), which a tap follows: in a Forms web view and an Android one.
+        public static IEnumerable<(string Html, string Href)> Links(string html)
+            => Regex.Matches(html ?? "", "<a\\s[^>]*href\\s*=\\s*[\"']([^\"']*)[\"'][^>]*>(.*?)</a>", RegexOptions.IgnoreCase | RegexOptions.Singleline)
+                .Select(m => (m.Groups[2].Value, m.Groups[1].Value));
 
         static string Format(Position p) => p.Latitude.ToString(CultureInfo.InvariantCulture) + "," + p.Longitude.ToString(CultureInfo.InvariantCulture);
 
-        internal static string HtmlText(string html)
+        public static string HtmlText(string html)
         {
             var text = Regex.Replace(html ?? "", "<(style|script)[^>]*>.*?</\\1>", " ", RegexOptions.Singleline | RegexOptions.IgnoreCase);
             text = WebUtility.HtmlDecode(Regex.Replace(text, "<[^>]*>", " "));
