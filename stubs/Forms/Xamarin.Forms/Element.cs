@@ -1,15 +1,17 @@
-// Stand-in for Xamarin.Forms' element tree: bindable objects, elements, visual elements and views.
+// Stand-in for Xamarin.Forms' element tree: elements (with their binding context and bindings), visual elements and views.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
 
 namespace Xamarin.Forms
 {
-    public abstract class BindableObject
+    public abstract class Element
     {
         object bindingContext;
         bool contextSet;
+        Element parent;
         internal readonly List<KeyValuePair<PropertyInfo, string>> Bindings = new List<KeyValuePair<PropertyInfo, string>>();
+        internal Dictionary<string, object> NameScope;
 
         public object BindingContext
         {
@@ -23,12 +25,14 @@ namespace Xamarin.Forms
                 SetContext(context);
         }
 
+        // The bindings take the new context's values; children without a context of their own inherit it.
         void SetContext(object value)
         {
             bindingContext = value;
             foreach (var binding in Bindings)
                 ApplyBinding(binding.Key, binding.Value);
-            OnBindingContextChanged();
+            foreach (var child in LogicalItems())
+                child.Inherit(value);
         }
 
         internal void ApplyBinding(PropertyInfo target, string path)
@@ -40,16 +44,6 @@ namespace Xamarin.Forms
                 value = value.GetType().GetProperty(path)?.GetValue(value);
             target.SetValue(this, Xaml.XamlLoader.Convert(value, target.PropertyType));
         }
-
-        protected virtual void OnBindingContextChanged()
-        {
-        }
-    }
-
-    public abstract class Element : BindableObject
-    {
-        Element parent;
-        internal Dictionary<string, object> NameScope;
 
         public string StyleId { get; set; }
 
@@ -74,12 +68,6 @@ namespace Xamarin.Forms
         {
             if (Child != null)
                 yield return Child;
-        }
-
-        protected override void OnBindingContextChanged()
-        {
-            foreach (var child in LogicalItems())
-                child.Inherit(BindingContext);
         }
 
         internal void Adopt(Element child)

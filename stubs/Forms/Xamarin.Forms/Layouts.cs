@@ -49,9 +49,9 @@ namespace Xamarin.Forms
         public List<ColumnDefinition> ColumnDefinitions { get; } = new List<ColumnDefinition>();
 
         // The attached Grid.Row, Grid.Column and Grid.RowSpan of the XAML: cells only place views, which nothing here reads.
-        public static void SetRow(BindableObject view, int value) { }
-        public static void SetColumn(BindableObject view, int value) { }
-        public static void SetRowSpan(BindableObject view, int value) { }
+        public static void SetRow(Element view, int value) { }
+        public static void SetColumn(Element view, int value) { }
+        public static void SetRowSpan(Element view, int value) { }
     }
 
     public sealed class RowDefinition

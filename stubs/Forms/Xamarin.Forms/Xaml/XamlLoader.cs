@@ -133,7 +133,7 @@ namespace Xamarin.Forms.Xaml
             if (value.StartsWith("{Binding", StringComparison.Ordinal))
             {
                 var path = value.Substring(8).TrimEnd('}').Trim();
-                var bindable = (BindableObject)target;
+                var bindable = (Element)target;
                 bindable.Bindings.Add(new KeyValuePair<PropertyInfo, string>(property, path));
                 bindable.ApplyBinding(property, path);
                 return;
