@@ -76,7 +76,7 @@ namespace Xamarin.Forms.Platform.Android
 
         static void Add(List<Node> nodes, FormsElement e, int depth)
         {
-            var plain = e is ViewCell || e is Layout && e.StyleId == null && !(e is View v && v.GestureRecognizers.OfType<TapGestureRecognizer>().Any());
+            var plain = e is ViewCell || e is Layout && e.StyleId == null && Screen.Taps(e).Count == 0;
             if (!plain)
             {
                 nodes.Add(new Node

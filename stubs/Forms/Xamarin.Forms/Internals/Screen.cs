@@ -22,6 +22,10 @@ namespace Xamarin.Forms.Internals
 
         public static string Text(Element element) => (element as Label)?.Text;
 
+        // The tap gestures an element takes (a view's TapGestureRecognizers).
+        public static List<TapGestureRecognizer> Taps(Element element)
+            => (element as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().ToList() ?? new List<TapGestureRecognizer>();
+
         // What an element shows besides its type, x:Name and text (image, web page, map, items, state, [tap]), or null.
         public static string Detail(Element element)
         {
@@ -54,7 +58,7 @@ namespace Xamarin.Forms.Internals
                     parts.Add(indicator.IsRunning ? "running" : "stopped");
                     break;
             }
-            if (element is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+            if (Taps(element).Count > 0)
                 parts.Add("[tap]");
             return parts.Count > 0 ? string.Join(" ", parts) : null;
         }
@@ -64,10 +68,11 @@ namespace Xamarin.Forms.Internals
         {
             for (var e = element; e != null; e = e.Parent)
             {
-                if (e is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+                var taps = Taps(e);
+                if (taps.Count > 0)
                 {
-                    foreach (var tap in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
-                        tap.SendTapped(view);
+                    foreach (var tap in taps)
+                        tap.SendTapped((View)e);
                     return true;
                 }
                 if (e.Parent is ListView list)
