@@ -1,4 +1,4 @@
-// The Java side of com.dorberel.materialcalendarview.CalendarDay: a day whose month is zero-based, as in java.util.Calendar.
+// Stands in for the Java class com.dorberel.materialcalendarview.CalendarDay: a day whose month is zero-based, as in java.util.Calendar.
 using System;
 using Android.Runtime;
 
@@ -27,7 +27,5 @@ namespace Android.Device.Materialcalendarview
 
         public override bool equals(object o) => o is CalendarDay c && c.year == year && c.month == month && c.day == day;
         public override int hashCode() => year * 10000 + month * 100 + day;
-        public int compareTo(object o) => hashCode().CompareTo(((CalendarDay)o).hashCode());
-        public override string ToString() => $"CalendarDay{{{year}-{month + 1}-{day}}}";
     }
 }

@@ -1,5 +1,5 @@
-// The device API: starts the app on the stand-in phone, runs its UI thread until idle, prints the screen,
-// finds targets on it and acts on them. Used by the device program and the tests.
+// Stands in for the phone and its user (the device API): starts the app, runs its UI thread until idle, prints the
+// screen, finds targets on it and acts on them. Used by the device program and the tests.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,9 +15,9 @@ namespace Android.Device
         public static TextWriter Out { get; set; } = Console.Out;
         // Toasts, external intents and errors, as printed.
         public static List<string> Log { get; } = new List<string>();
-        public static TimeSpan IdleCap { get; set; } = TimeSpan.FromSeconds(30);
+        internal static readonly TimeSpan IdleCap = TimeSpan.FromSeconds(30);
         // Verbs other parts of the stand-in add to Command (e.g. "marker"): they get the rest of the line.
-        public static Dictionary<string, Action<string>> Commands { get; } = new Dictionary<string, Action<string>>();
+        internal static readonly Dictionary<string, Action<string>> Commands = new Dictionary<string, Action<string>>();
 
         internal static UiThread Ui { get; private set; }
         internal static readonly List<Activity> Stack = new List<Activity>();
@@ -193,6 +193,12 @@ namespace Android.Device
         public Action Tap, LongTap;
         public Action<string> Enter;
         public Action<int> Select, Item, Page;
+
+        // Puts a mark (an item's [index]) before the detail of the line at `at`, when a line was added there.
+        internal static void Mark(List<Node> nodes, int at, string mark)
+        {
+            if (at < nodes.Count) nodes[at].Detail = (mark + " " + nodes[at].Detail).TrimEnd();
+        }
 
         public override string ToString()
             => new string(' ', Depth * 2) + Type + (Id != null ? " #" + Id : "") + (Name != null ? " x:" + Name : "")

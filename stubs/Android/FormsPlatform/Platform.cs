@@ -14,12 +14,9 @@ namespace Xamarin.Forms
 {
     public static class Forms
     {
-        public static bool IsInitialized { get; private set; }
-
         // A URI opened by a page goes to another app, as an Android view intent.
         public static void Init(Context activity, Bundle bundle)
         {
-            IsInitialized = true;
             Device.UriOpener = uri => Phone.CurrentContext.StartActivity(new Intent(Intent.ActionView, global::Android.Net.Uri.Parse(uri.ToString())));
         }
     }
@@ -31,13 +28,12 @@ namespace Xamarin.Forms.Platform.Android
     {
         public static Fragment CreateSupportFragment(this ContentPage view, Context context)
         {
-            if (!Forms.IsInitialized) throw new InvalidOperationException("call Forms.Init() before this");
             if (Application.Current == null) new Application();
             return new PageFragment(view);
         }
     }
 
-    // The page appears once its view is on screen and disappears with the view.
+    // The page appears when the fragment first resumes with a view, and again once the view is made anew.
     sealed class PageFragment : Fragment
     {
         readonly ContentPage page;
@@ -59,12 +55,7 @@ namespace Xamarin.Forms.Platform.Android
             page.SendAppearing();
         }
 
-        public override void OnDestroyView()
-        {
-            if (!shown) return;
-            shown = false;
-            page.SendDisappearing();
-        }
+        public override void OnDestroyView() => shown = false;
     }
 
     // Prints the page's shown elements under its own line; plain layouts and cells print only their children.
@@ -85,41 +76,32 @@ namespace Xamarin.Forms.Platform.Android
 
         static void Add(List<Node> nodes, FormsElement e, int depth)
         {
-            var plain = e is Cell || e is Layout && e.StyleId == null && !(e is View v && v.GestureRecognizers.OfType<TapGestureRecognizer>().Any());
+            var plain = e is ViewCell || e is Layout && e.StyleId == null && Screen.Taps(e).Count == 0;
             if (!plain)
             {
-                var line = Screen.Describe(e);
-                var head = e.GetType().Name + (e.StyleId != null ? " #" + e.StyleId : "") + (e is Label l ? " \"" + l.Text + "\"" : "");
-                var detail = line.StartsWith(head, StringComparison.Ordinal) ? line.Substring(head.Length).Trim() : line;
                 nodes.Add(new Node
                 {
-                    Depth = depth, Type = e.GetType().Name, Name = e.StyleId, Text = Screen.Text(e), Detail = detail.Length > 0 ? detail : null,
+                    Depth = depth, Type = e.GetType().Name, Name = e.StyleId, Text = Screen.Text(e), Detail = Screen.Detail(e),
                     Tap = () => Screen.Tap(e),
                     Item = e is ItemsElement ? i => Screen.TapItem(e, i) : null,
                 });
                 if (e is WebView web)
-                    foreach (var (text, href) in Screen.Links(web))
-                        nodes.Add(new Node { Depth = depth + 1, Type = "link", Text = text, Detail = "href=" + href, Tap = () => web.SendNavigating(new WebNavigatingEventArgs(href)) });
+                    foreach (var (html, href) in Screen.Links((web.Source as HtmlWebViewSource)?.Html))
+                        nodes.Add(new Node { Depth = depth + 1, Type = "link", Text = Screen.HtmlText(html), Detail = "href=" + href, Tap = () => web.SendNavigating(new WebNavigatingEventArgs(href)) });
             }
             foreach (var child in Screen.Children(e))
             {
                 var at = nodes.Count;
                 Add(nodes, child, plain ? depth : depth + 1);
-                if (e is ItemsElement items && at < nodes.Count)
-                    nodes[at].Detail = ("[" + items.ItemElements.ToList().IndexOf(child) + "] " + nodes[at].Detail).TrimEnd();
+                if (e is ItemsElement items)
+                    Node.Mark(nodes, at, "[" + items.ItemElements.ToList().IndexOf(child) + "]");
             }
         }
     }
 
+    // Only named by the app's renderer override, which nothing calls (no renderer is registered).
     public class ElementChangedEventArgs<TElement> : EventArgs where TElement : FormsElement
     {
-        public ElementChangedEventArgs(TElement oldElement, TElement newElement)
-        {
-            OldElement = oldElement;
-            NewElement = newElement;
-        }
-
-        public TElement OldElement { get; }
         public TElement NewElement { get; }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Forms' Device: timers and main-thread calls through the UI SynchronizationContext, named sizes, opening URIs.
+// Stand-in for Xamarin.Forms' Device: timers through the UI SynchronizationContext, named sizes, opening URIs.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -18,15 +18,6 @@ namespace Xamarin.Forms
                 UriOpener(uri);
             else
                 Console.WriteLine("external: " + uri);
-        }
-
-        public static void BeginInvokeOnMainThread(Action action)
-        {
-            var context = SynchronizationContext.Current;
-            if (context != null)
-                context.Post(_ => action(), null);
-            else
-                action();
         }
 
         // Each time the interval passes, the callback is posted to the context of the caller; it runs again while it returns true.
@@ -59,13 +50,7 @@ namespace Xamarin.Forms
 
         public static double GetNamedSize(NamedSize size, Type targetElementType)
         {
-            switch (size)
-            {
-                case NamedSize.Micro: return 10;
-                case NamedSize.Medium: return 17;
-                case NamedSize.Large: return 22;
-                default: return 14;
-            }
+            return size == NamedSize.Large ? 22 : 14;
         }
     }
 }

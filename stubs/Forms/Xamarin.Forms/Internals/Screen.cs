@@ -17,21 +17,21 @@ namespace Xamarin.Forms.Internals
         {
             if (element is CarouselViewControl carousel)
                 return carousel.ItemElements.Skip(carousel.Position).Take(1);
-            return element.LogicalChildren.Where(c => !(c is VisualElement v) || v.IsVisible);
+            return element.LogicalItems().Where(c => !(c is VisualElement v) || v.IsVisible);
         }
 
         public static string Text(Element element) => (element as Label)?.Text;
 
-        public static string Describe(Element element)
+        // The tap gestures an element takes (a view's TapGestureRecognizers).
+        public static List<TapGestureRecognizer> Taps(Element element)
+            => (element as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().ToList() ?? new List<TapGestureRecognizer>();
+
+        // What an element shows besides its type, x:Name and text (image, web page, map, items, state, [tap]), or null.
+        public static string Detail(Element element)
         {
-            var parts = new List<string> { element.GetType().Name };
-            if (element.StyleId != null)
-                parts.Add("#" + element.StyleId);
+            var parts = new List<string>();
             switch (element)
             {
-                case Label label:
-                    parts.Add("\"" + label.Text + "\"");
-                    break;
                 case Image image:
                     parts.Add("image=" + image.Source);
                     break;
@@ -58,9 +58,9 @@ namespace Xamarin.Forms.Internals
                     parts.Add(indicator.IsRunning ? "running" : "stopped");
                     break;
             }
-            if (element is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+            if (Taps(element).Count > 0)
                 parts.Add("[tap]");
-            return string.Join(" ", parts);
+            return parts.Count > 0 ? string.Join(" ", parts) : null;
         }
 
         // A tap goes to the nearest element, from the one touched up, that takes taps: a view with tap gestures or a list row.
@@ -68,10 +68,11 @@ namespace Xamarin.Forms.Internals
         {
             for (var e = element; e != null; e = e.Parent)
             {
-                if (e is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+                var taps = Taps(e);
+                if (taps.Count > 0)
                 {
-                    foreach (var tap in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
-                        tap.SendTapped(view);
+                    foreach (var tap in taps)
+                        tap.SendTapped((View)e);
                     return true;
                 }
                 if (e.Parent is ListView list)
@@ -100,14 +101,14 @@ namespace Xamarin.Forms.Internals
             return false;
         }
 
-        // The links of a web view's page (text, href), which a tap follows.
-        public static IEnumerable<(string Text, string Href)> Links(WebView web)
-            => Regex.Matches((web.Source as HtmlWebViewSource)?.Html ?? "", "<a\\s[^>]*href\\s*=\\s*[\"']([^\"']*)[\"'][^>]*>(.*?)</a>", RegexOptions.IgnoreCase | RegexOptions.Singleline)
-                .Select(m => (HtmlText(m.Groups[2].Value), m.Groups[1].Value));
+        // The links of a page (the HTML inside each, its href), which a tap follows: in a Forms web view and an Android one.
+        public static IEnumerable<(string Html, string Href)> Links(string html)
+            => Regex.Matches(html ?? "", "<a\\s[^>]*href\\s*=\\s*[\"']([^\"']*)[\"'][^>]*>(.*?)</a>", RegexOptions.IgnoreCase | RegexOptions.Singleline)
+                .Select(m => (m.Groups[2].Value, m.Groups[1].Value));
 
         static string Format(Position p) => p.Latitude.ToString(CultureInfo.InvariantCulture) + "," + p.Longitude.ToString(CultureInfo.InvariantCulture);
 
-        internal static string HtmlText(string html)
+        public static string HtmlText(string html)
         {
             var text = Regex.Replace(html ?? "", "<(style|script)[^>]*>.*?</\\1>", " ", RegexOptions.Singleline | RegexOptions.IgnoreCase);
             text = WebUtility.HtmlDecode(Regex.Replace(text, "<[^>]*>", " "));
