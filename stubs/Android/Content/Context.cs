@@ -73,6 +73,7 @@ namespace Android.Content
         public Intent PutExtra(string name, string value) => Put(name, value);
         public Intent PutExtra(string name, bool value) => Put(name, value);
         public Intent PutExtra(string name, int value) => Put(name, value);
+        public Intent PutExtras(Intent src) { foreach (var e in src.extras) extras[e.Key] = e.Value; return this; }
         T Get<T>(string name, T defaultValue) => extras.TryGetValue(name, out var v) && v is T t ? t : defaultValue;
         public string GetStringExtra(string name) => Get<string>(name, null);
         public bool GetBooleanExtra(string name, bool defaultValue) => Get(name, defaultValue);

@@ -186,7 +186,7 @@ namespace DraviTix.Tests.Phone
         public void ATappedNotificationOpensItsEventOrItsNewsPost()
         {
             MainScreen(device);
-            P.Command("notification LoadingActivity NotificationID=6");
+            P.Command("notification NotificationID=6");
             var screen = P.Screen();
             Assert.StartsWith("EventDetailActivity", screen);
             Assert.Contains("#titleText \"Adjarian folk dance evening\"", screen);
@@ -194,7 +194,7 @@ namespace DraviTix.Tests.Phone
             P.Back();
             Assert.StartsWith("MainActivity", P.Screen());
 
-            P.Command("notification LoadingActivity NotificationNewsUril=http://dravitix.example/en/news/international-black-sea-jazz-festival");
+            P.Command("notification NotificationNewsUril=http://dravitix.example/en/news/international-black-sea-jazz-festival");
             Assert.Contains("x:titleLabel \"Black Sea Jazz Festival among Europe's summer highlights\"", P.Screen());
             device.StartPhone(keepData: true);
             Assert.StartsWith("MainActivity", P.Screen());

@@ -204,6 +204,10 @@ namespace DraviTix.Tests.Phone
             Assert.Equal(10, screen.Split('\n').Count(l => l.Contains("★")));
             P.Tap("\"show more\"");
             Assert.Equal(13, P.Screen().Split('\n').Count(l => l.Contains("★")));
+            P.Tap("\"show more\"");
+            screen = P.Screen();
+            Assert.Equal(13, screen.Split('\n').Count(l => l.Contains("★")));
+            Assert.DoesNotContain("\"show more\"", screen);
             P.Back();
 
             var nearby = Rows("MiniToStays");

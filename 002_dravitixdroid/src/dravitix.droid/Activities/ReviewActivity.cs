@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Android.App;
 using Android.Content.PM;
 using Android.OS;
@@ -38,7 +39,7 @@ namespace DraviTix.Droid.Activities
         private void AddReviews(IEnumerable<IReview> reviews)
         {
             reviewPlaceHolder.RemoveView(moreButton);
-            if (reviews == null)
+            if (reviews == null || !reviews.Any())
                 return;
             foreach (var review in reviews)
             {

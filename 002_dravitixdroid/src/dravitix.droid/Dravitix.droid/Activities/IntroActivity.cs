@@ -43,6 +43,7 @@ namespace DraviTix.Droid.Activities
             if (prefs.GetBoolean("alreadyLaunched", false))
             {
                 Intent intent = new Intent(this, typeof(LoadingActivity));
+                intent.PutExtras(Intent);
                 this.Finish();
                 this.StartActivity(intent);
                 OverridePendingTransition(0, 0);
