@@ -77,13 +77,15 @@ namespace DraviTix.Tests
         {
             Environment.SetEnvironmentVariable("DEVICE_OFFLINE", null);
             HttpClient.DefaultProxy = new WebProxy(server.Address);
+            Plugin.Connectivity.CrossConnectivity.NetworkChanged();
         }
 
-        // Network down: connectivity says so and requests fail.
+        // Network down: connectivity says so (and tells its listeners) and requests fail.
         public void Offline()
         {
             Environment.SetEnvironmentVariable("DEVICE_OFFLINE", "1");
             ServerDown();
+            Plugin.Connectivity.CrossConnectivity.NetworkChanged();
         }
 
         // The network is up but the servers do not answer: requests go to a closed port.

@@ -64,6 +64,23 @@ namespace DraviTix.Tests
         }
 
         [Fact]
+        public async Task WhenTheNetworkChangesBeforeAnythingIsLoadedTheServicesStillLoad()
+        {
+            var news = (INewsService)Device.Get<ICachedNewsService>();
+            var reasons = Device.Get<ICachedReasonService>();
+            var tours = Device.Get<ICachedTourismService>();
+            var catalog = Device.Get<ICachedCatalogService>();
+            var events = Device.Get<ICachedEventService>();
+            device.Online();
+
+            Assert.Equal(new[] { 1, 3, 6 }, (await news.GetWorldAboutUs()).Select(x => x.Id).OrderBy(x => x));
+            Assert.Equal(5, (await reasons.GetReasonsAsync()).Count());
+            Assert.Equal(4, (await tours.GetTourCategoriesAsync()).Count());
+            Assert.Equal(13, (await catalog.GetFacilityCollectionAsync()).Count);
+            Assert.Equal(8, (await events.GetEventsAsync()).Count());
+        }
+
+        [Fact]
         public async Task WithoutNetworkThePhoneShowsWhatItLoadedLast()
         {
             var news = (INewsService)Device.Get<ICachedNewsService>();

@@ -1,4 +1,5 @@
-// Stands in for Plugin.Connectivity (Xam.Plugin.Connectivity): network state from the device setting DEVICE_OFFLINE.
+// Stands in for Plugin.Connectivity (Xam.Plugin.Connectivity): network state from the device setting DEVICE_OFFLINE,
+// with ConnectivityChanged raised when that setting changes, as a phone raises it when its network comes or goes.
 using System;
 
 namespace Plugin.Connectivity.Abstractions
@@ -23,11 +24,16 @@ namespace Plugin.Connectivity
     {
         public static IConnectivity Current { get; } = new DeviceConnectivity();
 
+        // The device's network setting has changed: the listeners hear the new state.
+        public static void NetworkChanged() => ((DeviceConnectivity)Current).Changed();
+
         class DeviceConnectivity : IConnectivity
         {
             public bool IsConnected => Environment.GetEnvironmentVariable("DEVICE_OFFLINE") != "1";
 
             public event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged;
+
+            public void Changed() => ConnectivityChanged?.Invoke(this, new ConnectivityChangedEventArgs { IsConnected = IsConnected });
         }
     }
 }

@@ -31,13 +31,13 @@ namespace DraviTix.Core.Services.Cached
 
         void Current_ConnectivityChanged(object sender, ConnectivityChangedEventArgs e)
         {
-            if (Cached && e.IsConnected)
+            if (e.IsConnected)
             {
                 Cached = false;
                 return;
             }
 
-            Cached = true;
+            Cached = news != null;
         }
 
         public async Task<IEnumerable<INews>> GetNewsAsync()

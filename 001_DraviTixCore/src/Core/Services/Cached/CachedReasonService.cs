@@ -30,13 +30,13 @@ namespace DraviTix.Core.Services.Cached
 
         void Current_ConnectivityChanged(object sender, ConnectivityChangedEventArgs e)
         {
-            if (Cached && e.IsConnected)
+            if (e.IsConnected)
             {
                 Cached = false;
                 return;
             }
 
-            Cached = true;
+            Cached = reasons != null;
         }
 
         public async Task<IEnumerable<IReason>> GetReasonsAsync()

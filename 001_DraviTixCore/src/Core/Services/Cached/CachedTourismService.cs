@@ -28,13 +28,13 @@ namespace DraviTix.Core.Services.Cached
 
         void Current_ConnectivityChanged(object sender, Plugin.Connectivity.Abstractions.ConnectivityChangedEventArgs e)
         {
-            if (Cached && e.IsConnected)
+            if (e.IsConnected)
             {
                 Cached = false;
                 return;
             }
 
-            Cached = true;
+            Cached = tours != null;
         }
 
         public async Task<IEnumerable<ITour>> GetTourCategoriesAsync()

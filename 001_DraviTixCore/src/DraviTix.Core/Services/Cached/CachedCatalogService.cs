@@ -34,13 +34,13 @@ namespace DraviTix.Core.Services.Cached
         }
         private void Current_ConnectivityChanged(object sender, Plugin.Connectivity.Abstractions.ConnectivityChangedEventArgs e)
         {
-            if(Cached && e.IsConnected)
+            if(e.IsConnected)
             {
                 Cached = false;
             }
             else
             {
-                Cached = true;
+                Cached = facilityCollection != null;
             }
         }
 

@@ -32,13 +32,13 @@ namespace DraviTix.Core.Services.Cached
 
         private void Current_ConnectivityChanged(object sender, ConnectivityChangedEventArgs e)
         {
-            if (Cached && e.IsConnected)
+            if (e.IsConnected)
             {
                 Cached = false;
                 return;
             }
 
-            Cached = true;
+            Cached = eventCollection != null;
         }
 
         private async Task<IEventCollection> GetEventCollection()
