@@ -43,12 +43,14 @@ namespace DraviTix.Tests
             var onDay5 = (await service.GetGroupedEventsAsync(new[] { today.AddDays(5).AddHours(9) }, null, null)).Single();
             var concerts = (await service.GetGroupedEventsAsync(new[] { today.AddDays(5), today.AddDays(10) }, 36, 3)).Single();
             var kobuleti = (await service.GetGroupedEventsAsync(new[] { today.AddDays(5), today.AddDays(10) }, null, 4)).Single();
+            var anyDay = await service.GetGroupedEventsAsync(new DateTime[0], null, null);
 
             Assert.Equal(new DateTime?[] { today.AddDays(5), today.AddDays(7) }, theatre.Select(x => x.DateTime));
             Assert.Equal(7, all.Count);
             Assert.Equal(new[] { 2, 3 }, onDay5.Events.Select(x => x.Id).OrderBy(x => x));
             Assert.Equal(2, concerts.Events.Single().Id);
             Assert.Equal(5, kobuleti.Events.Single().Id);
+            Assert.Equal(all.Select(x => x.DateTime), anyDay.Select(x => x.DateTime));
         }
     }
 }

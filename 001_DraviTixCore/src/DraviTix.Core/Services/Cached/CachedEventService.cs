@@ -454,7 +454,7 @@ namespace DraviTix.Core.Services.Cached
         {
             var events = await GetEventCollection();
             return events
-                .Where(x => x.Dates?.Started >= startDate && x.Dates?.Started <= endDate)
+                .Where(x => (startDate == null || x.Dates?.Started >= startDate) && (endDate == null || x.Dates?.Started <= endDate))
                 .ToList();
         }
 
@@ -475,7 +475,7 @@ namespace DraviTix.Core.Services.Cached
             var endDate = new DateTime(DateTime.Now.Year, (int)endMonth, 1);
             endDate = endDate.AddMonths(1);
 
-            return GetEventsAsync(startDate, endDate.AddDays(-1));
+            return GetEventsAsync(startDate, endDate.AddTicks(-1));
         }
 
         public Task<IEnumerable<IEvent>> GetEventsAsync(Month month)
@@ -515,7 +515,7 @@ namespace DraviTix.Core.Services.Cached
             var endDate = new DateTime(DateTime.Now.Year, (int)endMonth, 1);
             endDate = endDate.AddMonths(1);
 
-            return GetGroupedEventsAsync(startDate, endDate.AddDays(-1), null, null);
+            return GetGroupedEventsAsync(startDate, endDate.AddTicks(-1), null, null);
         }
 
         public Task<IEnumerable<IGroupedEvent>> GetGroupedEventsAsync(Month month)

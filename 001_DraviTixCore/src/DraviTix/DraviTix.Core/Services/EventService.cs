@@ -51,7 +51,7 @@ namespace DraviTix.Core.Services
         {
             var client = new DraviTixClient();
             var from = new DynamicParameter("from", $"{(startDate ?? DateTime.Now).Year}-{(startDate ?? DateTime.Now).Month}-{(startDate ?? DateTime.Now).Day}");
-            var to = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day).AddYears(1);
+            var to = endDate ?? new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day).AddYears(1);
             var toParameter = new DynamicParameter("to", $"{to.Year}-{to.Month}-{to.Day}");
             var eventsJsonTask = client.GetDataAsync("all/events", from, toParameter, new LanguageParameter());
             var placeFiltersTask = GetPlaceFiltersAsync();
@@ -94,7 +94,7 @@ namespace DraviTix.Core.Services
 
         public Task<IEnumerable<IEvent>> GetEventsAsync()
         {
-            return GetEventsAsync((Month)DateTime.Now.Month);
+            return GetEventsAsync(null, null);
         }
 
         public async Task<IEnumerable<IGroupedEvent>> GetGroupedEventsAsync(DateTime? startDate, DateTime? endDate, int? categoryId = null, int? regionId = null)
@@ -113,7 +113,7 @@ namespace DraviTix.Core.Services
 
         public async Task<IEnumerable<IGroupedEvent>> GetGroupedEventsAsync(DateTime[] dateTimes, int? categoryId = null, int? regionId = null)
         {
-            var dates = dateTimes.Count() == 0 ? null : dateTimes?.Select(x =>
+            var dates = (dateTimes?.Count() ?? 0) == 0 ? null : dateTimes?.Select(x =>
             {
                 var date = new DateTime(x.Year, x.Month, x.Day);
                 return date;
