@@ -41,7 +41,7 @@ namespace DraviTix.Core.Grouping
             
         }
 
-        public async void LoadData()
+        public async Task LoadData()
         {
 
 
@@ -78,26 +78,26 @@ namespace DraviTix.Core.Grouping
                 // CATALOG   
                 collection.Add(new SearchedCollection
                 {
-                    Title = CatalogCollection?.FirstOrDefault()?.GetType().GetCustomAttribute(typeof(SearchAttribute)) is SearchAttribute x1 ? x1.Name : "",
-                    Category = CatalogCollection?.FirstOrDefault()?.GetType().GetCustomAttribute(typeof(SearchAttribute)) is SearchAttribute x2 ? x2.NameEN : "",
-                    CategoryCollection = CatalogCollection,
+                    Title = CatalogCollection?.FirstOrDefault()?.GetType().GetInterfaces().Select(i => i.GetCustomAttribute(typeof(SearchAttribute))).FirstOrDefault(i => i != null) is SearchAttribute x1 ? x1.Name : "",
+                    Category = CatalogCollection?.FirstOrDefault()?.GetType().GetInterfaces().Select(i => i.GetCustomAttribute(typeof(SearchAttribute))).FirstOrDefault(i => i != null) is SearchAttribute x2 ? x2.NameEN : "",
+                    CategoryCollection = CatalogCollection?.Where(x => x.Title?.IndexOf(Key, StringComparison.OrdinalIgnoreCase) >= 0).ToList(),
                 });
 
 
                 // NEWS   
                 collection.Add(new SearchedCollection
                 {
-                    Title = NewsCollection?.FirstOrDefault()?.GetType().GetCustomAttribute(typeof(SearchAttribute)) is SearchAttribute x3 ? x3.Name : "",
-                    Category = NewsCollection?.FirstOrDefault()?.GetType().GetCustomAttribute(typeof(SearchAttribute)) is SearchAttribute x4 ? x4.NameEN : "",
-                    CategoryCollection = NewsCollection,
+                    Title = NewsCollection?.FirstOrDefault()?.GetType().GetInterfaces().Select(i => i.GetCustomAttribute(typeof(SearchAttribute))).FirstOrDefault(i => i != null) is SearchAttribute x3 ? x3.Name : "",
+                    Category = NewsCollection?.FirstOrDefault()?.GetType().GetInterfaces().Select(i => i.GetCustomAttribute(typeof(SearchAttribute))).FirstOrDefault(i => i != null) is SearchAttribute x4 ? x4.NameEN : "",
+                    CategoryCollection = NewsCollection?.Where(x => x.Title?.IndexOf(Key, StringComparison.OrdinalIgnoreCase) >= 0).ToList(),
                 });
 
                 // EVENTS 
                 collection.Add(new SearchedCollection
                 {
-                    Title = EventsCollection?.FirstOrDefault()?.GetType().GetCustomAttribute(typeof(SearchAttribute)) is SearchAttribute x5 ? x5.Name : "",
-                    Category = EventsCollection?.FirstOrDefault()?.GetType().GetCustomAttribute(typeof(SearchAttribute)) is SearchAttribute x6 ? x6.NameEN : "",
-                    CategoryCollection = EventsCollection,
+                    Title = EventsCollection?.FirstOrDefault()?.GetType().GetInterfaces().Select(i => i.GetCustomAttribute(typeof(SearchAttribute))).FirstOrDefault(i => i != null) is SearchAttribute x5 ? x5.Name : "",
+                    Category = EventsCollection?.FirstOrDefault()?.GetType().GetInterfaces().Select(i => i.GetCustomAttribute(typeof(SearchAttribute))).FirstOrDefault(i => i != null) is SearchAttribute x6 ? x6.NameEN : "",
+                    CategoryCollection = EventsCollection?.Where(x => x.Title?.IndexOf(Key, StringComparison.OrdinalIgnoreCase) >= 0).ToList(),
                 });
 
             return collection;
