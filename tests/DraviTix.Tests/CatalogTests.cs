@@ -1,8 +1,10 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using DraviTix.Core.Abstractions.Models;
 using DraviTix.Core.Abstractions.Services;
+using DraviTix.Core.Services;
 using Plugin.Geolocator.Abstractions;
 using Xunit;
 
@@ -59,10 +61,33 @@ namespace DraviTix.Tests
             Assert.Equal(new[] { 108 }, Ids(await catalog.GetOtherPlaces(RegionID: 3)));
             Assert.Equal(new[] { 108, 109, 110 }, Ids(await catalog.GetOtherPlaces()));
             Assert.Equal(new[] { 111, 112, 113 }, Ids(await catalog.GetToursAndRoutesAsync()));
+            Assert.Equal(new[] { 102, 104 }, Ids(await catalog.GetToStays(CategoryID: 2)));
+            var remote = (CatalogService)Device.Get<ICatalogService>();
+            Assert.Equal(new[] { 111, 112, 113 }, Ids(await remote.GetToursAndRoutesAsync()));
+            Assert.Equal(new[] { 102, 104 }, Ids(await remote.GetToStays(CategoryID: 2)));
             Assert.Equal(103, nearKobuleti[0].Id);
             Assert.Equal(104, nearKobuleti[3].Id);
             var distances = nearKobuleti.Take(3).Select(x => kobuleti.CalculateDistance(new Position(x.Coordinates.Latitude, x.Coordinates.Longitude))).ToList();
             Assert.Equal(distances.OrderBy(x => x), distances);
+        }
+
+        [Fact]
+        public async Task PricesAndCoordinatesReadAlikeOnAPhoneThatWritesDecimalCommas()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var museum = await Facility(110);
+                var jazz = (await Device.Get<ICachedEventService>().GetEventsAsync()).Single(x => x.Id == 1);
+
+                Assert.Equal(7.5, ((DraviTix.Core.Models.Facility)museum).Price);
+                Assert.Equal(41.653, jazz.Coordinates.Latitude);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

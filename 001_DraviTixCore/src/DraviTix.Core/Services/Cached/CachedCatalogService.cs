@@ -139,7 +139,7 @@ namespace DraviTix.Core.Services.Cached
                {
                    f.IsRecommended = isRecommended;
                }
-               if (double.TryParse(x.Price, out double price))
+               if (double.TryParse(x.Price, NumberStyles.Any, CultureInfo.InvariantCulture, out double price))
                {
                    f.Price = price;
                }
@@ -210,7 +210,7 @@ namespace DraviTix.Core.Services.Cached
                 {
                     f.IsRecommended = isRecommended;
                 }
-                if (double.TryParse(x.Price, out double price))
+                if (double.TryParse(x.Price, NumberStyles.Any, CultureInfo.InvariantCulture, out double price))
                 {
                     f.Price = price;
                 }
@@ -279,7 +279,7 @@ namespace DraviTix.Core.Services.Cached
                 {
                     f.IsRecommended = isRecommended;
                 }
-                if (double.TryParse(x.Price, out double price))
+                if (double.TryParse(x.Price, NumberStyles.Any, CultureInfo.InvariantCulture, out double price))
                 {
                     f.Price = price;
                 }
@@ -346,7 +346,7 @@ namespace DraviTix.Core.Services.Cached
                 {
                     f.IsRecommended = isRecommended;
                 }
-                if (double.TryParse(x.Price, out double price))
+                if (double.TryParse(x.Price, NumberStyles.Any, CultureInfo.InvariantCulture, out double price))
                 {
                     f.Price = price;
                 }
@@ -432,7 +432,7 @@ namespace DraviTix.Core.Services.Cached
             if (CategoryID != null)
             {
                 lst = lst.Where(x => x.Filters.FirstOrDefault(u => u is ISelectableFilterCategory) != null &&
-                x.Filters.FirstOrDefault(u => u is ISelectableFilterCategory).Id == CategoryID).ToList();
+                x.Filters.Any(u => u is ISelectableFilterCategory && u.Id == CategoryID)).ToList();
             }
 
 
@@ -494,7 +494,7 @@ namespace DraviTix.Core.Services.Cached
             if (CategoryID != null)
             {
                 lst = lst.Where(x => x.Filters.FirstOrDefault(u => u is ISelectableFilterCategory) != null &&
-                x.Filters.FirstOrDefault(u => u is ISelectableFilterCategory).Id == CategoryID).ToList();
+                x.Filters.Any(u => u is ISelectableFilterCategory && u.Id == CategoryID)).ToList();
             }
 
 
@@ -567,7 +567,7 @@ namespace DraviTix.Core.Services.Cached
             if (CategoryID != null)
             {
                 lst = lst.Where(x => x.Filters.FirstOrDefault(u => u is ISelectableFilterCategory) != null &&
-                x.Filters.FirstOrDefault(u => u is ISelectableFilterCategory).Id == CategoryID).ToList();
+                x.Filters.Any(u => u is ISelectableFilterCategory && u.Id == CategoryID)).ToList();
             }
 
 
@@ -680,7 +680,7 @@ namespace DraviTix.Core.Services.Cached
             if (CategoryID != null)
             {
                 lst = lst.Where(x => x.Filters.FirstOrDefault(u => u is ISelectableFilterCategory) != null &&
-                x.Filters.FirstOrDefault(u => u is ISelectableFilterCategory).Id == CategoryID).ToList();
+                x.Filters.Any(u => u is ISelectableFilterCategory && u.Id == CategoryID)).ToList();
             }
             else
             {
@@ -752,7 +752,7 @@ namespace DraviTix.Core.Services.Cached
             if (CategoryID != null)
             {
                 lst = lst.Where(x => x.Filters.FirstOrDefault(u => u is ISelectableFilterCategory) != null &&
-                x.Filters.FirstOrDefault(u => u is ISelectableFilterCategory).Id == CategoryID).ToList();
+                x.Filters.Any(u => u is ISelectableFilterCategory && u.Id == CategoryID)).ToList();
             }
 
 

@@ -92,7 +92,7 @@ namespace DraviTix.Core.Services
 																	bool.TryParse(x.Recommended, out isRecommended);
 																	facility.IsRecommended = isRecommended;
 
-																	double? price = double.TryParse(x.Price, out double resultPrice) ? (double?)resultPrice : null;
+																	double? price = double.TryParse(x.Price, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out double resultPrice) ? (double?)resultPrice : null;
 
 																	facility.Price = price;
 
@@ -242,7 +242,7 @@ namespace DraviTix.Core.Services
 				{
 					if (x.Filters.FirstOrDefault(u => u is ISelectableFilterCategory) != null)
 					{
-						return x.Filters.FirstOrDefault(u => u is ISelectableFilterCategory).Id == CategoryID &&
+						return x.Filters.Any(u => u is ISelectableFilterCategory && u.Id == CategoryID) &&
 							CategoryID != null;
 					}
 					return false;
@@ -313,7 +313,7 @@ namespace DraviTix.Core.Services
 				{
 					if (x.Filters.FirstOrDefault(u => u is ISelectableFilterCategory) != null)
 					{
-						 return x.Filters.FirstOrDefault(u => u is ISelectableFilterCategory).Id == CategoryID &&
+						 return x.Filters.Any(u => u is ISelectableFilterCategory && u.Id == CategoryID) &&
 							CategoryID != null;
 					}
 					return false;
@@ -384,7 +384,7 @@ namespace DraviTix.Core.Services
 				{
 					if (x.Filters.FirstOrDefault(u => u is ISelectableFilterCategory) != null)
 					{
-						return x.Filters.FirstOrDefault(u => u is ISelectableFilterCategory).Id == CategoryID &&
+						return x.Filters.Any(u => u is ISelectableFilterCategory && u.Id == CategoryID) &&
 							CategoryID != null;
 					}
 					return false;
@@ -445,7 +445,7 @@ namespace DraviTix.Core.Services
 
 		private int CheckIfHotel(IFacility Facility)
 		{
-			if (Facility.Filters != null && Facility.Filters.Count() == 3 && Facility.Filters.ElementAt(2) != null)
+			if (Facility.Filters != null && Facility.Filters.Count() >= 3 && Facility.Filters.ElementAt(2) != null)
 			{
 				switch (Facility.Filters.ElementAt(2).Id)
 				{
@@ -456,6 +456,10 @@ namespace DraviTix.Core.Services
 					case var stayId when stayId >= 1 && stayId <= 8:
 						{
 							return 1;
+						}
+					case 48:
+						{
+							return 2;
 						}
 
 					default:
@@ -479,7 +483,7 @@ namespace DraviTix.Core.Services
 				{
 					if (x.Filters.FirstOrDefault(u => u is ISelectableFilterCategory) != null)
 					{
-						return x.Filters.FirstOrDefault(u => u is ISelectableFilterCategory).Id == CategoryID &&
+						return x.Filters.Any(u => u is ISelectableFilterCategory && u.Id == CategoryID) &&
 							CategoryID != null;
 					}
 					return false;
@@ -550,7 +554,7 @@ namespace DraviTix.Core.Services
 				{
 					if (x.Filters.FirstOrDefault(u => u is ISelectableFilterCategory) != null)
 					{
-						return x.Filters.FirstOrDefault(u => u is ISelectableFilterCategory).Id == CategoryID &&
+						return x.Filters.Any(u => u is ISelectableFilterCategory && u.Id == CategoryID) &&
 							CategoryID != null;
 					}
 					return false;

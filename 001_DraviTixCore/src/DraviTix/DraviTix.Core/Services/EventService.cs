@@ -69,11 +69,11 @@ namespace DraviTix.Core.Services
                     ImageUrl = x.Image,
                     Url = $"http://dravitix.example/{languageCode}/events/{x.Slug}",
                     Promoted = string.IsNullOrEmpty(x.Promoted) ? false : x.Promoted == "1" ? true : false,
-                    Price = double.TryParse(x.Price, out var price) ? (double?)price : null,
+                    Price = double.TryParse(x.Price, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out var price) ? (double?)price : null,
                     Location = x.Location,
                     Summary = x.Summary,
                     PlaceFilter = placeFilters.FirstOrDefault(y => int.TryParse(x.CityId, out int cityId) && y.Id == cityId),
-                    Coordinates = x.Coordinates == null ? null : new Coordinates { Latitude = (double.TryParse(x.Coordinates.Lat, out var lat) ? (double?)lat : null) ?? default, Longitude = (double.TryParse(x.Coordinates.Lng, out var lng) ? (double?)lng : null) ?? default },
+                    Coordinates = x.Coordinates == null ? null : new Coordinates { Latitude = (double.TryParse(x.Coordinates.Lat, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out var lat) ? (double?)lat : null) ?? default, Longitude = (double.TryParse(x.Coordinates.Lng, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out var lng) ? (double?)lng : null) ?? default },
                     Categories = x.Categories.Where(c => int.TryParse(c.Pivot.CategoryId, out _)).Select(c => categories.FirstOrDefault(y => y.Id == int.Parse(c.Pivot.CategoryId))).ToList(),
                     Dates = new EventDates { Created = x.CreatedAt?.DateTime, Ended = x.EndedAt?.DateTime, Started = x.StartedAt?.DateTime, Updated = x.UpdatedAt?.DateTime }
                 }).OrderBy(o => o.Dates.Started).ToList();
