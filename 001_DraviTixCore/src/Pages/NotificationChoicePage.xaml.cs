@@ -50,6 +50,10 @@ namespace DraviTix.Core.Pages
                     Title = x.Title,
                     Chosen = false,
                 }).ToList();
+            // appearing again: the rows are built anew
+            newsBoxes.Clear();
+            mainView.Children.Clear();
+            mainViewNews.Children.Clear();
 
             newsBoxes.Add(new CheckBox() {
                 Chosen = false,

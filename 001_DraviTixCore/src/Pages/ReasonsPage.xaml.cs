@@ -51,6 +51,7 @@ namespace DraviTix.Core.Pages
 
                 return;
             }
+            isLoaded = true;
 
             if (!gotList)
             {
@@ -63,7 +64,6 @@ namespace DraviTix.Core.Pages
 
             InitializeLeft();
             InitializeRight();
-            isLoaded = true;
 
 
 

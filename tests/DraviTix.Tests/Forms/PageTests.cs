@@ -54,16 +54,24 @@ namespace DraviTix.Tests.Forms
             });
             Assert.Equal(new[] { news[4], news[1] }, selected);
             Assert.Equal((1, 1), (back, search));
+            Assert.Empty(Shown.Host(new NewsPage(new List<INews>())).FindByName<ListView>("newsListView").ItemElements);
         }
 
         [Fact]
         public async Task ReasonPagesShowTitleImageAndContentOrTheNoContentText()
         {
+            var fetched = new ReasonsPage();
+            UiThread.Run(() =>
+            {
+                fetched.Layout(new Rectangle(0, 0, 360, 640));
+                fetched.Layout(new Rectangle(0, 0, 640, 360));
+            });
             var reasons = (await Device.Get<ICachedReasonService>().GetReasonsAsync()).ToList();
             IReason clicked = null;
             var tiles = Shown.Host(new ReasonsPage(reasons) { itemClicked = r => clicked = r });
 
             Assert.Contains("5 Reasons To Visit Adjara", Shown.Texts(tiles));
+            Assert.Equal(Shown.Texts(tiles), Shown.Texts(fetched));
             Assert.Equal(reasons.Select(r => r.ImageUrl), Shown.All(tiles).OfType<CachedImage>().Select(i => i.Source.ToString()).Where(s => s != "tint.png"));
             UiThread.Run(() => Shown.Tap(tiles, "waterfalls"));
             Assert.Same(reasons.Single(r => r.Title == "Mountains and waterfalls"), clicked);
@@ -136,6 +144,8 @@ namespace DraviTix.Tests.Forms
                 Shown.Tap(page, "Festivals");
             });
             Assert.Equal(new[] { "+festivals", "+blog", "-festivals" }, topics);
+            UiThread.Run(page.SendAppearing);
+            Assert.Equal(texts, Shown.Texts(page));
             Assert.Equal(("0", "1"), (new Application().Properties["34"], Application.Current.Properties["401"]));
         }
 

@@ -34,7 +34,7 @@ namespace DraviTix.Core.Pages
             }
             else
             {
-                _carouselItemSource = new List<INews>() { News.ElementAt(0) };
+                _carouselItemSource = News.Take(1).ToList();
             }
 
             carousel.ItemsSource = _carouselItemSource;
@@ -44,7 +44,7 @@ namespace DraviTix.Core.Pages
             {
                 SlidePosition++;
 
-                if (SlidePosition == _carouselItemSource.Count)
+                if (SlidePosition >= _carouselItemSource.Count)
                 {
                     SlidePosition = 0;
                 }

@@ -57,6 +57,7 @@ namespace DraviTix.Core.Pages {
                 var source = new HtmlWebViewSource() { Html = htmlSource };
                 PostWebView.Source = source;
 
+                PostWebView.Navigating -= PostWebView_Navigating;
                 PostWebView.Navigating += PostWebView_Navigating;
             }
         }
