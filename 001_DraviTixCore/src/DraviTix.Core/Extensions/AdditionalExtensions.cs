@@ -29,9 +29,9 @@ namespace DraviTix.Core.Extensions
                     case Metric.Kilometer:
                         return PositionDifference * 1.609344;
                     case Metric.Mile:
-                        return PositionDifference * 0.8684;
-                    case Metric.Meter:
                         return PositionDifference;
+                    case Metric.Meter:
+                        return PositionDifference * 1609.344;
                     default:
                         return PositionDifference;
                 }

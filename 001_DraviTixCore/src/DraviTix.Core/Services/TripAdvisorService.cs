@@ -120,7 +120,7 @@ namespace DraviTix.Core.Services
                             Console.WriteLine();
                         }
                     }
-                    Current += tourList.Reviews.Count;                   
+                    Current += ReviewNode.Count;                   
                     return tourList;
                 }
             }
@@ -207,7 +207,7 @@ namespace DraviTix.Core.Services
                         Console.WriteLine();
                     }
                 }
-                Current += Reviews.Count;              
+                Current += ReviewNode.Count;              
                 return Reviews;
 
             }
