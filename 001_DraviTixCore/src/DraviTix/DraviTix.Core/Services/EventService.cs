@@ -51,7 +51,7 @@ namespace DraviTix.Core.Services
         {
             var client = new DraviTixClient();
             var from = new DynamicParameter("from", $"{(startDate ?? DateTime.Now).Year}-{(startDate ?? DateTime.Now).Month}-{(startDate ?? DateTime.Now).Day}");
-            var to = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day).AddYears(1);
+            var to = endDate ?? new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day).AddYears(1);
             var toParameter = new DynamicParameter("to", $"{to.Year}-{to.Month}-{to.Day}");
             var eventsJsonTask = client.GetDataAsync("all/events", from, toParameter, new LanguageParameter());
             var placeFiltersTask = GetPlaceFiltersAsync();
@@ -69,11 +69,11 @@ namespace DraviTix.Core.Services
                     ImageUrl = x.Image,
                     Url = $"http://dravitix.example/{languageCode}/events/{x.Slug}",
                     Promoted = string.IsNullOrEmpty(x.Promoted) ? false : x.Promoted == "1" ? true : false,
-                    Price = double.TryParse(x.Price, out var price) ? (double?)price : null,
+                    Price = double.TryParse(x.Price, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out var price) ? (double?)price : null,
                     Location = x.Location,
                     Summary = x.Summary,
                     PlaceFilter = placeFilters.FirstOrDefault(y => int.TryParse(x.CityId, out int cityId) && y.Id == cityId),
-                    Coordinates = x.Coordinates == null ? null : new Coordinates { Latitude = (double.TryParse(x.Coordinates.Lat, out var lat) ? (double?)lat : null) ?? default, Longitude = (double.TryParse(x.Coordinates.Lng, out var lng) ? (double?)lng : null) ?? default },
+                    Coordinates = x.Coordinates == null ? null : new Coordinates { Latitude = (double.TryParse(x.Coordinates.Lat, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out var lat) ? (double?)lat : null) ?? default, Longitude = (double.TryParse(x.Coordinates.Lng, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out var lng) ? (double?)lng : null) ?? default },
                     Categories = x.Categories.Where(c => int.TryParse(c.Pivot.CategoryId, out _)).Select(c => categories.FirstOrDefault(y => y.Id == int.Parse(c.Pivot.CategoryId))).ToList(),
                     Dates = new EventDates { Created = x.CreatedAt?.DateTime, Ended = x.EndedAt?.DateTime, Started = x.StartedAt?.DateTime, Updated = x.UpdatedAt?.DateTime }
                 }).OrderBy(o => o.Dates.Started).ToList();
@@ -94,7 +94,7 @@ namespace DraviTix.Core.Services
 
         public Task<IEnumerable<IEvent>> GetEventsAsync()
         {
-            return GetEventsAsync((Month)DateTime.Now.Month);
+            return GetEventsAsync(null, null);
         }
 
         public async Task<IEnumerable<IGroupedEvent>> GetGroupedEventsAsync(DateTime? startDate, DateTime? endDate, int? categoryId = null, int? regionId = null)
@@ -113,7 +113,7 @@ namespace DraviTix.Core.Services
 
         public async Task<IEnumerable<IGroupedEvent>> GetGroupedEventsAsync(DateTime[] dateTimes, int? categoryId = null, int? regionId = null)
         {
-            var dates = dateTimes.Count() == 0 ? null : dateTimes?.Select(x =>
+            var dates = (dateTimes?.Count() ?? 0) == 0 ? null : dateTimes?.Select(x =>
             {
                 var date = new DateTime(x.Year, x.Month, x.Day);
                 return date;
