@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using DraviTix.Core.Translations;
 using Xunit;
 using static DraviTix.Tests.Phone.Drive;
 
@@ -49,6 +51,37 @@ namespace DraviTix.Tests.Phone
             Do("tap MapFilterLl");
             Assert.Equal(new[] { food }, Texts(Screen(), "toStayMapTitle"));
             NoErrors();
+        }
+
+        // Makhuntseti Hostel has no coordinates and no address in Georgian: the row that showed it shows the direction
+        // button and the address of Sea Breeze Hotel once the filter is cleared.
+        [Fact]
+        public void ARowThatShowedAFavouriteWithoutCoordinatesOrAddressShowsTheDirectionAndAddressOfTheNextOne()
+        {
+            Environment.SetEnvironmentVariable("DEVICE_LOCATION", "41.65,41.63");
+            try
+            {
+                MainScreen(device);
+                WordsOptions.Instance.CurrentLanguage = Language.Georgian;
+                Do("tap \"To stay\"", "tap FilterBtn", "select category_filter_spinner 3", "tap search_button", "tap bookmarkBtn");
+                Do("tap FilterBtn", "tap category_close_button", "tap search_button", "tap bookmarkBtn");
+                OpenFavourites();
+                Do("tap FilterLl", "select CategoriesSpinner 3", "tap NearToMeButton", "tap searchButton");
+                var hostel = Screen();
+                Assert.Contains("#recyclerview 1 items", hostel);
+                Assert.DoesNotContain("#directionBtn", hostel);
+                Assert.Empty(Texts(hostel, "addressToStay"));
+                Do("tap FilterLl", "tap CategoriesCloseButton", "tap searchButton");
+                var both = Screen();
+                Assert.Contains("#recyclerview 2 items", both);
+                Assert.Contains("#directionBtn", both);
+                Assert.Equal(new[] { "ბათუმი, ზღვისპირა ბულვარი 12" }, Texts(both, "addressToStay"));
+                NoErrors();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("DEVICE_LOCATION", null);
+            }
         }
 
         [Fact]

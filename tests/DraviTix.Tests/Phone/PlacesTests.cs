@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
+using DraviTix.Core.Translations;
 using Xunit;
 using static DraviTix.Tests.Phone.Drive;
 using P = Android.Device.Phone;
@@ -133,6 +134,28 @@ namespace DraviTix.Tests.Phone
                 P.Tap("\"" + other + "\"");
                 Assert.Equal(full[other], Rows(Lists[other]).Count);
             }
+            NoErrors();
+        }
+
+        // The third choice finds one place, which has no address in Georgian; the row that showed it shows the address of
+        // the first place once the filter is cleared.
+        [Theory]
+        [InlineData("To stay", "FilterBtn", "category_filter_spinner", "category_close_button", "search_button")]
+        [InlineData("To Eat", "Btn_Filter", "categoriesSpinner", "categoriesCloseButton", "searchButton")]
+        [InlineData("Other", "FilterBtn", "placeSpinner", "placeCloseButton", "searchButton")]
+        public void ARowThatShowedAPlaceWithoutAddressShowsTheAddressOfThePlaceItShowsNext(string tab, string filter, string spinner, string close, string search)
+        {
+            Start(tab, Batumi);
+            WordsOptions.Instance.CurrentLanguage = Language.Georgian;
+            var list = Lists[tab];
+            P.Tap(filter);
+            P.Select(spinner, 3);
+            P.Tap(search);
+            Assert.Equal("", Text(Rows(list).Single(), "addressToStay"));
+            P.Tap(filter);
+            P.Tap(close);
+            P.Tap(search);
+            Assert.NotEmpty(Text(Rows(list)[0], "addressToStay"));
             NoErrors();
         }
 

@@ -60,6 +60,7 @@ namespace DraviTix.Droid.Adapters
             }
             else
             {
+                holder2.Category.Visibility = ViewStates.Visible;
                 holder2.Category.Text = "#" + Item.Categories.First().Title;
             }
 
@@ -73,6 +74,7 @@ namespace DraviTix.Droid.Adapters
             }
             else
             {
+                ((View)holder2.Address.Parent).Visibility = ViewStates.Visible;
                 holder2.Address.Text = Item.Location;
             }
         }

@@ -89,6 +89,10 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
                 holder2.ShareBtn.SetPadding(0, 0, 0, 20);
                 holder2.BookmarkBtn.SetPadding(0, 20, 0, 0);
             }
+            else
+            {
+                holder2.DirectionBtn.Visibility = ViewStates.Visible;
+            }
 
             holder2.Name.Text = Item.Title;
 
@@ -98,6 +102,7 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
             }
             else
             {
+                (holder2.Address.Parent as LinearLayout).Visibility = ViewStates.Visible;
                 holder2.Address.Text = Item.Address;
             }
 
@@ -130,6 +135,7 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
             }
             else
             {
+                holder2.Tag.Visibility = ViewStates.Visible;
                 holder2.Tag.SetMaxLines(1);
                 
                 holder2.Tag.Text = string.Join(",", Item.Filters.DistinctBy(o => o?.Title).Select(o => o == null ? "" : "#" + o.Title));

@@ -99,6 +99,7 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
             }
             else
             {
+                (holder2.Address.Parent as LinearLayout).Visibility = ViewStates.Visible;
                 holder2.Address.Text = Item.Address;
             }
 
@@ -139,6 +140,7 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
             }
             else
             {
+                holder2.Tag.Visibility = ViewStates.Visible;
                 holder2.Tag.SetMaxLines(1);
 
                 holder2.Tag.Text = string.Join(",", Item.Filters.DistinctBy(o => o?.Title).Select(o => o == null ? "" : "#" + o.Title));

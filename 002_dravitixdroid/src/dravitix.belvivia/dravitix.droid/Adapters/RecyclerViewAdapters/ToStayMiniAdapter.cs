@@ -109,6 +109,7 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
             }
             else
             {
+                (myholder.Address.Parent as Android.Widget.LinearLayout).Visibility = ViewStates.Visible;
                 myholder.Address.Text = element.Address;
             }
 
@@ -163,6 +164,7 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
             }
             else
             {
+                myholder.Tag.Visibility = ViewStates.Visible;
                 myholder.Tag.SetMaxLines(1);
                 myholder.Tag.Text = string.Join(",", element.Filters.DistinctBy(o => o?.Title).Select(o => o == null ? "" : "#" + o.Title));
             }

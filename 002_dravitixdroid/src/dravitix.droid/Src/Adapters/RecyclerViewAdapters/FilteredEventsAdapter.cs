@@ -68,6 +68,7 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
             }
             else
             {
+                ((LinearLayout)itemHolder.Address.Parent).Visibility = ViewStates.Visible;
                 itemHolder.Address.Text = data.Location;
             }
         }

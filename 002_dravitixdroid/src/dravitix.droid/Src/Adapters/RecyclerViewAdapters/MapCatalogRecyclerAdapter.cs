@@ -87,6 +87,7 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
             }
             else
             {
+                ((HistoryMapHolder.Address.Parent) as LinearLayout).Visibility = ViewStates.Visible;
                 HistoryMapHolder.Address.Text = data.Address;
             }
 
@@ -140,6 +141,7 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
                 HistoryMapHolder.Tag.Visibility = ViewStates.Gone;
                 return;
             }
+            HistoryMapHolder.Tag.Visibility = ViewStates.Visible;
             HistoryMapHolder.Tag.SetMaxLines(1);
             HistoryMapHolder.Tag.Text = string.Join(",", data.Filters.DistinctBy(o => o?.Title).Select(o => o == null ? "" : "#" + o.Title));
         }

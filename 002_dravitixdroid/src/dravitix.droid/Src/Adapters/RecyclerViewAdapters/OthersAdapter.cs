@@ -105,6 +105,7 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
                 }
                 else
                 {
+                    ((itemHolder.Address.Parent) as LinearLayout).Visibility = ViewStates.Visible;
                     itemHolder.Address.Text = data.Address;
                 }
                 if (data.Coordinates == null)
@@ -157,6 +158,7 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
             }
             else
             {
+                itemHolder.Tag.Visibility = ViewStates.Visible;
                 itemHolder.Tag.SetMaxLines(1);
                     itemHolder.Tag.Text = string.Join(",", data.Filters.DistinctBy(o => o?.Title).Select(o => o == null ? "" : "#" + o.Title));
             }
