@@ -136,6 +136,7 @@ namespace DraviTix.Tests.Phone
             Assert.Contains("#filteredeventMiniNameText \"Open-air cinema night\"", tabs);
             P.Item("FilteredEventsTabs", 1);
             Assert.Contains("#filteredeventMiniNameText \"Premiere at the Drama Theatre\"", P.Screen());
+            Assert.Contains("#filteredeventMiniDateText \"18:05\"", P.Screen());
             P.Item("filteredEventsViews", 0);
             Assert.Contains("#titleText \"Premiere at the Drama Theatre\"", P.Screen());
             P.Back();

@@ -64,7 +64,7 @@ namespace DraviTix.Droid.Adapters
                 holder2.Category.Text = "#" + Item.Categories.First().Title;
             }
 
-            holder2.DateHour.Text = Item.Dates.Started.Value.Hour + ":" + (Item.Dates.Started.Value.Minute == 0 ? "00" : Item.Dates.Started.Value.Minute.ToString());
+            holder2.DateHour.Text = Item.Dates.Started.Value.Hour + ":" + (Item.Dates.Started.Value.Minute == 0 ? "00" : Item.Dates.Started.Value.Minute.ToString("00"));
             holder2.DateMonth.Text = Months.Instance.GetMonthName(Item.Dates.Started.Value.Month, true, WordsOptions.Instance.CurrentLanguage);
             holder2.DateNumber.Text = Item.Dates.Started.Value.Day.ToString();
             holder2.Name.Text = Item.Title;

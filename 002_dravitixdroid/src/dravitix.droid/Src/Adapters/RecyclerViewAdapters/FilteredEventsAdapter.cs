@@ -58,7 +58,7 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
                 itemHolder.Category.Text = "#Other";
             }
 
-            itemHolder.DateHour.Text = data.Dates.Started.Value.Hour + ":" + (data.Dates.Started.Value.Minute == 0 ? "00" : data.Dates.Started.Value.Minute.ToString());
+            itemHolder.DateHour.Text = data.Dates.Started.Value.Hour + ":" + (data.Dates.Started.Value.Minute == 0 ? "00" : data.Dates.Started.Value.Minute.ToString("00"));
             itemHolder.DateMonth.Text = Months.Instance.GetMonthName(data.Dates.Started.Value.Month, true, WordsOptions.Instance.CurrentLanguage);
             itemHolder.DateNumber.Text = data.Dates.Started.Value.Day.ToString();
             itemHolder.Name.Text = data.Title;
