@@ -134,6 +134,15 @@ namespace DraviTix.Tests.Phone
                 Assert.Equal(full[other], Rows(Lists[other]).Count);
             }
             NoErrors();
+
+            // another language reloads the app: the tab starts unfiltered, and so does its map
+            P.Tap("toolbarMenuButton");
+            P.Select("languageSpinner", 1);
+            P.Page("ViewPager", Array.IndexOf(new[] { "Events", "To stay", "To Eat", "Other" }, tab));
+            var withCoordinates = Rows(list).Count(r => r.Contains("#directionBtn"));
+            P.Tap(map);
+            Assert.Equal(withCoordinates, Regex.Matches(P.Screen(), "marker \\[").Count);
+            NoErrors();
         }
 
         [Theory]

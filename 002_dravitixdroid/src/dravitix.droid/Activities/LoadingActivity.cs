@@ -51,6 +51,10 @@ namespace DraviTix.Droid.Activities
             Information.Instance.ToStays = (await catalog.GetToStays(null, null, null, position)).ToList();
             Information.Instance.Foods = (await catalog.GetFoodPlaces(null, null, null, position)).ToList();
             Information.Instance.Others = (await catalog.GetOtherPlaces(null, null, null, position)).ToList();
+            // the new tabs start unfiltered, and so do their maps
+            Information.Instance.FilteredToStays = null;
+            Information.Instance.FilteredFoods = null;
+            Information.Instance.FilteredOthers = null;
             Information.Instance.ToursAndRoutes = (await catalog.GetToursAndRoutesAsync()).ToList();
             var news = (INewsService)MPDCContainer.Instance.Get<ICachedNewsService>();
             Information.Instance.AboutUsCollection = await news.GetWorldAboutUs();
