@@ -45,8 +45,16 @@ namespace DraviTix.Droid.Activities
             var catalog = MPDCContainer.Instance.Get<ICachedCatalogService>();
             Information.Instance.Facilities = (await catalog.GetFacilityCollectionAsync()).ToList();
             // with the location allowed, the places come nearest first
-            var position = ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.AccessFineLocation) == Permission.Granted
-                ? await CrossGeolocator.Current.GetPositionAsync() : null;
+            Plugin.Geolocator.Abstractions.Position position;
+            try
+            {
+                position = ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.AccessFineLocation) == Permission.Granted
+                    ? await CrossGeolocator.Current.GetPositionAsync() : null;
+            }
+            catch (System.Exception)
+            {
+                position = null;
+            }
             Information.Instance.CurrentPosition = position;
             Information.Instance.ToStays = (await catalog.GetToStays(null, null, null, position)).ToList();
             Information.Instance.Foods = (await catalog.GetFoodPlaces(null, null, null, position)).ToList();

@@ -66,7 +66,14 @@ namespace DraviTix.Droid.Activities
 
                     var location = CrossGeolocator.Current;
 
-                    Information.Instance.CurrentPosition = await location.GetPositionAsync();
+                    try
+                    {
+                        Information.Instance.CurrentPosition = await location.GetPositionAsync();
+                    }
+                    catch (Exception)
+                    {
+                        Information.Instance.CurrentPosition = null;
+                    }
                     UpdateMap?.Invoke();
 
                     var editor = prefs.Edit();
