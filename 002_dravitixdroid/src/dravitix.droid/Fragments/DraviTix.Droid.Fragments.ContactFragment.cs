@@ -58,7 +58,7 @@ namespace DraviTix.Droid.Fragments
             View.FindViewById<TextView>(Resource.Id.officeAddressText).Text = Words.OfficeAddress;
 
             // initialize map fragment
-            _mapFragment = FragmentManager.FindFragmentByTag("map") as SupportMapFragment;
+            _mapFragment = ChildFragmentManager.FindFragmentByTag("map") as SupportMapFragment;
 
             if (_mapFragment == null)
             {
@@ -68,7 +68,7 @@ namespace DraviTix.Droid.Fragments
                     .InvokeCompassEnabled(false)
                     .InvokeRotateGesturesEnabled(false);
 
-                var fragTx = FragmentManager.BeginTransaction();
+                var fragTx = ChildFragmentManager.BeginTransaction();
 
                 _mapFragment = SupportMapFragment.NewInstance(mapOptions);
                 fragTx.Add(Resource.Id.mapFrame, _mapFragment, "map");
