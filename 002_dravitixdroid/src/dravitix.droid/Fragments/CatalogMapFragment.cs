@@ -547,7 +547,7 @@ namespace DraviTix.Droid.Fragments
 
         private void drawMapPins()
         {
-            if (_map == null)
+            if (_map == null || Locations.Count == 0)
             {
                 return;
             }
