@@ -314,7 +314,7 @@ namespace DraviTix.Droid.Fragments
                 {
                     FromOutside = false;
                 }
-                first = true;
+                first = false;
                 _map.MoveCamera(cameraUpdate);
             }
             else

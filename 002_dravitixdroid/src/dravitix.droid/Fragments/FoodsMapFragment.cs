@@ -334,7 +334,7 @@ namespace DraviTix.Droid.Fragments
                 {
                     FromOutside = false;
                 }
-                first = true;
+                first = false;
                 _map.MoveCamera(cameraPos);
             }
             else

@@ -323,7 +323,7 @@ namespace DraviTix.Droid.Fragments
             {
                 if (!first)
                     FromOutside = false;
-                first = true;
+                first = false;
                 _map.MoveCamera(zoomLocation);
             }
             else

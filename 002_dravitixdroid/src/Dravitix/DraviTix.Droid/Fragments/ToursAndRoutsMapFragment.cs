@@ -348,7 +348,7 @@ namespace DraviTix.Droid.Fragments
                 {
                     FromOutside = false;
                 }
-                first = true;
+                first = false;
                 _map.MoveCamera(d);
             }
             else
