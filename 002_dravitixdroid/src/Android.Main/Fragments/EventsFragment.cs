@@ -72,6 +72,7 @@ namespace DraviTix.Droid.Fragments
         {
             base.OnViewCreated(view, savedInstanceState);
             normalCount = 0;
+            alreadyInited = false;
             DotsLayout = View.FindViewById<LinearLayout>(Resource.Id.eventsDotLayout);
             try
             {
@@ -127,6 +128,7 @@ namespace DraviTix.Droid.Fragments
                 rightSpace.LayoutParameters = new LinearLayout.LayoutParams(-1, -1, 1);
                 DotsLayout.AddView(rightSpace);
             }
+            topFragments.Clear();
             for (int i2 = 0; i2 < promotedEvents.Count; i2++)
             {
                 topFragments.Add(new TopEventFragment(promotedEvents[i2])
