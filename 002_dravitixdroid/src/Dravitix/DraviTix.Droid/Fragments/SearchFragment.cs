@@ -174,7 +174,7 @@ namespace DraviTix.Droid.Fragments
                     });
                     header1 = SearchedItems.Count;
                 }
-                var searchInSubmenu = new List<MenuModel>(MenuModel.GetMenus().Where(x => x.SearchEligible).Concat(MenuModel.GetMenus().Where(t => t.SubMenus != null).SelectMany(u => u.SubMenus.Where(p => p.SearchEligible && p.Name.ToLower().Contains(InputText.ToLower())))));
+                var searchInSubmenu = new List<MenuModel>(MenuModel.GetMenus().Where(x => x.SearchEligible && x.Name.ToLower().Contains(InputText.ToLower())).Concat(MenuModel.GetMenus().Where(t => t.SubMenus != null).SelectMany(u => u.SubMenus.Where(p => p.SearchEligible && p.Name.ToLower().Contains(InputText.ToLower())))));
                 SearchedItems.AddRange(searchInSubmenu.Select(x => new SearchItem
                 {
                     Title = x.Name,
@@ -253,10 +253,16 @@ namespace DraviTix.Droid.Fragments
             alreadyClicked = false;
         }
 
+        public override void OnDestroyView()
+        {
+            inputTimer.Stop();
+            base.OnDestroyView();
+        }
+
         private void InputTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
             inputTimer.Stop();
-            ShowResult();
+            Activity.RunOnUiThread(ShowResult);
         }
 
         #region Events
