@@ -93,6 +93,8 @@ namespace DraviTix.Droid.Fragments
         {
             base.OnResume();
             alreadyClicked = false;
+            if (RecyclerView == null)
+                return;
             if (Filtered)
             {
                 Information.Instance.FilteredFavorites = (await MPDCContainer.Instance.Get<ICachedCatalogService>().GetFavorites(Information.Instance.FavoriteFIlters.CategoryID, Information.Instance.FavoriteFIlters.PlaceID, Information.Instance.FavoriteFIlters.RegionID, Information.Instance.FavoriteFIlters.Nearby ? Information.Instance.CurrentPosition : null)).ToList();
@@ -222,7 +224,7 @@ namespace DraviTix.Droid.Fragments
         public override void OnDestroy()
         {
             base.OnDestroy();
-            RecyclerView.SetAdapter(null);
+            RecyclerView?.SetAdapter(null);
         }
 
         void ShareBtn_Clicked(IFacility e)
