@@ -250,6 +250,15 @@ namespace DraviTix.Tests.Phone
             Assert.Contains("#AddressText \"12 Seaside Boulevard, Batumi\"", screen);
             foreach (var remote in new[] { "#position_block", "#RatingFrame", "#tripLoginacyFrame", "#BlockOFFacilityServices", "#MapFrame" })
                 Assert.DoesNotContain(remote, screen);
+
+            // with the network back but the servers not answering, the detail still shows what it has
+            P.Back();
+            device.Online();
+            device.ServerDown();
+            Open("RecyclerView", "Old Town Guest House");
+            screen = P.Screen();
+            Assert.Contains("#TitleText \"Old Town Guest House\"", screen);
+            Assert.DoesNotContain("#DetailBlockProgressBar", screen);
             NoErrors();
         }
 

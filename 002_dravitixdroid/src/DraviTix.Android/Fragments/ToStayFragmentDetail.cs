@@ -183,7 +183,12 @@ namespace DraviTix.Droid.Fragments
                         : (null);
 
                     var images_check = images;
-                    var Services = CrossConnectivity.Current.IsConnected ? (await MPDCContainer.Instance.Get<IHotelServicesService>().GetServicesAsync(Facility.Url)) : (null);
+                    IEnumerable<IService> Services = null;
+                    try
+                    {
+                        Services = CrossConnectivity.Current.IsConnected ? (await MPDCContainer.Instance.Get<IHotelServicesService>().GetServicesAsync(Facility.Url)) : (null);
+                    }
+                    catch (Exception) { }
 
                     var service_check = Services;
 
