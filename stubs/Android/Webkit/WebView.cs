@@ -22,7 +22,9 @@ namespace Android.Webkit
         public void AddJavascriptInterface(Java.Lang.Object obj, string name) { }
 
         public void LoadUrl(string url) => Load(url, null);
-        public void LoadData(string data, string mimeType, string encoding) => Load("data:" + mimeType + "," , data);
+        // LoadData's text is a data: URL's: a '#' in it ends the page (what follows is the URL's fragment).
+        public void LoadData(string data, string mimeType, string encoding) => Load("data:" + mimeType + "," , data.Split('#')[0]);
+        public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) => Load(baseUrl ?? "about:blank", data);
 
         void Load(string url, string html)
         {

@@ -219,6 +219,7 @@ namespace DraviTix.Tests.Phone
             P.Item("MiniToStays", 1);
             screen = P.Screen();
             Assert.Contains("#TitleText \"Khachapuri House\"", screen);
+            Assert.Contains("#DescriptionView \"Adjarian khachapuri baked in a wood oven, hot all day.\"", screen);
             Assert.Contains("#ToStayNearbyPlacesText \"Nearby To Stay Places\"", screen);
             P.Back();
             Assert.Contains("#TitleText \"Sea Breeze Hotel\"", P.Screen());

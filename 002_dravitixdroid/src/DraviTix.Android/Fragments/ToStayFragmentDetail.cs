@@ -320,7 +320,7 @@ namespace DraviTix.Droid.Fragments
                                   "<body onClick=\"Foo.bar('test message')\">{0}</body>" +
                                   "</html>", Facility.OtherServices, "calibri", 112, 112, 112);
 
-                            this.DescriptionView.LoadData(cssData, "text/html", null);
+                            this.DescriptionView.LoadDataWithBaseURL(null, cssData, "text/html", "UTF-8", null);
 
                             if ((int)Android.OS.Build.VERSION.SdkInt >= 24)
                             {

@@ -149,12 +149,12 @@ namespace DraviTix.Droid.Fragments
 
                         var theme = "calibri";
 
-                        DescriptionText.LoadData(string.Format("<html><head><style>" +
+                        DescriptionText.LoadDataWithBaseURL(null, string.Format("<html><head><style>" +
                             "* iframe{{width: 100%; height: auto;  margin-left : 5px; margin-right : 5px; margin-top : 5px; margin-bottom : 5px;}}" +
                             " img{{width: 100%; height: auto; margin-left : 5px; margin-right : 5px; margin-top : 5px; margin-bottom : 5px;}}" +
                             " p {{font-family:{1};color:rgb({2},{3},{4})}} " +
                             " span {{font-family:{1};color:rgb({2},{3},{4})}} " +
-                            "</style></head><body onClick=\"Foo.bar('test message')\">{0}</body></html>", Event.Summary, theme, 112, 112, 112), "text/html", null);
+                            "</style></head><body onClick=\"Foo.bar('test message')\">{0}</body></html>", Event.Summary, theme, 112, 112, 112), "text/html", "UTF-8", null);
 
                         DescriptionText.Settings.JavaScriptEnabled = true;
 
