@@ -109,6 +109,7 @@ namespace DraviTix.Tests.Phone
             Assert.Contains("#sourceText \"Free\"", symphony);
             Assert.DoesNotContain("#miniMapFrame", cinema);
             Assert.Contains("#titleText \"Batumi half marathon\"", marathon);
+            Assert.Contains($"#dateText \"{Day(21).Day} {Day(21).ToString("MMMM", CultureInfo.InvariantCulture)},{Day(21).Year} - 9:05\"", marathon);
             Assert.Contains("#descriptionText \"21 km along the sea, open to everyone. Start at the Alphabet Tower.\"", marathon);
             Assert.DoesNotContain("#priceLinearLayout", marathon);
             Assert.Contains("#miniMapFrame", marathon);

@@ -104,7 +104,7 @@ namespace DraviTix.Droid.Fragments
 
                 var date = Event.Dates.Started.Value;
 
-                DateText.Text = date.Day + " " + Months.Instance.GetMonthName(date.Month, false, WordsOptions.Instance.CurrentLanguage) + "," + date.Year + " - " + date.Hour + ":" + (date.Minute != 0 ? date.Minute + "" : "00");
+                DateText.Text = date.Day + " " + Months.Instance.GetMonthName(date.Month, false, WordsOptions.Instance.CurrentLanguage) + "," + date.Year + " - " + date.Hour + ":" + (date.Minute < 10 ? "0" + date.Minute : date.Minute + "");
 
                 if (Event.Price != null)
                 {
