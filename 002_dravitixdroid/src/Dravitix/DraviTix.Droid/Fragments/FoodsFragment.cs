@@ -238,7 +238,14 @@ namespace DraviTix.Droid.Fragments
                         && ContextCompat.CheckSelfPermission(Context, Manifest.Permission.AccessCoarseLocation) == Permission.Granted
                         && locationManager.IsProviderEnabled(LocationManager.GpsProvider))
                     {
-                        Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                        try
+                        {
+                            Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                        }
+                        catch (Exception)
+                        {
+                            Information.Instance.CurrentPosition = null;
+                        }
                     }
                     else
                     {

@@ -219,7 +219,14 @@ namespace DraviTix.Droid.Fragments
             {
                 LocationManager manager = (LocationManager)Activity.GetSystemService(Context.LocationService);
                 if (CrossConnectivity.Current.IsConnected &&  ContextCompat.CheckSelfPermission(Context, Android.Manifest.Permission.AccessFineLocation) == Permission.Granted && ContextCompat.CheckSelfPermission(Context, Android.Manifest.Permission.AccessCoarseLocation) == Permission.Granted && manager.IsProviderEnabled("gps")) {
-                    Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                    try
+                    {
+                        Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                    }
+                    catch (Exception)
+                    {
+                        Information.Instance.CurrentPosition = null;
+                    }
                 }
                 else{
                     Information.Instance.CurrentPosition = null;

@@ -224,7 +224,14 @@ namespace DraviTix.Droid.Fragments
                 LocationManager locationManager = (LocationManager)this.Activity.GetSystemService(Context.LocationService);
                 if (CrossConnectivity.Current.IsConnected && ContextCompat.CheckSelfPermission(Context, Android.Manifest.Permission.AccessFineLocation) == Permission.Granted && ContextCompat.CheckSelfPermission(Context, Android.Manifest.Permission.AccessCoarseLocation) == Permission.Granted && locationManager.IsProviderEnabled(LocationManager.GpsProvider))
                 {
-                    Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                    try
+                    {
+                        Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                    }
+                    catch (System.Exception)
+                    {
+                        Information.Instance.CurrentPosition = null;
+                    }
                 }
                 else
                 {
