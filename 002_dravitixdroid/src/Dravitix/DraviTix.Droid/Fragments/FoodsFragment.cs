@@ -252,7 +252,7 @@ namespace DraviTix.Droid.Fragments
                         Information.Instance.CurrentPosition = null;
                     }
 
-                    Information.Instance.FilteredFoods = (await MPDC.Container.MPDCContainer.Instance.Get<ICachedCatalogService>().GetFoodPlaces(Information.Instance.FoodFilters.CategoryID, Information.Instance.FoodFilters.PlaceID, Information.Instance.FoodFilters.RegionID, Information.Instance.CurrentPosition)).ToList();
+                    Information.Instance.FilteredFoods = (await MPDC.Container.MPDCContainer.Instance.Get<ICachedCatalogService>().GetFoodPlaces(Information.Instance.FoodFilters.CategoryID, Information.Instance.FoodFilters.PlaceID, Information.Instance.FoodFilters.RegionID, Information.Instance.FoodFilters.Nearby ? Information.Instance.CurrentPosition : null)).ToList();
 
                     if (Information.Instance.FilteredFoods == null || Information.Instance.FilteredFoods.Count == 0)
                     {

@@ -232,7 +232,7 @@ namespace DraviTix.Droid.Fragments
                     Information.Instance.CurrentPosition = null;
                 }
                 ICachedCatalogService cachedCatalogService = MPDCContainer.Instance.Get<ICachedCatalogService>();
-                Information.Instance.FilteredToStays = (await cachedCatalogService.GetToStays(Information.Instance.ToStayFilters.CategoryID, Information.Instance.ToStayFilters.PlaceID, Information.Instance.ToStayFilters.RegionID, Information.Instance.CurrentPosition)).ToList();
+                Information.Instance.FilteredToStays = (await cachedCatalogService.GetToStays(Information.Instance.ToStayFilters.CategoryID, Information.Instance.ToStayFilters.PlaceID, Information.Instance.ToStayFilters.RegionID, Information.Instance.ToStayFilters.Nearby ? Information.Instance.CurrentPosition : null)).ToList();
                 if (Information.Instance.FilteredToStays == null || Information.Instance.FilteredToStays.Count == 0)
                 {
                     View.FindViewById<FrameLayout>(Resource.Id.Error).Visibility = ViewStates.Visible;

@@ -241,7 +241,7 @@ namespace DraviTix.Droid.Fragments
                 Information.Instance.FilteredOthers = (await cs.GetOtherPlaces(Information.Instance.OtherFilters.CategoryID,
                                                         Information.Instance.OtherFilters.PlaceID,
                                                         Information.Instance.OtherFilters.RegionID,
-                                                        Information.Instance.CurrentPosition)).ToList();
+                                                        Information.Instance.OtherFilters.Nearby ? Information.Instance.CurrentPosition : null)).ToList();
                 if (Information.Instance.FilteredOthers == null || Information.Instance.FilteredOthers.Count == 0)
                 {
                     View.FindViewById<FrameLayout>(Resource.Id.errorTextField).Visibility = ViewStates.Visible;

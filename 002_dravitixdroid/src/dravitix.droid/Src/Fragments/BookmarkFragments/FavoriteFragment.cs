@@ -209,7 +209,7 @@ namespace DraviTix.Droid.Fragments
                 }
 
                 ICachedCatalogService catalogService = MPDCContainer.Instance.Get<ICachedCatalogService>();
-                Information.Instance.FilteredFavorites = (await catalogService.GetFavorites(Information.Instance.FavoriteFIlters.CategoryID, Information.Instance.FavoriteFIlters.PlaceID, Information.Instance.FavoriteFIlters.RegionID, Information.Instance.CurrentPosition)).ToList();
+                Information.Instance.FilteredFavorites = (await catalogService.GetFavorites(Information.Instance.FavoriteFIlters.CategoryID, Information.Instance.FavoriteFIlters.PlaceID, Information.Instance.FavoriteFIlters.RegionID, Information.Instance.FavoriteFIlters.Nearby ? Information.Instance.CurrentPosition : null)).ToList();
                 if (Information.Instance.FilteredFavorites == null || Information.Instance.FilteredFavorites.Count == 0)
                 {
                     View.FindViewById<FrameLayout>(Resource.Id.empty).Visibility = ViewStates.Visible;
