@@ -11,7 +11,7 @@ namespace DraviTix.Droid.Fragments
         public override bool OnFling(int velocityX, int velocityY)
         {
             ImageService.Instance.SetPauseWork(true);
-            return true;
+            return false;
         }
     }
 }

@@ -51,6 +51,7 @@ namespace DraviTix.Droid.Fragments
                     {
                         RecyclerView.GetAdapter().NotifyItemChanged(Information.Instance.FilteredOthers.IndexOf(Information.Instance.FilteredOthers.FirstOrDefault(x => x.Id == Information.Instance.BookmarkIDS[i])));
                         Information.Instance.BookmarkIDS.Remove(Information.Instance.BookmarkIDS[i]);
+                        i--;
                     }
                 }
                 else
@@ -59,6 +60,7 @@ namespace DraviTix.Droid.Fragments
                     {
                         RecyclerView.GetAdapter().NotifyItemChanged(Information.Instance.Others.IndexOf(Information.Instance.Others.FirstOrDefault(x => x.Id == Information.Instance.BookmarkIDS[i])));
                         Information.Instance.BookmarkIDS.Remove(Information.Instance.BookmarkIDS[i]);
+                        i--;
                     }
                 }
             }
