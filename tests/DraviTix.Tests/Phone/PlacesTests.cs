@@ -146,19 +146,19 @@ namespace DraviTix.Tests.Phone
             NoErrors();
         }
 
-        // The third choice finds one place, which has no address in Georgian; the row that showed it shows the address of
+        // The choice finds one place, which has no address in Georgian; the row that showed it shows the address of
         // the first place once the filter is cleared.
         [Theory]
-        [InlineData("To stay", "FilterBtn", "category_filter_spinner", "category_close_button", "search_button")]
-        [InlineData("To Eat", "Btn_Filter", "categoriesSpinner", "categoriesCloseButton", "searchButton")]
-        [InlineData("Other", "FilterBtn", "placeSpinner", "placeCloseButton", "searchButton")]
-        public void ARowThatShowedAPlaceWithoutAddressShowsTheAddressOfThePlaceItShowsNext(string tab, string filter, string spinner, string close, string search)
+        [InlineData("To stay", "FilterBtn", "category_filter_spinner", 3, "category_close_button", "search_button")]
+        [InlineData("To Eat", "Btn_Filter", "categoriesSpinner", 3, "categoriesCloseButton", "searchButton")]
+        [InlineData("Other", "FilterBtn", "placeSpinner", 1, "placeCloseButton", "searchButton")]
+        public void ARowThatShowedAPlaceWithoutAddressShowsTheAddressOfThePlaceItShowsNext(string tab, string filter, string spinner, int choice, string close, string search)
         {
             Start(tab, Batumi);
             WordsOptions.Instance.CurrentLanguage = Language.Georgian;
             var list = Lists[tab];
             P.Tap(filter);
-            P.Select(spinner, 3);
+            P.Select(spinner, choice);
             P.Tap(search);
             Assert.Equal("", Text(Rows(list).Single(), "addressToStay"));
             P.Tap(filter);
@@ -251,6 +251,7 @@ namespace DraviTix.Tests.Phone
             P.Item("MiniToStays", 1);
             screen = P.Screen();
             Assert.Contains("#TitleText \"Khachapuri House\"", screen);
+            Assert.Contains("#DescriptionView \"Adjarian khachapuri baked in a wood oven, hot all day.\"", screen);
             Assert.Contains("#ToStayNearbyPlacesText \"Nearby To Stay Places\"", screen);
             P.Back();
             Assert.Contains("#TitleText \"Sea Breeze Hotel\"", P.Screen());
@@ -282,6 +283,15 @@ namespace DraviTix.Tests.Phone
             Assert.Contains("#AddressText \"12 Seaside Boulevard, Batumi\"", screen);
             foreach (var remote in new[] { "#position_block", "#RatingFrame", "#tripLoginacyFrame", "#BlockOFFacilityServices", "#MapFrame" })
                 Assert.DoesNotContain(remote, screen);
+
+            // with the network back but the servers not answering, the detail still shows what it has
+            P.Back();
+            device.Online();
+            device.ServerDown();
+            Open("RecyclerView", "Old Town Guest House");
+            screen = P.Screen();
+            Assert.Contains("#TitleText \"Old Town Guest House\"", screen);
+            Assert.DoesNotContain("#DetailBlockProgressBar", screen);
             NoErrors();
         }
 

@@ -238,14 +238,21 @@ namespace DraviTix.Droid.Fragments
                         && ContextCompat.CheckSelfPermission(Context, Manifest.Permission.AccessCoarseLocation) == Permission.Granted
                         && locationManager.IsProviderEnabled(LocationManager.GpsProvider))
                     {
-                        Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                        try
+                        {
+                            Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                        }
+                        catch (Exception)
+                        {
+                            Information.Instance.CurrentPosition = null;
+                        }
                     }
                     else
                     {
                         Information.Instance.CurrentPosition = null;
                     }
 
-                    Information.Instance.FilteredFoods = (await MPDC.Container.MPDCContainer.Instance.Get<ICachedCatalogService>().GetFoodPlaces(Information.Instance.FoodFilters.CategoryID, Information.Instance.FoodFilters.PlaceID, Information.Instance.FoodFilters.RegionID, Information.Instance.CurrentPosition)).ToList();
+                    Information.Instance.FilteredFoods = (await MPDC.Container.MPDCContainer.Instance.Get<ICachedCatalogService>().GetFoodPlaces(Information.Instance.FoodFilters.CategoryID, Information.Instance.FoodFilters.PlaceID, Information.Instance.FoodFilters.RegionID, Information.Instance.FoodFilters.Nearby ? Information.Instance.CurrentPosition : null)).ToList();
 
                     if (Information.Instance.FilteredFoods == null || Information.Instance.FilteredFoods.Count == 0)
                     {

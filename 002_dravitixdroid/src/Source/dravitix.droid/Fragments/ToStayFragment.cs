@@ -219,13 +219,20 @@ namespace DraviTix.Droid.Fragments
             {
                 LocationManager manager = (LocationManager)Activity.GetSystemService(Context.LocationService);
                 if (CrossConnectivity.Current.IsConnected &&  ContextCompat.CheckSelfPermission(Context, Android.Manifest.Permission.AccessFineLocation) == Permission.Granted && ContextCompat.CheckSelfPermission(Context, Android.Manifest.Permission.AccessCoarseLocation) == Permission.Granted && manager.IsProviderEnabled("gps")) {
-                    Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                    try
+                    {
+                        Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                    }
+                    catch (Exception)
+                    {
+                        Information.Instance.CurrentPosition = null;
+                    }
                 }
                 else{
                     Information.Instance.CurrentPosition = null;
                 }
                 ICachedCatalogService cachedCatalogService = MPDCContainer.Instance.Get<ICachedCatalogService>();
-                Information.Instance.FilteredToStays = (await cachedCatalogService.GetToStays(Information.Instance.ToStayFilters.CategoryID, Information.Instance.ToStayFilters.PlaceID, Information.Instance.ToStayFilters.RegionID, Information.Instance.CurrentPosition)).ToList();
+                Information.Instance.FilteredToStays = (await cachedCatalogService.GetToStays(Information.Instance.ToStayFilters.CategoryID, Information.Instance.ToStayFilters.PlaceID, Information.Instance.ToStayFilters.RegionID, Information.Instance.ToStayFilters.Nearby ? Information.Instance.CurrentPosition : null)).ToList();
                 if (Information.Instance.FilteredToStays == null || Information.Instance.FilteredToStays.Count == 0)
                 {
                     View.FindViewById<FrameLayout>(Resource.Id.Error).Visibility = ViewStates.Visible;

@@ -51,6 +51,7 @@ namespace DraviTix.Droid.Fragments
                     {
                         RecyclerView.GetAdapter().NotifyItemChanged(Information.Instance.FilteredOthers.IndexOf(Information.Instance.FilteredOthers.FirstOrDefault(x => x.Id == Information.Instance.BookmarkIDS[i])));
                         Information.Instance.BookmarkIDS.Remove(Information.Instance.BookmarkIDS[i]);
+                        i--;
                     }
                 }
                 else
@@ -59,6 +60,7 @@ namespace DraviTix.Droid.Fragments
                     {
                         RecyclerView.GetAdapter().NotifyItemChanged(Information.Instance.Others.IndexOf(Information.Instance.Others.FirstOrDefault(x => x.Id == Information.Instance.BookmarkIDS[i])));
                         Information.Instance.BookmarkIDS.Remove(Information.Instance.BookmarkIDS[i]);
+                        i--;
                     }
                 }
             }
@@ -224,7 +226,14 @@ namespace DraviTix.Droid.Fragments
                 LocationManager locationManager = (LocationManager)this.Activity.GetSystemService(Context.LocationService);
                 if (CrossConnectivity.Current.IsConnected && ContextCompat.CheckSelfPermission(Context, Android.Manifest.Permission.AccessFineLocation) == Permission.Granted && ContextCompat.CheckSelfPermission(Context, Android.Manifest.Permission.AccessCoarseLocation) == Permission.Granted && locationManager.IsProviderEnabled(LocationManager.GpsProvider))
                 {
-                    Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                    try
+                    {
+                        Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                    }
+                    catch (System.Exception)
+                    {
+                        Information.Instance.CurrentPosition = null;
+                    }
                 }
                 else
                 {
@@ -234,7 +243,7 @@ namespace DraviTix.Droid.Fragments
                 Information.Instance.FilteredOthers = (await cs.GetOtherPlaces(Information.Instance.OtherFilters.CategoryID,
                                                         Information.Instance.OtherFilters.PlaceID,
                                                         Information.Instance.OtherFilters.RegionID,
-                                                        Information.Instance.CurrentPosition)).ToList();
+                                                        Information.Instance.OtherFilters.Nearby ? Information.Instance.CurrentPosition : null)).ToList();
                 if (Information.Instance.FilteredOthers == null || Information.Instance.FilteredOthers.Count == 0)
                 {
                     View.FindViewById<FrameLayout>(Resource.Id.errorTextField).Visibility = ViewStates.Visible;

@@ -93,6 +93,8 @@ namespace DraviTix.Droid.Fragments
         {
             base.OnResume();
             alreadyClicked = false;
+            if (RecyclerView == null)
+                return;
             if (Filtered)
             {
                 Information.Instance.FilteredFavorites = (await MPDCContainer.Instance.Get<ICachedCatalogService>().GetFavorites(Information.Instance.FavoriteFIlters.CategoryID, Information.Instance.FavoriteFIlters.PlaceID, Information.Instance.FavoriteFIlters.RegionID, Information.Instance.FavoriteFIlters.Nearby ? Information.Instance.CurrentPosition : null)).ToList();
@@ -192,7 +194,14 @@ namespace DraviTix.Droid.Fragments
                 LocationManager locationManager = (LocationManager)Activity.GetSystemService(Context.LocationService);
                 if (CrossConnectivity.Current.IsConnected && ContextCompat.CheckSelfPermission(Context, Android.Manifest.Permission.AccessFineLocation) == Android.Content.PM.Permission.Granted && ContextCompat.CheckSelfPermission(Context, Android.Manifest.Permission.AccessCoarseLocation) == Android.Content.PM.Permission.Granted && locationManager.IsProviderEnabled(LocationManager.GpsProvider))
                 {
-                    Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                    try
+                    {
+                        Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                    }
+                    catch (Exception)
+                    {
+                        Information.Instance.CurrentPosition = null;
+                    }
                 }
                 else
                 {
@@ -200,7 +209,7 @@ namespace DraviTix.Droid.Fragments
                 }
 
                 ICachedCatalogService catalogService = MPDCContainer.Instance.Get<ICachedCatalogService>();
-                Information.Instance.FilteredFavorites = (await catalogService.GetFavorites(Information.Instance.FavoriteFIlters.CategoryID, Information.Instance.FavoriteFIlters.PlaceID, Information.Instance.FavoriteFIlters.RegionID, Information.Instance.CurrentPosition)).ToList();
+                Information.Instance.FilteredFavorites = (await catalogService.GetFavorites(Information.Instance.FavoriteFIlters.CategoryID, Information.Instance.FavoriteFIlters.PlaceID, Information.Instance.FavoriteFIlters.RegionID, Information.Instance.FavoriteFIlters.Nearby ? Information.Instance.CurrentPosition : null)).ToList();
                 if (Information.Instance.FilteredFavorites == null || Information.Instance.FilteredFavorites.Count == 0)
                 {
                     View.FindViewById<FrameLayout>(Resource.Id.empty).Visibility = ViewStates.Visible;
@@ -222,7 +231,7 @@ namespace DraviTix.Droid.Fragments
         public override void OnDestroy()
         {
             base.OnDestroy();
-            RecyclerView.SetAdapter(null);
+            RecyclerView?.SetAdapter(null);
         }
 
         void ShareBtn_Clicked(IFacility e)
