@@ -51,7 +51,7 @@ namespace DraviTix.Core.Services
 
                  double d;
 
-                 if (double.TryParse(x.Event.Price, out d))
+                 if (double.TryParse(x.Event.Price, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out d))
                      newEvent.Price = d;
                  else
                      newEvent.Price = null;
@@ -103,7 +103,7 @@ namespace DraviTix.Core.Services
                  facility.IsRecommended = b;
 
                  double d;
-                 if (double.TryParse(x.Price, out d))
+                 if (double.TryParse(x.Price, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out d))
                      facility.Price = d;
                  else
                      facility.Price = null;
