@@ -144,7 +144,14 @@ namespace DraviTix.Droid.Activities
                         if (!Information.Instance.LocationPermissionGranted)
                             return;
 
-                        Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                        try
+                        {
+                            Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                        }
+                        catch (Exception)
+                        {
+                            Information.Instance.CurrentPosition = null;
+                        }
                         pager.updateCatalog?.Invoke();
                         var editor = prefs.Edit();
                         editor.PutBoolean("PermissionAsked", true);

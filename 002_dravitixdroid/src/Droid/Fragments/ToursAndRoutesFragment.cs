@@ -209,7 +209,14 @@ namespace DraviTix.Droid.Fragments
      locationManager.IsProviderEnabled(LocationManager.GpsProvider))
 
                 {
-                    Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                    try
+                    {
+                        Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                    }
+                    catch (Exception)
+                    {
+                        Information.Instance.CurrentPosition = null;
+                    }
                 }
                 else
                 {

@@ -66,7 +66,14 @@ namespace DraviTix.Droid.Activities
                     {
                         StartActivityForResult(new Intent(Android.Provider.Settings.ActionLocationSourceSettings), 90);
                     }
-                    Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                    try
+                    {
+                        Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                    }
+                    catch (Exception)
+                    {
+                        Information.Instance.CurrentPosition = null;
+                    }
                     UpdateMap?.Invoke();
                     var preferenceEditor = prefs.Edit();
                     preferenceEditor.PutBoolean("PermissionAsked", true);

@@ -112,7 +112,14 @@ namespace DraviTix.Droid.Fragments
         {
             if (Information.Instance.LocationPermissionGranted)
             {
-                Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                try
+                {
+                    Information.Instance.CurrentPosition = await CrossGeolocator.Current.GetPositionAsync();
+                }
+                catch (Exception)
+                {
+                    Information.Instance.CurrentPosition = null;
+                }
                 RecyclerView.GetAdapter().NotifyDataSetChanged();
             }
         }
