@@ -76,7 +76,7 @@ namespace DraviTix.Droid.Fragments
 
             PostImage.LoadFromFileOrUrl(Post.ImageUrl);
             PostTitle.Text = Post.Title;
-            PostBody.LoadData(Post.Body, @"text/html", null);
+            PostBody.LoadDataWithBaseURL(null, Post.Body, @"text/html", "UTF-8", null);
         }
     }
 }
