@@ -81,6 +81,7 @@ namespace DraviTix.Droid.Fragments
                 facilities = Information.Instance.Others.Where(x => x.Coordinates != null).ToList();
             }
             
+            Locations.Clear();
             foreach(var input in facilities)
             {
                 Locations.Add((input.Coordinates.Latitude, input.Coordinates.Longitude));
@@ -349,6 +350,7 @@ namespace DraviTix.Droid.Fragments
                 return;
 
             _map.Clear();
+            markers.Clear();
 
             LatLngBounds.Builder builder = new LatLngBounds.Builder();
             foreach ((double, double) input in Locations)

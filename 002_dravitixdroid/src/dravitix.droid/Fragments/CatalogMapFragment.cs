@@ -204,6 +204,7 @@ namespace DraviTix.Droid.Fragments
                     );
             shadowImageView.Background = shadowImageView_gradient;
             facilities = Information.Instance.Facilities.Where(x => x.Coordinates != null).ToList();
+            Locations.Clear();
             foreach (var f in facilities)
             {
                 Locations.Add((f.Coordinates.Latitude, f.Coordinates.Longitude));
@@ -553,6 +554,7 @@ namespace DraviTix.Droid.Fragments
             }
 
             _map.Clear();
+            markers.Clear();
             var builder = new LatLngBounds.Builder();
             foreach (var location in Locations)
             {

@@ -69,6 +69,7 @@ namespace DraviTix.Droid.Fragments
             {
                 facilities = Information.Instance.Foods.Where(x => x.Coordinates != null).ToList();
             }
+            Locations.Clear();
             foreach (var x in facilities)
             {
                 Locations.Add((x.Coordinates.Latitude, x.Coordinates.Longitude));
@@ -368,6 +369,7 @@ namespace DraviTix.Droid.Fragments
         {
             if (_map == null) return;
             _map.Clear();
+            markers.Clear();
 
             LatLngBounds.Builder cameraBounds = new LatLngBounds.Builder();
             foreach (var item in Locations)

@@ -73,6 +73,7 @@ namespace DraviTix.Droid.Fragments
             else
                 facilities = Information.Instance.ToStays.Where(x => x.Coordinates != null).ToList();
 
+            Locations.Clear();
             foreach (var item in facilities)
             {
                 Locations.Add((item.Coordinates.Latitude, item.Coordinates.Longitude));
@@ -362,6 +363,7 @@ namespace DraviTix.Droid.Fragments
             if (_map == null)
                 return;
             _map.Clear();
+            markers.Clear();
 
             var builder = new LatLngBounds.Builder();
             foreach (var item in Locations)

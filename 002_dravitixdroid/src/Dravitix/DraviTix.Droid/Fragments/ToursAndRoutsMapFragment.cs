@@ -77,6 +77,7 @@ namespace DraviTix.Droid.Fragments
 
             facilities = Information.Instance.ToursAndRoutes.Where(x => x.Coordinates != null).ToList();
 
+            Locations.Clear();
             foreach (var facility in facilities)
             {
                 Locations.Add((facility.Coordinates.Latitude, facility.Coordinates.Longitude));
@@ -395,6 +396,7 @@ namespace DraviTix.Droid.Fragments
                 return;
 
             _map.Clear();
+            markers.Clear();
 
             Android.Gms.Maps.Model.LatLngBounds.Builder builder = new Android.Gms.Maps.Model.LatLngBounds.Builder();
             foreach (var mapPin in Locations)
