@@ -11,18 +11,18 @@ namespace DraviTix.Core.Extensions
 
 
                 double
-                  a1 = (Math.PI * currentPosition.Latitude) / 180,
-                  a2 = (Math.PI * position.Latitude) / 180,
+                  lat1Rad = (Math.PI * currentPosition.Latitude) / 180,
+                  lat2Rad = (Math.PI * position.Latitude) / 180,
                   dLong = currentPosition.Longtitude - position.Longtitude,
                   dLongRad = (Math.PI * dLong) / 180,
-                  deltaLatitude = Math.Sin(a1) * Math.Sin(a2) + Math.Cos(a1) * Math.Cos(a2) * Math.Cos(dLongRad);
+                  distance = Math.Sin(lat1Rad) * Math.Sin(lat2Rad) + Math.Cos(lat1Rad) * Math.Cos(lat2Rad) * Math.Cos(dLongRad);
 
-                deltaLatitude = Math.Acos(deltaLatitude);
+                distance = Math.Acos(distance);
 
-                deltaLatitude = (deltaLatitude * 180) / Math.PI;
-                deltaLatitude = deltaLatitude * 60 * 1.1515;
+                distance = (distance * 180) / Math.PI;
+                distance = distance * 60 * 1.1515;
 
-                var PositionDifference = deltaLatitude;
+                var PositionDifference = distance;
 
                 switch (metric)
                 {

@@ -51,12 +51,12 @@ namespace DraviTix.Core.Grouping
             var CachedNewsService = MPDCContainer.Instance
                                           .Get<ICachedNewsService>();
 
-            var CachedEventService = MPDCContainer.Instance
+            var EventService = MPDCContainer.Instance
                                           .Get<IEventService>();
 
             var CatalogTask = CachedCatalogService.GetFacilityCollectionAsync();
             var NewsTask = ((INewsService)CachedNewsService).GetNewsAsync();
-            var EventTask = CachedEventService.GetEventsAsync();
+            var EventTask = EventService.GetEventsAsync();
 
             await Task.WhenAll(CatalogTask, NewsTask, EventTask);
 

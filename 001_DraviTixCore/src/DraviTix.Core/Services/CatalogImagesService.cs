@@ -14,8 +14,8 @@ namespace DraviTix.Core.Services
             try
             {
 
-            HttpClient httpClinet = new HttpClient();
-            string htmlString = await httpClinet.GetStringAsync(Link);
+            HttpClient httpClient = new HttpClient();
+            string htmlString = await httpClient.GetStringAsync(Link);
             HtmlDocument doc = new HtmlDocument();
             doc.LoadHtml(htmlString);
 

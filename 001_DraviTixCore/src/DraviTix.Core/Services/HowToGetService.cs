@@ -15,7 +15,7 @@ namespace DraviTix.Core.Services
         public async Task<IEnumerable<IHowToGet>> GetHowToGetsAsync()
         {
             if (!CrossConnectivity.Current.IsConnected)
-                return GetStaticHowToGetsAsync();
+                return GetStaticHowToGets();
 
             var httpClient = new HttpClient();
             var response = await httpClient.GetStringAsync($"http://travel-portal.example/{Translations.WordsOptions.Instance.CurrentLanguage.GetLanguageCode()}/rogor-camoxvidet");
@@ -23,23 +23,23 @@ namespace DraviTix.Core.Services
             var document = new HtmlAgilityPack.HtmlDocument();
             document.LoadHtml(response);
 
-            var eventContainer = document.DocumentNode
+            var howToGetContainer = document.DocumentNode
                 .SelectSingleNode("//*[contains(@id,'how_to_get')]");
 
             var result = new List<IHowToGet>();
 
-            for (var index = 1; index < eventContainer.ChildNodes.Count; index += 2)
+            for (var index = 1; index < howToGetContainer.ChildNodes.Count; index += 2)
                 result.Add(new HowToGet
                 {
-                    DetailUrl = eventContainer.ChildNodes[index].ChildNodes[1].Attributes[0].DeEntitizeValue,
-                    ImageUrl = eventContainer.ChildNodes[index].ChildNodes[1].ChildNodes[1].Attributes[1].DeEntitizeValue,
-                    Title = eventContainer.ChildNodes[index].ChildNodes[1].ChildNodes[3].InnerText
+                    DetailUrl = howToGetContainer.ChildNodes[index].ChildNodes[1].Attributes[0].DeEntitizeValue,
+                    ImageUrl = howToGetContainer.ChildNodes[index].ChildNodes[1].ChildNodes[1].Attributes[1].DeEntitizeValue,
+                    Title = howToGetContainer.ChildNodes[index].ChildNodes[1].ChildNodes[3].InnerText
                 });
 
             return result;
         }
 
-        IEnumerable<IHowToGet> GetStaticHowToGetsAsync()
+        IEnumerable<IHowToGet> GetStaticHowToGets()
         {
             var currentLanguage = Translations.WordsOptions.Instance.CurrentLanguage;
 

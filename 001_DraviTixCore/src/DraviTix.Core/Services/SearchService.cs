@@ -114,11 +114,11 @@ namespace DraviTix.Core.Services
 
         public async Task<ISearchCollection> GetSearchCollectionAsync(string content)
         {
-            var x = await new Clients.DraviTixClient().GetDataAsync("search"
+            var json = await new Clients.DraviTixClient().GetDataAsync("search"
                     , new Clients.Parameters.DynamicParameter("q",content)
                     , new Clients.Parameters.LanguageParameter());
 
-            SearchDTO dto = x.JsonAs<SearchDTO>();
+            SearchDTO dto = json.JsonAs<SearchDTO>();
 
             List<ISearchItem> news = new List<ISearchItem>();
             news.AddRange(GetNews(dto.Data.News.ByContent));

@@ -30,14 +30,14 @@ namespace DraviTix.Core.Services
             }
             MenuItemsDTO MenuItems = json.JsonAs<MenuItemsDTO>();
    
-                WebPost tourList = new WebPost();
+                WebPost post = new WebPost();
                 MenuItemDTO Item = MenuItems.MenuItems.FirstOrDefault(x => { return object.Equals(x.Tag, Tag); });
 
-                tourList.Title = Item.Title;
-                tourList.ImageUrl = Item.ImageUrl;
-                tourList.Body = Item.Content;
+                post.Title = Item.Title;
+                post.ImageUrl = Item.ImageUrl;
+                post.Body = Item.Content;
                 
-                return tourList;
+                return post;
         }
     }
 }

@@ -36,8 +36,8 @@ namespace DraviTix.Core.Services
                     HtmlDocument htmlDoc = new HtmlDocument();
                     htmlDoc.LoadHtml(pageContents);
                     HtmlNode mainNode = htmlDoc.DocumentNode.SelectNodes("//*[contains(@class,'overviewContent')]")[0].FirstChild.FirstChild;
-                    TripAdvisor tourList = new TripAdvisor();
-                    tourList.AvgStar = StringToDouble(mainNode.FirstChild.FirstChild.InnerText.TrimStart().TrimEnd());
+                    TripAdvisor tripAdvisor = new TripAdvisor();
+                    tripAdvisor.AvgStar = StringToDouble(mainNode.FirstChild.FirstChild.InnerText.TrimStart().TrimEnd());
                     string txt = mainNode.FirstChild.ChildNodes[2].InnerText.Split(' ')[0].TrimEnd().TrimStart();
                     if (txt.Contains(','))
                     {
@@ -48,15 +48,15 @@ namespace DraviTix.Core.Services
                         txt = txt.Remove(txt.IndexOf('.'), 1);
                     }
 
-                    tourList.ReviewCount = Convert.ToInt32(txt);
-                    MaxReviews = tourList.ReviewCount;
+                    tripAdvisor.ReviewCount = Convert.ToInt32(txt);
+                    MaxReviews = tripAdvisor.ReviewCount;
                     
-                    tourList.FiveStar = Convert.ToInt32(mainNode.ChildNodes[1].FirstChild.FirstChild.ChildNodes[2].InnerText.Remove(mainNode.ChildNodes[1].FirstChild.FirstChild.ChildNodes[2].InnerText.Count() - 1, 1));
-                    tourList.FourStar = Convert.ToInt32(mainNode.ChildNodes[1].FirstChild.ChildNodes[1].ChildNodes[2].InnerText.Remove(mainNode.ChildNodes[1].FirstChild.ChildNodes[1].ChildNodes[2].InnerText.Count() - 1, 1));
-                    tourList.ThreeStar = Convert.ToInt32(mainNode.ChildNodes[1].FirstChild.ChildNodes[2].ChildNodes[2].InnerText.Remove(mainNode.ChildNodes[1].FirstChild.ChildNodes[2].ChildNodes[2].InnerText.Count() - 1, 1));
-                    tourList.TwoStar = Convert.ToInt32(mainNode.ChildNodes[1].FirstChild.ChildNodes[3].ChildNodes[2].InnerText.Remove(mainNode.ChildNodes[1].FirstChild.ChildNodes[3].ChildNodes[2].InnerText.Count() - 1, 1));
-                    tourList.OneStar = Convert.ToInt32(mainNode.ChildNodes[1].FirstChild.ChildNodes[4].ChildNodes[2].InnerText.Remove(mainNode.ChildNodes[1].FirstChild.ChildNodes[4].ChildNodes[2].InnerText.Count() - 1, 1));
-                    tourList.Reviews = new List<IReview>();
+                    tripAdvisor.FiveStar = Convert.ToInt32(mainNode.ChildNodes[1].FirstChild.FirstChild.ChildNodes[2].InnerText.Remove(mainNode.ChildNodes[1].FirstChild.FirstChild.ChildNodes[2].InnerText.Count() - 1, 1));
+                    tripAdvisor.FourStar = Convert.ToInt32(mainNode.ChildNodes[1].FirstChild.ChildNodes[1].ChildNodes[2].InnerText.Remove(mainNode.ChildNodes[1].FirstChild.ChildNodes[1].ChildNodes[2].InnerText.Count() - 1, 1));
+                    tripAdvisor.ThreeStar = Convert.ToInt32(mainNode.ChildNodes[1].FirstChild.ChildNodes[2].ChildNodes[2].InnerText.Remove(mainNode.ChildNodes[1].FirstChild.ChildNodes[2].ChildNodes[2].InnerText.Count() - 1, 1));
+                    tripAdvisor.TwoStar = Convert.ToInt32(mainNode.ChildNodes[1].FirstChild.ChildNodes[3].ChildNodes[2].InnerText.Remove(mainNode.ChildNodes[1].FirstChild.ChildNodes[3].ChildNodes[2].InnerText.Count() - 1, 1));
+                    tripAdvisor.OneStar = Convert.ToInt32(mainNode.ChildNodes[1].FirstChild.ChildNodes[4].ChildNodes[2].InnerText.Remove(mainNode.ChildNodes[1].FirstChild.ChildNodes[4].ChildNodes[2].InnerText.Count() - 1, 1));
+                    tripAdvisor.Reviews = new List<IReview>();
 
                     HtmlNodeCollection ReviewNode = htmlDoc.DocumentNode.SelectNodes("//*[contains(@class,'review-container')]");
 
@@ -113,7 +113,7 @@ namespace DraviTix.Core.Services
                             {
                                 review.Body = htmlNode.ChildNodes[1].ChildNodes[3].FirstChild.FirstChild.ChildNodes[0].InnerText;
                             }
-                            tourList.Reviews.Add(review);
+                            tripAdvisor.Reviews.Add(review);
                         }
                         catch (Exception)
                         {
@@ -121,7 +121,7 @@ namespace DraviTix.Core.Services
                         }
                     }
                     Current += ReviewNode.Count;                   
-                    return tourList;
+                    return tripAdvisor;
                 }
             }
             catch (Exception)

@@ -15,9 +15,9 @@ namespace DraviTix.Core.Translations
 
         WordsOptions()
         {
-            if (Enum.TryParse(MPDCContainer.Instance.Get<ILocalStrings>().Get("Language"), out Language Ln))
+            if (Enum.TryParse(MPDCContainer.Instance.Get<ILocalStrings>().Get("Language"), out Language savedLanguage))
             {
-                _currentLanguage = Ln;
+                _currentLanguage = savedLanguage;
             } else
             {
                 _currentLanguage = Language.English;

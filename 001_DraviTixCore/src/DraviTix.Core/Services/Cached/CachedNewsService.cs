@@ -42,7 +42,7 @@ namespace DraviTix.Core.Services.Cached
 
         public async Task<IEnumerable<INews>> GetNewsAsync()
         {
-            var o = MPDCContainer.Instance.Get<INewsService>();
+            var remoteService = MPDCContainer.Instance.Get<INewsService>();
             var dbClient = SQLiteClient.Instance;
 
             if (language != WordsOptions.Instance.CurrentLanguage)
@@ -55,7 +55,7 @@ namespace DraviTix.Core.Services.Cached
             {
                 try
                 {
-                    news = await o.GetNewsAsync();
+                    news = await remoteService.GetNewsAsync();
                 }
                 catch
                 {

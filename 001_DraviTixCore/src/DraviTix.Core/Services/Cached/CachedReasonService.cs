@@ -41,7 +41,7 @@ namespace DraviTix.Core.Services.Cached
 
         public async Task<IEnumerable<IReason>> GetReasonsAsync()
         {
-            var o = MPDCContainer.Instance.Get<IReasonService>();
+            var remoteService = MPDCContainer.Instance.Get<IReasonService>();
             var dbClient = SQLiteClient.Instance;
 
             if (language != WordsOptions.Instance.CurrentLanguage)
@@ -54,7 +54,7 @@ namespace DraviTix.Core.Services.Cached
             {
                 try
                 {
-                    reasons = await o.GetReasonsAsync();
+                    reasons = await remoteService.GetReasonsAsync();
                 }
                 catch
                 {

@@ -39,7 +39,7 @@ namespace DraviTix.Core.Services.Cached
 
         public async Task<IEnumerable<ITour>> GetTourCategoriesAsync()
         {
-            var o = MPDCContainer.Instance.Get<ITourismService>();
+            var remoteService = MPDCContainer.Instance.Get<ITourismService>();
             var dbClient = SQLiteClient.Instance;
 
             if (language != WordsOptions.Instance.CurrentLanguage)
@@ -52,7 +52,7 @@ namespace DraviTix.Core.Services.Cached
             {
                 try
                 {
-                    tours = await o.GetTourCategoriesAsync();
+                    tours = await remoteService.GetTourCategoriesAsync();
 
                     if (tours == null || tours.Count() == 0)
                     {
@@ -69,7 +69,7 @@ namespace DraviTix.Core.Services.Cached
 
                     if (tours == null || tours.Count() == 0)
                     {
-                        tours = GetStaticTourCategoriesAsync();
+                        tours = GetStaticTourCategories();
                     }
                 }
 
@@ -81,14 +81,14 @@ namespace DraviTix.Core.Services.Cached
                 tours = await dbClient.GetToursAsync();
             if (tours.Count() == 0)
             {
-                tours = GetStaticTourCategoriesAsync();
+                tours = GetStaticTourCategories();
             }
 
             Cached = true;
             return tours;
         }
 
-        private IEnumerable<ITour> GetStaticTourCategoriesAsync()
+        private IEnumerable<ITour> GetStaticTourCategories()
         {
             HtmlDocument doc = new HtmlDocument();
             List<ITour> tours = new List<ITour>();
