@@ -22,18 +22,16 @@ namespace DraviTix.Core.Extensions
                 distance = (distance * 180) / Math.PI;
                 distance = distance * 60 * 1.1515;
 
-                var PositionDifference = distance;
-
                 switch (metric)
                 {
                     case Metric.Kilometer:
-                        return PositionDifference * 1.609344;
+                        return distance * 1.609344;
                     case Metric.Mile:
-                        return PositionDifference;
+                        return distance;
                     case Metric.Meter:
-                        return PositionDifference * 1609.344;
+                        return distance * 1609.344;
                     default:
-                        return PositionDifference;
+                        return distance;
                 }
         }
     }

@@ -60,14 +60,11 @@ namespace DraviTix.Core.Grouping
 
             await Task.WhenAll(CatalogTask, NewsTask, EventTask);
 
-            var Catalog = await CatalogTask;
-            CatalogCollection = ((IEnumerable<IFacility>)Catalog).ToList();
+            CatalogCollection = (await CatalogTask).ToList();
 
-            var News = await NewsTask;
-            NewsCollection = News.ToList();
+            NewsCollection = (await NewsTask).ToList();
 
-            var Events = await EventTask;
-            EventsCollection = Events.ToList();
+            EventsCollection = (await EventTask).ToList();
         }
 
         public async Task<List<SearchedCollection>> GetSearchedCollections(string Key)

@@ -133,9 +133,7 @@ namespace DraviTix.Core.Services
 
 			string jsonResult = await client.GetDataAsync("catalog/places-regions", new LanguageParameter());
 
-			FacilityFilterDTO filters = jsonResult.JsonAs<FacilityFilterDTO>();
-
-			return filters;
+			return jsonResult.JsonAs<FacilityFilterDTO>();
 		}
 
 		public async Task<IEnumerable<ISelectableFilterCategory>> GetCategoryFiltersAsync()
@@ -193,14 +191,12 @@ namespace DraviTix.Core.Services
 
 			await Task.WhenAll(categoryFilterTask, placeFilterTask, regionFilterTask);
 
-			List<IGroupedSelectableFilter> filters = new List<IGroupedSelectableFilter>
+			return new List<IGroupedSelectableFilter>
 			{
 				new GroupedSelectableFilter() { Title = Words.CategoryFiltersGroup, Filters = await categoryFilterTask },
 				new GroupedSelectableFilter() { Title = Words.PlaceFiltersGroup, Filters = await placeFilterTask },
 				new GroupedSelectableFilter() { Title = Words.RegionFiltersGroup, Filters = await regionFilterTask }
 			};
-
-			return filters;
 		}
 
 		public async Task<IEnumerable<ISelectableFilterCategory>> GetToStayCategoryFiltersAsync()

@@ -61,7 +61,7 @@ namespace DraviTix.Core.Services
             var placeFilters = await placeFiltersTask;
             var events = (await eventsJsonTask).JsonAs<EventDTO>();
             var languageCode = WordsOptions.Instance.CurrentLanguage.GetLanguageCode();
-            var list = events.Data.Where(x => x.StartedAt == null || x.StartedAt.Value.DateTime > DateTime.Now).Where(x => int.TryParse(x.Active, out var active) && Convert.ToBoolean(active)).OrderBy(x => x.Promoted)
+            return events.Data.Where(x => x.StartedAt == null || x.StartedAt.Value.DateTime > DateTime.Now).Where(x => int.TryParse(x.Active, out var active) && Convert.ToBoolean(active)).OrderBy(x => x.Promoted)
                 .Select(x => new Event
                 {
                     Id = x.Id,
@@ -77,7 +77,6 @@ namespace DraviTix.Core.Services
                     Categories = x.Categories.Where(c => int.TryParse(c.Pivot.CategoryId, out _)).Select(c => categories.FirstOrDefault(y => y.Id == int.Parse(c.Pivot.CategoryId))).ToList(),
                     Dates = new EventDates { Created = x.CreatedAt?.DateTime, Ended = x.EndedAt?.DateTime, Started = x.StartedAt?.DateTime, Updated = x.UpdatedAt?.DateTime }
                 }).OrderBy(o => o.Dates.Started).ToList();
-            return list;
         }
 
         public Task<IEnumerable<IEvent>> GetEventsAsync(Month startMonth, Month endMonth)
@@ -100,7 +99,7 @@ namespace DraviTix.Core.Services
         public async Task<IEnumerable<IGroupedEvent>> GetGroupedEventsAsync(DateTime? startDate, DateTime? endDate, int? categoryId = null, int? regionId = null)
         {
             var events = await GetEventsAsync(startDate, endDate);
-            var data = events.Where(x => (regionId == null || x.PlaceFilter?.Id == regionId) && (categoryId == null || x.Categories.FirstOrDefault()?.Id == categoryId))
+            return events.Where(x => (regionId == null || x.PlaceFilter?.Id == regionId) && (categoryId == null || x.Categories.FirstOrDefault()?.Id == categoryId))
                 .GroupBy(x => x.Dates.Started == null ? null : new DateTime?(new DateTime(x.Dates.Started.Value.Year, x.Dates.Started.Value.Month, x.Dates.Started.Value.Day)))
                 .Select(x =>
                 new GroupedEvent
@@ -108,23 +107,19 @@ namespace DraviTix.Core.Services
                     DateTime = x.Key,
                     Events = x
                 }).ToList();
-            return data;
         }
 
         public async Task<IEnumerable<IGroupedEvent>> GetGroupedEventsAsync(DateTime[] dateTimes, int? categoryId = null, int? regionId = null)
         {
             var dates = (dateTimes?.Count() ?? 0) == 0 ? null : dateTimes?.Select(x =>
             {
-                var date = new DateTime(x.Year, x.Month, x.Day);
-                return date;
+                return new DateTime(x.Year, x.Month, x.Day);
             })?.ToList();
 
             var startDate = dates?.Min();
             var endDate = dates?.Max();
 
-            var groupedEvents = (await GetGroupedEventsAsync(startDate, endDate, categoryId, regionId)).ToList().Where(x => dates == null || (x.DateTime.HasValue && dates.Contains(x.DateTime.Value))).ToList();
-
-            return groupedEvents;
+            return (await GetGroupedEventsAsync(startDate, endDate, categoryId, regionId)).ToList().Where(x => dates == null || (x.DateTime.HasValue && dates.Contains(x.DateTime.Value))).ToList();
         }
 
         public Task<IEnumerable<IGroupedEvent>> GetGroupedEventsAsync(Month startMonth, Month endMonth)

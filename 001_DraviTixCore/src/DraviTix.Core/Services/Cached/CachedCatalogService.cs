@@ -482,9 +482,8 @@ namespace DraviTix.Core.Services.Cached
                 }
             }
 
-            var FacilityCollection = lst as IEnumerable<IFacility>;
             var groupedFilters = await GetFiltersAsync();
-            return new FacilityCollection(FacilityCollection, groupedFilters);
+            return new FacilityCollection(lst, groupedFilters);
         }
         public async Task<IFacilityCollection> GetFoodPlaces(int? CategoryID = null, int? PlaceID = null, int? RegionID = null, Position UserLoc = null)
         {
@@ -546,17 +545,15 @@ namespace DraviTix.Core.Services.Cached
                 }
             }
 
-            var FacilityCollection = lst as IEnumerable<IFacility>;
             var groupedFilters = await GetFiltersAsync();
-            return new FacilityCollection(FacilityCollection, groupedFilters);
+            return new FacilityCollection(lst, groupedFilters);
         }
         public async Task<IFacilityCollection> GetToursAndRoutesAsync()
         {
             var tours = await GetFacilityCollectionAsync();
             var lst = tours.Where(x => x.Filters != null && CheckIfHotel(x) == 2).ToList();
-            var FacilityCollection = lst as IEnumerable<IFacility>;
             var groupedFilters = await GetFiltersAsync();
-            return new FacilityCollection(FacilityCollection, groupedFilters);
+            return new FacilityCollection(lst, groupedFilters);
         }
 
         public async Task<IFacilityCollection> GetOtherPlaces(int? CategoryID = null, int? PlaceID = null, int? RegionID = null, Position UserLoc = null)
@@ -619,9 +616,8 @@ namespace DraviTix.Core.Services.Cached
                 }
             }
 
-            var FacilityCollection = lst as IEnumerable<IFacility>;
             var groupedFilters = await GetFiltersAsync();
-            return new FacilityCollection(FacilityCollection, groupedFilters);
+            return new FacilityCollection(lst, groupedFilters);
         }
         private int CheckIfHotel(IFacility Facility)
         {
@@ -740,9 +736,8 @@ namespace DraviTix.Core.Services.Cached
                 }
             }
 
-            var FacilityCollection = lst as IEnumerable<IFacility>;
             var groupedFilters = await GetFiltersAsync();
-            return new FacilityCollection(FacilityCollection, groupedFilters);
+            return new FacilityCollection(lst, groupedFilters);
         }
         public async Task<IFacilityCollection> GetFavorites(int? CategoryID = null, int? PlaceID = null, int? RegionID = null, Position UserLoc = null)
         {
@@ -806,9 +801,8 @@ namespace DraviTix.Core.Services.Cached
                 }
             }
 
-            var FacilityCollection = lst as IEnumerable<IFacility>;
             var groupedFilters = await GetFiltersAsync();
-            return new FacilityCollection(FacilityCollection, groupedFilters);
+            return new FacilityCollection(lst, groupedFilters);
         }
     }
 }

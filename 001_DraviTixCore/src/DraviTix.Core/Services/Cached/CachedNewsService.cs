@@ -88,11 +88,10 @@ namespace DraviTix.Core.Services.Cached
 
         private IEnumerable<INews> GetStaticNews()
         {
-            var newsjson = Words.tmpnewsjson;
-            NewsDTO result = newsjson.JsonAs<NewsDTO>();
+            NewsDTO result = Words.tmpnewsjson.JsonAs<NewsDTO>();
             string lang = WordsOptions.Instance.CurrentLanguage.GetLanguageCode();
 
-            List<News> newsList = result.Data.Where(x => Convert.ToBoolean(x.Active))
+            return result.Data.Where(x => Convert.ToBoolean(x.Active))
                 .Select(x => new News
                 {
                     Id = x.Id,
@@ -103,8 +102,6 @@ namespace DraviTix.Core.Services.Cached
                     Content = x.Text,
                     PageIds = x.Pages.Select(z => z.PageId).ToArray()
                 }).ToList();
-
-            return newsList;
         }
 
         public async Task<IEnumerable<INews>> GetNewsAsync(int pageId)
@@ -114,10 +111,10 @@ namespace DraviTix.Core.Services.Cached
                     select x).ToList();
         }
 
-        public async Task<IEnumerable<INews>> GetWorldAboutUs() => await GetNewsAsync(14);
+        public async Task<IEnumerable<INews>> GetWorldAboutUs() => await GetNewsAsync(NewsService.WORLD_ABOUT_US_PAGE_ID);
 
         public async Task<IEnumerable<INews>> GetLatestNews() => (from x in await GetNewsAsync()
-                                                                  where !x.PageIds.Contains(14)
+                                                                  where !x.PageIds.Contains(NewsService.WORLD_ABOUT_US_PAGE_ID)
                                                                   select x).ToList();
 
         public async Task<IEnumerable<IGroupedNews>> GetGroupedNews()

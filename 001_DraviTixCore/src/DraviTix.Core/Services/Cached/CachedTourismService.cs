@@ -92,8 +92,7 @@ namespace DraviTix.Core.Services.Cached
         {
             HtmlDocument doc = new HtmlDocument();
             List<ITour> tours = new List<ITour>();
-            var text = Words.TourismHtml;
-            doc.LoadHtml(text);
+            doc.LoadHtml(Words.TourismHtml);
             var tourCategories = doc.DocumentNode.SelectNodes("//*[contains(@class,'row-7-5')]");
             HtmlNode mainTableDiv = tourCategories[0];
             for (int i = 1; i < mainTableDiv.ChildNodes.Count; i = i + 2)
