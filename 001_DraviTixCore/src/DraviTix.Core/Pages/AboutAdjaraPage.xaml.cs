@@ -63,7 +63,7 @@ namespace DraviTix.Core.Pages
                 AddToLeft(reasons.ElementAt(0));
                 AddToLeft(reasons.ElementAt(1));
 
-                Label l = new Label
+                Label popularDestinationsLabel = new Label
                 {
                     HorizontalOptions = LayoutOptions.Center,
                     VerticalOptions = LayoutOptions.Center,
@@ -74,7 +74,7 @@ namespace DraviTix.Core.Pages
                     FontSize = Device.GetNamedSize(NamedSize.Large, typeof(Label)),
                     Text = $"{Words.PopularDestinations1} {Words.PopularDestinations2}"
                 };
-                this.RightStack.Children.Add(l);
+                this.RightStack.Children.Add(popularDestinationsLabel);
                 AddToRight(reasons.ElementAt(2));
                 AddToRight(reasons.ElementAt(3));
 
@@ -83,7 +83,7 @@ namespace DraviTix.Core.Pages
 
         private void AddToLeft(IReason reason)
         {
-            Grid stolyo = new Grid()
+            Grid card = new Grid()
             {
                 Margin = new Thickness(0, 0, 5, 10)
             };
@@ -99,7 +99,7 @@ namespace DraviTix.Core.Pages
                 Aspect = Aspect.Fill,
                 Transformations = new List<FFImageLoading.Work.ITransformation> { new RoundedTransformation(25) },
             };
-            stolyo.Children.Add(image);
+            card.Children.Add(image);
 
             CachedImage tintlayer = new CachedImage
             {
@@ -111,9 +111,9 @@ namespace DraviTix.Core.Pages
                 Aspect = Aspect.Fill,
                 Source = "tint.png",
             };
-            stolyo.Children.Add(tintlayer);
+            card.Children.Add(tintlayer);
 
-            StackLayout horStack = new StackLayout
+            StackLayout titleStack = new StackLayout
             {
                 Orientation = StackOrientation.Vertical,
                 HorizontalOptions = LayoutOptions.Center,
@@ -133,24 +133,24 @@ namespace DraviTix.Core.Pages
                     FontSize = Device.GetNamedSize(NamedSize.Default, typeof(Label)),
                     FontAttributes = FontAttributes.Bold
                 };
-                horStack.Children.Add(lab);
+                titleStack.Children.Add(lab);
             }
-            stolyo.Children.Add(horStack);
+            card.Children.Add(titleStack);
             var tapGestureRecognizer = new TapGestureRecognizer();
-            stolyo.BindingContext = reason;
+            card.BindingContext = reason;
             tapGestureRecognizer.Tapped += (s, e) =>
             {
-                IReason time = (s as Grid).BindingContext as IReason;
-                DestinationClick?.Invoke(this, time);
+                IReason tappedReason = (s as Grid).BindingContext as IReason;
+                DestinationClick?.Invoke(this, tappedReason);
             };
-            stolyo.GestureRecognizers.Add(tapGestureRecognizer);
+            card.GestureRecognizers.Add(tapGestureRecognizer);
 
-            this.LeftStack.Children.Add(stolyo);
+            this.LeftStack.Children.Add(card);
         }
 
         private void AddToRight(IReason reason)
         {
-            Grid stolyo = new Grid()
+            Grid card = new Grid()
             {
                 Margin = new Thickness(0, 0, 5, 10)
             };
@@ -166,7 +166,7 @@ namespace DraviTix.Core.Pages
                 Aspect = Aspect.Fill,
                 Transformations = new List<FFImageLoading.Work.ITransformation> { new RoundedTransformation(25) },
             };
-            stolyo.Children.Add(image);
+            card.Children.Add(image);
 
             CachedImage tintlayer = new CachedImage
             {
@@ -178,9 +178,9 @@ namespace DraviTix.Core.Pages
                 Aspect = Aspect.Fill,
                 Source = "tint.png",
             };
-            stolyo.Children.Add(tintlayer);
+            card.Children.Add(tintlayer);
 
-            StackLayout horStack = new StackLayout
+            StackLayout titleStack = new StackLayout
             {
                 Orientation = StackOrientation.Vertical,
                 HorizontalOptions = LayoutOptions.Center,
@@ -200,19 +200,19 @@ namespace DraviTix.Core.Pages
                     FontSize = Device.GetNamedSize(NamedSize.Default, typeof(Label)),
                     FontAttributes = FontAttributes.Bold,
                 };
-                horStack.Children.Add(lab);
+                titleStack.Children.Add(lab);
             }
-            stolyo.Children.Add(horStack);
+            card.Children.Add(titleStack);
             var tapGestureRecognizer = new TapGestureRecognizer();
-            stolyo.BindingContext = reason;
+            card.BindingContext = reason;
             tapGestureRecognizer.Tapped += (s, e) =>
             {
-                IReason time = (s as Grid).BindingContext as IReason;
-                DestinationClick?.Invoke(this, time);
+                IReason tappedReason = (s as Grid).BindingContext as IReason;
+                DestinationClick?.Invoke(this, tappedReason);
             };
-            stolyo.GestureRecognizers.Add(tapGestureRecognizer);
+            card.GestureRecognizers.Add(tapGestureRecognizer);
 
-            this.RightStack.Children.Add(stolyo);
+            this.RightStack.Children.Add(card);
         }
 
         private async Task LoadData()

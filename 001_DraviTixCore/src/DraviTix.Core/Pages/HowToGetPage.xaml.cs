@@ -62,16 +62,16 @@ namespace DraviTix.Core.Pages
                     grid.HeightRequest = 190;
                     grid.BindingContext = item.DetailUrl;
                     var tap = new TapGestureRecognizer();
-                    tap.Tapped += (e, u) => {
+                    tap.Tapped += (s, e) => {
                         if(CrossConnectivity.Current.IsConnected) {
-                            this.GoToDetail?.Invoke((e as Grid).BindingContext as string);
+                            this.GoToDetail?.Invoke((s as Grid).BindingContext as string);
                         } else {
                             if(isTopFacts) {
-                                TopFact Reaality = GetStaticTopFact(item.DetailUrl);
-                                this.PreGoToDetail?.Invoke(new Tour(){Body = Reaality.Body,ImageUrl = Reaality.ImageUri,Title = Reaality.Title}); 
+                                TopFact topFact = GetStaticTopFact(item.DetailUrl);
+                                this.PreGoToDetail?.Invoke(new Tour(){Body = topFact.Body,ImageUrl = topFact.ImageUri,Title = topFact.Title}); 
                             } else {
-                                DetailDTO returnValue = GetStaticHowToGet(item.DetailUrl);
-                                this.PreGoToDetail?.Invoke(new Tour(){Title = returnValue.Title,ImageUrl = returnValue.ImageUrl,Body = returnValue.Content});
+                                DetailDTO detail = GetStaticHowToGet(item.DetailUrl);
+                                this.PreGoToDetail?.Invoke(new Tour(){Title = detail.Title,ImageUrl = detail.ImageUrl,Body = detail.Content});
                             }
                         }
                     };

@@ -94,9 +94,9 @@ namespace DraviTix.Core.Pages
 
                 mainStackView.BindingContext = i;
                 var tap = new TapGestureRecognizer();
-                tap.Tapped += async (u, e) => {
+                tap.Tapped += async (s, e) => {
 
-                    StackLayout v = u as StackLayout;
+                    StackLayout v = s as StackLayout;
                     if (checkBoxes[(int)v.BindingContext].Chosen == true)
                     {
 
@@ -184,9 +184,9 @@ namespace DraviTix.Core.Pages
 
                 mainStackView.BindingContext = i;
                 var tap = new TapGestureRecognizer();
-                tap.Tapped += async (u, e) => {
+                tap.Tapped += async (s, e) => {
 
-                    StackLayout v = u as StackLayout;
+                    StackLayout v = s as StackLayout;
                     if (newsBoxes[(int)v.BindingContext].Chosen == true)
                     {
 

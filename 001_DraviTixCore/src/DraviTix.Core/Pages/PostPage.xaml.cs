@@ -98,13 +98,12 @@ namespace DraviTix.Core.Pages
 
             if (Post.Body == null || String.IsNullOrEmpty(Post.Body))
             {
-                string temp = WordsOptions.Instance.CurrentLanguage == Language.English ? "<p>&nbsp;</p><center><font color=\"#243391\" size=\"6\"><center><body>No Content Available</body></center></font></body></html></center>" : (WordsOptions.Instance.CurrentLanguage == Language.Georgian ? "<p>&nbsp;</p><center><font color=\"#243391\" size=\"6\"><center><body>ინფორმაცია არ არის</body></center></font></body></html></center>" : "<p>&nbsp;</p><center><font color=\"#243391\" size=\"6\"><center><body>информация отсутствует</body></center></font></body></html></center>");
-                var html = String.Format("<html><head><style>* iframe{{width: 100%; height: auto;  margin-left : 5px; margin-right : 5px; margin-top : 5px; margin-bottom : 5px;}} img{{width: 100%; height: auto;  margin-left : 5px; margin-right : 5px; margin-top : 5px; margin-bottom : 5px;}} p {{font-family:calibri.ttf;color:rgb(112,112,112)}}  span {{font-family:calibri.ttf;color:rgb(112,112,112)}} </style></head><body>{0}</body></html>", temp);
-                var post = new HtmlWebViewSource
+                string noContentBody = WordsOptions.Instance.CurrentLanguage == Language.English ? "<p>&nbsp;</p><center><font color=\"#243391\" size=\"6\"><center><body>No Content Available</body></center></font></body></html></center>" : (WordsOptions.Instance.CurrentLanguage == Language.Georgian ? "<p>&nbsp;</p><center><font color=\"#243391\" size=\"6\"><center><body>ინფორმაცია არ არის</body></center></font></body></html></center>" : "<p>&nbsp;</p><center><font color=\"#243391\" size=\"6\"><center><body>информация отсутствует</body></center></font></body></html></center>");
+                var html = String.Format("<html><head><style>* iframe{{width: 100%; height: auto;  margin-left : 5px; margin-right : 5px; margin-top : 5px; margin-bottom : 5px;}} img{{width: 100%; height: auto;  margin-left : 5px; margin-right : 5px; margin-top : 5px; margin-bottom : 5px;}} p {{font-family:calibri.ttf;color:rgb(112,112,112)}}  span {{font-family:calibri.ttf;color:rgb(112,112,112)}} </style></head><body>{0}</body></html>", noContentBody);
+                PostWebView.Source = new HtmlWebViewSource
                 {
                     Html = html
                 };
-                PostWebView.Source = post;
             }
             else
             {
@@ -128,24 +127,23 @@ namespace DraviTix.Core.Pages
                     end = html.IndexOf('>', beggining);
                     html = html.Remove(beggining, end - beggining + 1);
                 }
-                var post = new HtmlWebViewSource
+                PostWebView.Source = new HtmlWebViewSource
                 {
                     Html = html
                 };
-                PostWebView.Source = post;
                 PostWebView.Clicked += PostWebView_Navigating;
             }
             isAlreadyLoaded = true;
             
         }
 
-        void PostWebView_Navigating(Uri e)
+        void PostWebView_Navigating(Uri uri)
         {
-            if(e.ToString().Contains(".png") || e.ToString().Contains(".jpg") || e.ToString().Contains(".png"))
+            if(uri.ToString().Contains(".png") || uri.ToString().Contains(".jpg") || uri.ToString().Contains(".png"))
             {
                 return;
             }
-            if (Uri.TryCreate(e.ToString(), UriKind.Absolute, out Uri result))
+            if (Uri.TryCreate(uri.ToString(), UriKind.Absolute, out Uri result))
             {
                 Device.OpenUri(result);
             }

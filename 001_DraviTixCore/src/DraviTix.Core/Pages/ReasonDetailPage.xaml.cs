@@ -22,9 +22,9 @@ namespace DraviTix.Core.Pages {
 
         private void PostWebView_Navigating(object sender, WebNavigatingEventArgs e)
         {
-            Uri uri1;
-            if (Uri.TryCreate(e.Url, UriKind.Absolute, out uri1))
-                Device.OpenUri(uri1);
+            Uri uri;
+            if (Uri.TryCreate(e.Url, UriKind.Absolute, out uri))
+                Device.OpenUri(uri);
 
             e.Cancel = true;
         }
@@ -46,16 +46,14 @@ namespace DraviTix.Core.Pages {
 
                     $"<html><head><style>* {{ margin:0; padding:0;}}  p {{font-family:{ "calibri"};}}  span {{font-family:{ "calibri"};}} </style></head><body>{"<p>&nbsp;</p><center><font color=\"#243391\" size=\"6\"><center><body>информация отсутствует</body></center></font></body></html></center>"}</body></html>";
 
-                var source = new HtmlWebViewSource() { Html = notAvaliable };
-                PostWebView.Source = source;
+                PostWebView.Source = new HtmlWebViewSource() { Html = notAvaliable };
             }
             else
             {
 
                 var htmlSource = $"<html><head><style>* {{ margin:0; padding:0;}} img{{width: 100%; height: auto;}}   p {{font-family:calibri;}}  span {{font-family:calibri;}} </style></head><body>{Reason.Content.TrimStart().TrimEnd()}</body></html>";
 
-                var source = new HtmlWebViewSource() { Html = htmlSource };
-                PostWebView.Source = source;
+                PostWebView.Source = new HtmlWebViewSource() { Html = htmlSource };
 
                 PostWebView.Navigating -= PostWebView_Navigating;
                 PostWebView.Navigating += PostWebView_Navigating;
