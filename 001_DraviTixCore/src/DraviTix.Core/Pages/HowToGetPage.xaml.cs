@@ -108,7 +108,7 @@ namespace DraviTix.Core.Pages
                     grid.Children.Add(stack);
                     MainView.Children.Add(grid);
                 }
-                fuck.Children.RemoveAt(1);
+                pageStack.Children.RemoveAt(1);
                 MainView.IsVisible = true;
             }
         }
