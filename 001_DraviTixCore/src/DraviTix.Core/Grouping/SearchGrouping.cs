@@ -51,23 +51,20 @@ namespace DraviTix.Core.Grouping
             var CachedNewsService = MPDCContainer.Instance
                                           .Get<ICachedNewsService>();
 
-            var CachedEventService = MPDCContainer.Instance
+            var EventService = MPDCContainer.Instance
                                           .Get<IEventService>();
 
             var CatalogTask = CachedCatalogService.GetFacilityCollectionAsync();
             var NewsTask = ((INewsService)CachedNewsService).GetNewsAsync();
-            var EventTask = CachedEventService.GetEventsAsync();
+            var EventTask = EventService.GetEventsAsync();
 
             await Task.WhenAll(CatalogTask, NewsTask, EventTask);
 
-            var Catalog = await CatalogTask;
-            CatalogCollection = ((IEnumerable<IFacility>)Catalog).ToList();
+            CatalogCollection = (await CatalogTask).ToList();
 
-            var News = await NewsTask;
-            NewsCollection = News.ToList();
+            NewsCollection = (await NewsTask).ToList();
 
-            var Events = await EventTask;
-            EventsCollection = Events.ToList();
+            EventsCollection = (await EventTask).ToList();
         }
 
         public async Task<List<SearchedCollection>> GetSearchedCollections(string Key)
