@@ -172,7 +172,7 @@ namespace DraviTix.Tests.Phone
         [InlineData("To stay", "MapFilterBtn", "ToStayMapActivity", "CatalogRecycler", "PlacePinOrange")]
         [InlineData("To Eat", "Btn_MapFilter", "FoodsMapActivity", "map_recyclerView", "Icon_map_pin_done_selected")]
         [InlineData("Other", "mapFilterBtn", "OthersMapActivity", "recycler_view", "marker")]
-        [InlineData("Tours", "MapFilterBtn", "ToursAndRoutsMapActivity", "recyclerView", "Placeholder_Active")]
+        [InlineData("Tours", "MapFilterBtn", "ToursAndRoutesMapActivity", "recyclerView", "Placeholder_Active")]
         public void EachMapMarksItsPlacesAndTiesMarkersToCards(string tab, string map, string activity, string cards, string selected)
         {
             Start(tab);

@@ -15,7 +15,7 @@ using Plugin.Geolocator;
 namespace DraviTix.Droid.Activities
 {
     [Activity(HardwareAccelerated = true, Label = "FoodsMapActivity", MainLauncher = false, Theme = "@style/AppTheme", ScreenOrientation = ScreenOrientation.Portrait, ResizeableActivity = false)]
-    class ToursAndRoutsMapActivity : BestBaseActivity
+    class ToursAndRoutesMapActivity : BestBaseActivity
     {
         protected override int LayoutResource => Resource.Layout.tours_and_routs_map;
 
@@ -36,7 +36,7 @@ namespace DraviTix.Droid.Activities
                 longitude = Intent.GetDoubleExtra("Longitude", 0);
             }
 
-            var fragment1 = new ToursAndRoutsMapFragment(lattitude, longitude);
+            var fragment1 = new ToursAndRoutesMapFragment(lattitude, longitude);
             ChangeFragmentPage(fragment1, Resource.Id.content_frame);
 
 

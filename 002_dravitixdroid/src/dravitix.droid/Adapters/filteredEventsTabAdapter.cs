@@ -29,7 +29,7 @@ namespace DraviTix.Droid.Adapters
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
-            var holder2 = holder as FilteredTabVIewHolder;
+            var holder2 = holder as FilteredTabViewHolder;
             IGroupedEvent Event = Information.Instance.FilteredEvents.ElementAt(holder.AdapterPosition);
             holder2.Text.Text = Event.DateTime.Value.Day.ToString() + " " + Months.Instance.GetMonthName(Event.DateTime.Value.Month, true, WordsOptions.Instance.CurrentLanguage);
 
@@ -50,7 +50,7 @@ namespace DraviTix.Droid.Adapters
             View itemView = LayoutInflater.From(parent.Context).
             Inflate(Resource.Layout.filteredDayRowLayout, parent, false);
 
-            FilteredTabVIewHolder vh = new FilteredTabVIewHolder(itemView, TabClicked);
+            FilteredTabViewHolder vh = new FilteredTabViewHolder(itemView, TabClicked);
             return vh;
         }
 

@@ -91,7 +91,7 @@ namespace DraviTix.Droid.Fragments
                 RecyclerView.SetLayoutManager(new GridLayoutManager(Context, 2));
             }
 
-            ToursAndRoutersAdapter adapter = new ToursAndRoutersAdapter();
+            ToursAndRoutesAdapter adapter = new ToursAndRoutesAdapter();
             adapter.filtered = Filtered;
             adapter.DirectionBtnClicked += DirectionBtn_Clicked;
             adapter.ShareBtnClicked += ShareBtn_Clicked;
@@ -142,7 +142,7 @@ namespace DraviTix.Droid.Fragments
 
             if (Information.Instance.ToursAndRoutes.FirstOrDefault(X => X.Coordinates != null) != null)
             {
-                Intent intent = new Intent(Context, typeof(ToursAndRoutsMapActivity));
+                Intent intent = new Intent(Context, typeof(ToursAndRoutesMapActivity));
                 StartActivity(intent);
             }
             else

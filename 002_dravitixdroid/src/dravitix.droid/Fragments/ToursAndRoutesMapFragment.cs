@@ -30,7 +30,7 @@ using Plugin.Geolocator.Abstractions;
 
 namespace DraviTix.Droid.Fragments
 {
-    class ToursAndRoutsMapFragment : BestBaseFragment, Android.Gms.Maps.IOnMapReadyCallback
+    class ToursAndRoutesMapFragment : BestBaseFragment, Android.Gms.Maps.IOnMapReadyCallback
     {
         protected override int LayoutResource => Resource.Layout.tour_and_routs_location;
 
@@ -51,7 +51,7 @@ namespace DraviTix.Droid.Fragments
         private bool first = true;
         private bool alreadychanged = false;
 
-        public ToursAndRoutsMapFragment(double? Lattitude, double? Longtitude)
+        public ToursAndRoutesMapFragment(double? Lattitude, double? Longtitude)
         {
             if (Lattitude != null && Longtitude != null)
             {

@@ -5,11 +5,11 @@ using Android.Widget;
 
 namespace DraviTix.Droid.ViewHolders
 {
-    class FilteredTabVIewHolder : RecyclerView.ViewHolder
+    class FilteredTabViewHolder : RecyclerView.ViewHolder
     {
         public TextView Text { get; }
 
-        public FilteredTabVIewHolder(View itemView, Action<int> tabClick) : base(itemView)
+        public FilteredTabViewHolder(View itemView, Action<int> tabClick) : base(itemView)
         {
             Text = itemView.FindViewById<TextView>(Resource.Id.filteredTabText);
             itemView.Click += (s, e) => tabClick(AdapterPosition);

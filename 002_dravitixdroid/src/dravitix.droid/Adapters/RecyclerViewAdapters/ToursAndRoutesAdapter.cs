@@ -11,7 +11,7 @@ using DraviTix.Core.Translations;
 
 namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
 {
-    class ToursAndRoutersAdapter : RecyclerView.Adapter
+    class ToursAndRoutesAdapter : RecyclerView.Adapter
     {
         public bool filtered { get; set; } = false;
         public override int ItemCount
