@@ -29,8 +29,8 @@ namespace DraviTix.Droid.Activities
                 MPDCContainer.Instance.Register<ILocalStrings>(new LocalStrings());
                 MPDCContainer.Instance.Register<IPlatformSpecificPath>(new PlatformSpecificPath());
                 Xamarin.Forms.Forms.Init(this, savedInstanceState);
-                FBase.mGoogleApiClient = new GoogleApiClient.Builder(this).AddApi(LocationServices.API).Build();
-                FBase.mGoogleApiClient.Connect();
+                PlayServices.mGoogleApiClient = new GoogleApiClient.Builder(this).AddApi(LocationServices.API).Build();
+                PlayServices.mGoogleApiClient.Connect();
             }
             AppCore.Init();
             Information.Instance.ScreenHeight = Resources.DisplayMetrics.HeightPixels;

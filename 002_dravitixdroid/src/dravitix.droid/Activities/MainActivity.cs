@@ -244,7 +244,7 @@ namespace DraviTix.Droid.Activities
                     locationRequest.SetInterval(30 * 1000);
                     locationRequest.SetFastestInterval(5 * 1000);
 
-                    await LocationServices.FusedLocationApi.RequestLocationUpdates(FBase.mGoogleApiClient, locationRequest, this);
+                    await LocationServices.FusedLocationApi.RequestLocationUpdates(PlayServices.mGoogleApiClient, locationRequest, this);
                     Information.Instance.AlreadyAskedPermission = true;
                 }
                 else if(resultCode != Result.Ok)
@@ -301,11 +301,11 @@ namespace DraviTix.Droid.Activities
                 builder.SetAlwaysShow(true);
 
                 LocationSettingsResult result = await LocationServices.SettingsApi
-                            .CheckLocationSettingsAsync(FBase.mGoogleApiClient, builder.Build());
+                            .CheckLocationSettingsAsync(PlayServices.mGoogleApiClient, builder.Build());
 
                 if (result.Status.StatusCode == LocationSettingsStatusCodes.Success)
                 {
-                    await LocationServices.FusedLocationApi.RequestLocationUpdates(FBase.mGoogleApiClient, locationRequest, this);
+                    await LocationServices.FusedLocationApi.RequestLocationUpdates(PlayServices.mGoogleApiClient, locationRequest, this);
 
                 }
                 else if (result.Status.StatusCode == LocationSettingsStatusCodes.ResolutionRequired)

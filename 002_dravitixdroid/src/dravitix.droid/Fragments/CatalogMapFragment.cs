@@ -523,7 +523,7 @@ namespace DraviTix.Droid.Fragments
                 builder.SetAlwaysShow(true);
 
                 var result =
-                    await LocationServices.SettingsApi.CheckLocationSettingsAsync(FBase.mGoogleApiClient, builder.Build());
+                    await LocationServices.SettingsApi.CheckLocationSettingsAsync(PlayServices.mGoogleApiClient, builder.Build());
 
 
                     if (result.Status.StatusCode == LocationSettingsStatusCodes.ResolutionRequired)

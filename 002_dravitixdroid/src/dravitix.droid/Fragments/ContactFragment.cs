@@ -146,7 +146,7 @@ namespace DraviTix.Droid.Fragments
                 builder.SetAlwaysShow(true);
 
 
-                var result = await LocationServices.SettingsApi.CheckLocationSettingsAsync(FBase.mGoogleApiClient,
+                var result = await LocationServices.SettingsApi.CheckLocationSettingsAsync(PlayServices.mGoogleApiClient,
                     builder.Build());
                 if (result.Status.StatusCode == LocationSettingsStatusCodes.ResolutionRequired)
                 {

@@ -161,7 +161,7 @@ namespace DraviTix.Droid.Fragments
                         DescriptionText.SetWebChromeClient(new WebChromeClient());
                         if ((int)Build.VERSION.SdkInt >= 24)
                         {
-                            DescriptionText.SetWebViewClient(new MyWebViewClient1
+                            DescriptionText.SetWebViewClient(new MyRequestWebViewClient
                             {
                                 PageFinished = () => { DescriptionText.EvaluateJavascript("document.body.scrollHeight", this); },
                                 OpenBrowser = (uri) =>
@@ -189,7 +189,7 @@ namespace DraviTix.Droid.Fragments
                                 }
                             });
                         }
-                        Foo foo = new Foo(Context)
+                        DescriptionClickInterface descriptionClick = new DescriptionClickInterface(Context)
                         {
                             Clicked = () =>
                             {
@@ -246,9 +246,9 @@ namespace DraviTix.Droid.Fragments
                         };
                         View.FindViewById<TextView>(Resource.Id.showMoreTextView).Click += (u, e) =>
                         {
-                            foo.Clicked?.Invoke();
+                            descriptionClick.Clicked?.Invoke();
                         };
-                        DescriptionText.AddJavascriptInterface(foo, "Foo");
+                        DescriptionText.AddJavascriptInterface(descriptionClick, "Foo");
                     }
                 }
                 catch (Exception ex)
@@ -462,7 +462,7 @@ namespace DraviTix.Droid.Fragments
             }
         }
 
-        private class MyWebViewClient1 : WebViewClient
+        private class MyRequestWebViewClient : WebViewClient
         {
             public Action<Android.Net.Uri> OpenBrowser { get; set; }
             public Action PageFinished { get; set; }
@@ -481,17 +481,17 @@ namespace DraviTix.Droid.Fragments
             }
         }
 
-        private class Foo : Java.Lang.Object
+        private class DescriptionClickInterface : Java.Lang.Object
         {
             Android.Content.Context context;
             public Action Clicked { get; set; }
 
-            public Foo(Android.Content.Context context)
+            public DescriptionClickInterface(Android.Content.Context context)
             {
                 this.context = context;
             }
 
-            public Foo(IntPtr handle, Android.Runtime.JniHandleOwnership transfer) : base(handle, transfer)
+            public DescriptionClickInterface(IntPtr handle, Android.Runtime.JniHandleOwnership transfer) : base(handle, transfer)
             {
 
             }

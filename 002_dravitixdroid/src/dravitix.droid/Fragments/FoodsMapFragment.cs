@@ -166,7 +166,7 @@ namespace DraviTix.Droid.Fragments
                     locationRequest.SetFastestInterval(5 * 1000);
                     var builder1 = new LocationSettingsRequest.Builder().AddLocationRequest(locationRequest);
                     builder1.SetAlwaysShow(true);
-                    var result = await LocationServices.SettingsApi.CheckLocationSettingsAsync(FBase.mGoogleApiClient, builder1.Build());
+                    var result = await LocationServices.SettingsApi.CheckLocationSettingsAsync(PlayServices.mGoogleApiClient, builder1.Build());
                     if (result.Status.StatusCode == LocationSettingsStatusCodes.ResolutionRequired)
                     {
                         try

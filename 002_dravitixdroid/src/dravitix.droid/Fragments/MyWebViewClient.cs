@@ -26,7 +26,7 @@ namespace DraviTix.Droid.Fragments
         }
     }
 
-    internal class MyWebViewClient1 : WebViewClient
+    internal class MyUrlWebViewClient : WebViewClient
     {
         private Activity currentActivity;
         public Action PageFinished { get; set; }

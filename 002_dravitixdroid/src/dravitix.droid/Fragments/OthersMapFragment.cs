@@ -181,7 +181,7 @@ namespace DraviTix.Droid.Fragments
                 locationRequest.SetFastestInterval(5 * 1000);
                 LocationSettingsRequest.Builder builder = new LocationSettingsRequest.Builder().AddLocationRequest(locationRequest);
                 builder.SetAlwaysShow(true);
-                LocationSettingsResult result = await LocationServices.SettingsApi.CheckLocationSettingsAsync(FBase.mGoogleApiClient, builder.Build());
+                LocationSettingsResult result = await LocationServices.SettingsApi.CheckLocationSettingsAsync(PlayServices.mGoogleApiClient, builder.Build());
                 if (result.Status.StatusCode == Android.Gms.Common.Apis.CommonStatusCodes.ResolutionRequired)
                 {
                     // api says device level gps off but we want location so show the dialog..

@@ -344,7 +344,7 @@ namespace DraviTix.Droid.Fragments
                             }
                             else
                             {
-                                this.DescriptionView.SetWebViewClient(new MyWebViewClient1()
+                                this.DescriptionView.SetWebViewClient(new MyUrlWebViewClient()
                                 {
                                     PageFinished = () =>
                                     {
@@ -366,7 +366,7 @@ namespace DraviTix.Droid.Fragments
                             this.DescriptionView.Settings.JavaScriptEnabled = true;
                             this.DescriptionView.SetWebChromeClient(new WebChromeClient());
 
-                            var foo = new Foo(Context){
+                            var descriptionClick = new DescriptionClickInterface(Context){
                                 Clicked = () => {
                                     if(expendable){
                                         if(WebViewExpanded){
@@ -397,10 +397,10 @@ namespace DraviTix.Droid.Fragments
                                     }
                                 }
                             };
-                            this.DescriptionView.AddJavascriptInterface(foo, "Foo");
+                            this.DescriptionView.AddJavascriptInterface(descriptionClick, "Foo");
 
                             View.FindViewById<TextView>(Resource.Id.showMoreBtn).Click += (u, e) => {
-                                foo.Clicked?.Invoke();
+                                descriptionClick.Clicked?.Invoke();
                             };
                         }
                     }
@@ -827,16 +827,16 @@ namespace DraviTix.Droid.Fragments
             }
         }
 
-        private class Foo : Java.Lang.Object {
+        private class DescriptionClickInterface : Java.Lang.Object {
             public Action Clicked { get; set; }
 
             private Context context;
 
-            public Foo(Context context){
+            public DescriptionClickInterface(Context context){
                 this.context = context;
             }
 
-            public Foo(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer){
+            public DescriptionClickInterface(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer){
             }
 
             [Java.Interop.Export("bar")]

@@ -180,7 +180,7 @@ namespace DraviTix.Droid.Fragments
                     locationRequest.SetFastestInterval(5000);
                     var builder = new LocationSettingsRequest.Builder().AddLocationRequest(locationRequest);
                     builder.SetAlwaysShow(true);
-                    var result = await LocationServices.SettingsApi.CheckLocationSettingsAsync(FBase.mGoogleApiClient, builder.Build());
+                    var result = await LocationServices.SettingsApi.CheckLocationSettingsAsync(PlayServices.mGoogleApiClient, builder.Build());
                     if (result.Status.StatusCode == 6)
                     {
                         try

@@ -192,7 +192,7 @@ namespace DraviTix.Droid.Fragments
                 var builder = new Android.Gms.Location.LocationSettingsRequest.Builder().AddLocationRequest(locationRequest);
                 builder.SetAlwaysShow(true);
 
-                var result = await Android.Gms.Location.LocationServices.SettingsApi.CheckLocationSettingsAsync(FBase.mGoogleApiClient, builder.Build());
+                var result = await Android.Gms.Location.LocationServices.SettingsApi.CheckLocationSettingsAsync(PlayServices.mGoogleApiClient, builder.Build());
 
                 if (result.Status.StatusCode == Android.Gms.Location.LocationSettingsStatusCodes.ResolutionRequired)
                 {

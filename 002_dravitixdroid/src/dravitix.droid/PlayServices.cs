@@ -3,7 +3,7 @@ using Android.Gms.Common.Apis;
 namespace DraviTix.Droid
 {
     // The Google API client of the location services; LoadingActivity builds and connects it.
-    class FBase
+    class PlayServices
     {
         public static GoogleApiClient mGoogleApiClient;
     }

@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace DraviTix.Droid.Fragments
 {
-    public static class MyExtension
+    public static class EnumerableExtensions
     {
         public static IEnumerable<T> DistinctBy<T, TKey>(this IEnumerable<T> items, Func<T, TKey> property)
         {

@@ -6,7 +6,7 @@ using FFImageLoading;
 
 namespace DraviTix.Droid.Fragments
 {
-    class Foo : RecyclerView.OnFlingListener
+    class PauseImagesOnFlingListener : RecyclerView.OnFlingListener
     {
         public override bool OnFling(int velocityX, int velocityY)
         {
