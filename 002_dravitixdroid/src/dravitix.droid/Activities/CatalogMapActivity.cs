@@ -36,7 +36,7 @@ namespace DraviTix.Droid.Activities
 
             bool isDirectionClicked = Intent.GetBooleanExtra("DirectionClicked", false);
 
-            var filterButton = FindViewById<ImageView>(2131558603);
+            var filterButton = FindViewById<ImageView>(Resource.Id.filterbtnWholeMap);
             filterButton.Click += CatalogMapActivity_Click;
             if (isDirectionClicked)
             {

@@ -21,7 +21,7 @@ namespace DraviTix.Droid.Activities
 		TextInputLayout repeatePasswordInput;
 		[MapControl(Resource.Id.changePasswordButton)]
 		Button changePasswordButton;
-		[MapControl(2131558604)]
+		[MapControl(Resource.Id.backButton)]
 		ImageView backButton;
 		#endregion
 		#region Lifecycle

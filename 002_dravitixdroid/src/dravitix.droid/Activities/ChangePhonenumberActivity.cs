@@ -17,7 +17,7 @@ namespace DraviTix.Droid.Activities
 		TextInputLayout phonenumberInput;
 		[MapControl(Resource.Id.changePhonenumberButton)]
 		Button changePhonenumberButton;
-		[MapControl(2131558604)]
+		[MapControl(Resource.Id.backButton)]
 		ImageView backButton;
 		#endregion
 		#region Lifecycle

@@ -17,12 +17,12 @@ namespace DraviTix.Droid.Activities
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            ChangeFragmentPage(new ContactFragment(), 2131558770, false, false);
+            ChangeFragmentPage(new ContactFragment(), Resource.Id.mapAccount, false, false);
 
             var backBtn = FindViewById<ImageView>(Resource.Id.backBtnInner);
             backBtn.Click += PostDetailActivity_Click;
 
-            var filterButton = FindViewById<ImageView>(2131558603);
+            var filterButton = FindViewById<ImageView>(Resource.Id.filterbtnWholeMap);
             filterButton.Visibility = Android.Views.ViewStates.Gone;
 
         }

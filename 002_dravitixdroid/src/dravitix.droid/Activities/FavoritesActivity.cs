@@ -24,7 +24,7 @@ namespace DraviTix.Droid.Activities
         {
             base.OnCreate(savedInstanceState);
 
-            var filterButton = FindViewById<ImageView>(2131558603);
+            var filterButton = FindViewById<ImageView>(Resource.Id.filterbtnWholeMap);
             filterButton.Visibility = Android.Views.ViewStates.Gone;
 
 

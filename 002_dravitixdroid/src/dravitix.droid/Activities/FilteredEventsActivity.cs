@@ -21,12 +21,12 @@ namespace DraviTix.Droid.Activities
         {
             base.OnCreate(savedInstanceState);
             fragment = new FilteredEventsFragment();
-            ChangeFragmentPage(fragment, 2131558866, false, false);
+            ChangeFragmentPage(fragment, Resource.Id.filteredActivityBody, false, false);
 
             Android.Support.V7.Widget.Toolbar toolbar = FindViewById<Android.Support.V7.Widget.Toolbar>(Resource.Id.toolbar);
             SetSupportActionBar(toolbar);
             toolbar.SetBackgroundColor(Color.Argb(0, 255, 255, 255));
-            var backBtn = FindViewById<ImageView>(2131558595);
+            var backBtn = FindViewById<ImageView>(Resource.Id.backBtnFilteredEvents);
             backBtn.Click += FilteredEventsActivity_Click;
             var backButton = FindViewById<ImageView>(Resource.Id.back_btn);
             backButton.Click += FilteredEventsActivity_Click1;

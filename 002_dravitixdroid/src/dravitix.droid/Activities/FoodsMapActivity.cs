@@ -17,7 +17,7 @@ namespace DraviTix.Droid.Activities
     class FoodsMapActivity : BestBaseActivity
     {
 
-        protected override int LayoutResource => 2130968614;
+        protected override int LayoutResource => Resource.Layout.catalogMapPage;
         double? lattitude;
         double? longitude;
         Action UpdateMap;

@@ -240,7 +240,7 @@ namespace DraviTix.Droid.Activities
                 {
                     var locationRequest = LocationRequest.Create();
 
-                    locationRequest.SetPriority(100);
+                    locationRequest.SetPriority(LocationRequest.PriorityHighAccuracy);
                     locationRequest.SetInterval(30 * 1000);
                     locationRequest.SetFastestInterval(5 * 1000);
 
@@ -292,7 +292,7 @@ namespace DraviTix.Droid.Activities
             {
                 var locationRequest = LocationRequest.Create();
 
-                locationRequest.SetPriority(100);
+                locationRequest.SetPriority(LocationRequest.PriorityHighAccuracy);
                 locationRequest.SetInterval(30 * 1000);
                 locationRequest.SetFastestInterval(5 * 1000);
 

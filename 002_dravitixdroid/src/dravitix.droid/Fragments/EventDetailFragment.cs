@@ -159,7 +159,7 @@ namespace DraviTix.Droid.Fragments
                         DescriptionText.Settings.JavaScriptEnabled = true;
 
                         DescriptionText.SetWebChromeClient(new WebChromeClient());
-                        if ((int)Build.VERSION.SdkInt >= 24)
+                        if (Build.VERSION.SdkInt >= BuildVersionCodes.N)
                         {
                             DescriptionText.SetWebViewClient(new MyRequestWebViewClient
                             {

@@ -37,7 +37,7 @@ namespace DraviTix.Droid.Fragments
         PagerSnapHelper snapHelper;
         List<IFacility> facilities;
         Marker CurrentSelected { get; set; }
-        protected override int LayoutResource { get; } = 2130968651;
+        protected override int LayoutResource { get; } = Resource.Layout.layoutActivityCatalogMap;
         List<(double Lattitude, double Longtitude)> Locations = new List<(double Lattitude, double Longtitude)>();
 
         public FoodsMapFragment(double? Lattitude, double? Longtitude)

@@ -322,7 +322,7 @@ namespace DraviTix.Droid.Fragments
 
                             this.DescriptionView.LoadDataWithBaseURL(null, cssData, "text/html", "UTF-8", null);
 
-                            if ((int)Android.OS.Build.VERSION.SdkInt >= 24)
+                            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.N)
                             {
                                 this.DescriptionView.SetWebViewClient(new MyWebViewClient()
                                 {

@@ -181,7 +181,7 @@ namespace DraviTix.Droid.Fragments
                     var builder = new LocationSettingsRequest.Builder().AddLocationRequest(locationRequest);
                     builder.SetAlwaysShow(true);
                     var result = await LocationServices.SettingsApi.CheckLocationSettingsAsync(PlayServices.mGoogleApiClient, builder.Build());
-                    if (result.Status.StatusCode == 6)
+                    if (result.Status.StatusCode == LocationSettingsStatusCodes.ResolutionRequired)
                     {
                         try
                         {

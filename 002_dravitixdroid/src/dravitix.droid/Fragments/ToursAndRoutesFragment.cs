@@ -194,12 +194,12 @@ namespace DraviTix.Droid.Fragments
 
         public async override void OnActivityResult(int requestCode, int resultCode, Intent data)
         {
-            if (resultCode == 0) // when back button in phone clicked
+            if (resultCode == (int)Android.App.Result.Canceled) // when back button in phone clicked
             {
                 return;
             }
 
-            if (requestCode == OthersFilterActivity.requestCode && resultCode == -1)
+            if (requestCode == OthersFilterActivity.requestCode && resultCode == (int)Android.App.Result.Ok)
             {
                 LocationManager locationManager = (LocationManager)Activity.GetSystemService(Context.LocationService);
                 if (
