@@ -530,7 +530,7 @@ namespace DraviTix.Droid.Fragments
                     {
                         try
                         {
-                            result.Status.StartResolutionForResult((Activity)(Activity), 998);
+                            result.Status.StartResolutionForResult(Activity, 998);
                         }
                         catch
                         {

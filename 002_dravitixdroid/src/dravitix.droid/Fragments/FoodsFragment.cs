@@ -70,7 +70,7 @@ namespace DraviTix.Droid.Fragments
         public override void OnViewCreated(View view, Bundle savedInstanceState)
         {
             base.OnViewCreated(view, savedInstanceState);
-            (((ViewGroup) View.FindViewById<FrameLayout>(Resource.Id.Fragment_ToStay_ErrorMessage)).GetChildAt(0) as TextView).Text = Core.Translations.Words.FilterError;
+            (View.FindViewById<FrameLayout>(Resource.Id.Fragment_ToStay_ErrorMessage).GetChildAt(0) as TextView).Text = Core.Translations.Words.FilterError;
 
             previousPermission = Information.Instance.LocationPermissionGranted;
             FilterBtn = View.FindViewById<LinearLayout>(Resource.Id.Btn_Filter);
@@ -87,8 +87,8 @@ namespace DraviTix.Droid.Fragments
             float dpHeight = displayMetrics.HeightPixels / displayMetrics.Density;
             float dpWidth = displayMetrics.WidthPixels / displayMetrics.Density;
 
-            (((ViewGroup)FilterBtn).GetChildAt(0) as TextView).Text = Core.Translations.Words.Filter;
-            (((ViewGroup)MapFilterBtn).GetChildAt(0) as TextView).Text = Core.Translations.Words.Map;
+            (FilterBtn.GetChildAt(0) as TextView).Text = Core.Translations.Words.Filter;
+            (MapFilterBtn.GetChildAt(0) as TextView).Text = Core.Translations.Words.Map;
 
             if (dpWidth > 480)
             {

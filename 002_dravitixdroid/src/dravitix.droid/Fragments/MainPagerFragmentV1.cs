@@ -104,8 +104,7 @@ namespace DraviTix.Droid.Fragments
             tabs.SetLayoutManager(new LinearLayoutManager(Context, LinearLayoutManager.Horizontal, false));
             tabs.SetAdapter(adapter);
 
-            var apter = tabs.GetAdapter() as MainPagerTabAdapter;
-            apter.ChangePage += RecyclerClicked;
+            adapter.ChangePage += RecyclerClicked;
             CurrentIndex = 0;
             tourismPage.itemClicked = (u) =>
             {

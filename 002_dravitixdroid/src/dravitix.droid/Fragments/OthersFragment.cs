@@ -85,8 +85,8 @@ namespace DraviTix.Droid.Fragments
             DisplayMetrics displayMetrics = Context.Resources.DisplayMetrics;
             float width = displayMetrics.WidthPixels / displayMetrics.Density;
 
-            (((ViewGroup)FilterBtn).GetChildAt(0) as TextView).Text = Words.Filter;
-            (((ViewGroup)MapFilterBtn).GetChildAt(0) as TextView).Text = Words.Map;
+            (FilterBtn.GetChildAt(0) as TextView).Text = Words.Filter;
+            (MapFilterBtn.GetChildAt(0) as TextView).Text = Words.Map;
 
             if (width > 480)
             {
@@ -114,7 +114,7 @@ namespace DraviTix.Droid.Fragments
                 Information.Instance.FilteredOthers = (await MPDCContainer.Instance.Get<ICachedCatalogService>().GetOtherPlaces(Information.Instance.OtherFilters.CategoryID, Information.Instance.OtherFilters.PlaceID, Information.Instance.OtherFilters.RegionID, Information.Instance.OtherFilters.Nearby ? Information.Instance.CurrentPosition : null)).ToList();
                 if (!Information.Instance.OtherFilters.Nearby)
                 {
-                    (Information.Instance.FilteredOthers as IList<IFacility>).ShuffleCollection();
+                    Information.Instance.FilteredOthers.ShuffleCollection();
                 }
                 (RecyclerView.GetAdapter() as OthersAdapter).filtered = true;
             }
@@ -123,7 +123,7 @@ namespace DraviTix.Droid.Fragments
                 Information.Instance.Others = (await MPDCContainer.Instance.Get<ICachedCatalogService>().GetOtherPlaces(Information.Instance.OtherFilters.CategoryID, Information.Instance.OtherFilters.PlaceID, Information.Instance.OtherFilters.RegionID, Information.Instance.OtherFilters.Nearby ? Information.Instance.CurrentPosition : null)).ToList();
                 if (!Information.Instance.OtherFilters.Nearby)
                 {
-                    (Information.Instance.Others as IList<IFacility>).ShuffleCollection();
+                    Information.Instance.Others.ShuffleCollection();
                 }
                 (RecyclerView.GetAdapter() as OthersAdapter).filtered = false;
             }

@@ -182,7 +182,6 @@ namespace DraviTix.Droid.Fragments
                         ? (await facilityImageService.GetImagesAsync(Facility.Url))
                         : (null);
 
-                    var images_check = images;
                     IEnumerable<IService> Services = null;
                     try
                     {
@@ -190,11 +189,9 @@ namespace DraviTix.Droid.Fragments
                     }
                     catch (Exception) { }
 
-                    var service_check = Services;
-
-                    if (service_check != null)
+                    if (Services != null)
                     {
-                        this.services = service_check.ToList();
+                        this.services = Services.ToList();
                         foreach (var service in services)
                         {
                             var elem = new LinearLayout(Context);
@@ -215,7 +212,7 @@ namespace DraviTix.Droid.Fragments
                         view.FindViewById<FrameLayout>(Resource.Id.BlockOFFacilityServices).Visibility = ViewStates.Gone;
                     }
 
-                    if (images_check != null && images.Count() > 1)
+                    if (images != null && images.Count() > 1)
                     {
                         Position.Text = "1/" + images.Count().ToString();
 
@@ -784,12 +781,12 @@ namespace DraviTix.Droid.Fragments
 
         private int convertPxToDp(int px)
         {
-            return (int)(Math.Round((double)(px / Context.Resources.DisplayMetrics.Density)));
+            return (int)(Math.Round(px / Context.Resources.DisplayMetrics.Density));
         }
 
         private int convertDpToPx(int px)
         {
-            return (int)(Math.Round((double)(px * Context.Resources.DisplayMetrics.Density)));
+            return (int)(Math.Round(px * Context.Resources.DisplayMetrics.Density));
         }
 
         public void OnClick(View v){
@@ -803,7 +800,7 @@ namespace DraviTix.Droid.Fragments
                 return;
             }
 
-            double value = ((double)this.Scroll.ScrollY / (this.Scroll.MaxScrollAmount / 2d) * 10) * 10;
+            double value = (this.Scroll.ScrollY / (this.Scroll.MaxScrollAmount / 2d) * 10) * 10;
             if(this.Scroll.ScrollY == 0)
             {
                 this.Toolbar.SetBackgroundColor(Color.Argb(0, 36, 51, 145));

@@ -208,7 +208,7 @@ namespace DraviTix.Droid.Fragments
         }
         int convertPxToDp(int px)
         {
-            float density = (float)(Context.Resources.DisplayMetrics.Density);
+            float density = Context.Resources.DisplayMetrics.Density;
             return (int)(Math.Round(px / density));
         }
         int convertDpToPx(int px)

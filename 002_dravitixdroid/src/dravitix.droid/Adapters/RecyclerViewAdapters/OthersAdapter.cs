@@ -81,11 +81,11 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
             itemHolder.hasCoordinates = data.Coordinates != null;
             if (data.IsFavorite)
             {
-                (((ViewGroup)itemHolder.BookmarkBtn).GetChildAt(0) as CachedImageView).SetImageResource(Resource.Drawable.BookmarkActive);
+                (itemHolder.BookmarkBtn.GetChildAt(0) as CachedImageView).SetImageResource(Resource.Drawable.BookmarkActive);
             }
             else
             {
-                (((ViewGroup)itemHolder.BookmarkBtn).GetChildAt(0) as CachedImageView).SetImageResource(Resource.Drawable.BookmarkInactive);
+                (itemHolder.BookmarkBtn.GetChildAt(0) as CachedImageView).SetImageResource(Resource.Drawable.BookmarkInactive);
             }
 
             if (data.Coordinates == null)
