@@ -49,7 +49,7 @@ namespace DraviTix.Droid.Activities
             ChangeFragmentPage(catalogFragment, Resource.Id.frame_container, false, false);
 
             var backBtn = FindViewById<ImageView>(Resource.Id.backBtnInner);
-            backBtn.Click += PostDetailActivity_Click;
+            backBtn.Click += BackButton_Click;
 
         }
         private void CatalogMapActivity_Click(object sender, EventArgs e)
@@ -97,7 +97,7 @@ namespace DraviTix.Droid.Activities
 
             }
         }
-        private void PostDetailActivity_Click(object sender, EventArgs e)
+        private void BackButton_Click(object sender, EventArgs e)
         {
             Finish();
             Information.Instance.FacilityFilters = null;

@@ -20,14 +20,14 @@ namespace DraviTix.Droid.Activities
             ChangeFragmentPage(new ContactFragment(), Resource.Id.mapAccount, false, false);
 
             var backBtn = FindViewById<ImageView>(Resource.Id.backBtnInner);
-            backBtn.Click += PostDetailActivity_Click;
+            backBtn.Click += BackButton_Click;
 
             var filterButton = FindViewById<ImageView>(Resource.Id.filterbtnWholeMap);
             filterButton.Visibility = Android.Views.ViewStates.Gone;
 
         }
 
-        private void PostDetailActivity_Click(object sender, EventArgs e)
+        private void BackButton_Click(object sender, EventArgs e)
         {
             Finish();
         }

@@ -25,13 +25,13 @@ namespace DraviTix.Droid.Activities
             SupportFragmentManager.BeginTransaction().Replace(Resource.Id.fragment_placeholder, new FavoriteFilterFragment()).Commit();
 
             var backBtn = FindViewById<ImageView>(Resource.Id.backBtnInner);
-            backBtn.Click += PostDetailActivity_Click;
+            backBtn.Click += BackButton_Click;
 
             var filterButton = FindViewById<ImageView>(Resource.Id.filter_btn);
             filterButton.Visibility = Android.Views.ViewStates.Gone;
 
         }
-        private void PostDetailActivity_Click(object sender, EventArgs e)
+        private void BackButton_Click(object sender, EventArgs e)
         {
             var returnIntent = new Intent();
             SetResult(Result.Canceled, returnIntent);

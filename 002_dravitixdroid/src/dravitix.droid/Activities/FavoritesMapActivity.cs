@@ -38,7 +38,7 @@ namespace DraviTix.Droid.Activities
             ChangeFragmentPage(mapFragment, Resource.Id.frame_container, false, false);
 
             var backBtn = FindViewById<ImageView>(Resource.Id.backBtnInner);
-            backBtn.Click += PostDetailActivity_Click;
+            backBtn.Click += BackButton_Click;
             var filterButton = FindViewById<ImageView>(Resource.Id.filter_btn);
             filterButton.Visibility = Android.Views.ViewStates.Gone;
         }
@@ -81,7 +81,7 @@ namespace DraviTix.Droid.Activities
             }
         }
 
-        private void PostDetailActivity_Click(object sender, EventArgs e)
+        private void BackButton_Click(object sender, EventArgs e)
         {
             Finish();
         }

@@ -66,7 +66,7 @@ namespace DraviTix.Droid.Activities
 			transaction.AddToBackStack(null);
             transaction.Commit();
 
-            FindViewById<ImageView>(Resource.Id.back).Click += PostDetailActivity_Click;
+            FindViewById<ImageView>(Resource.Id.back).Click += BackButton_Click;
         }
 
         protected override void OnResume()
@@ -75,7 +75,7 @@ namespace DraviTix.Droid.Activities
             alreadyClicked = false;
         }
 
-        private void PostDetailActivity_Click(object sender, EventArgs e)
+        private void BackButton_Click(object sender, EventArgs e)
         {
             Finish();
         }

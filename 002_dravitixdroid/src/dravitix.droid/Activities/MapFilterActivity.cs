@@ -30,11 +30,11 @@ namespace DraviTix.Droid.Activities
                         .Replace(Resource.Id.fragmentPlaceholder, new FacilityFilterFragment())
                         .Commit();
 
-            this.FindViewById<AImageView>(Resource.Id.eventHeaderCloseButton).Click += PostDetailActivity_Click;
+            this.FindViewById<AImageView>(Resource.Id.eventHeaderCloseButton).Click += BackButton_Click;
             this.FindViewById<AImageView>(Resource.Id.eventHeaderShareButton).Visibility = ViewStates.Gone;
         }
 
-        private void PostDetailActivity_Click(object sender, EventArgs e)
+        private void BackButton_Click(object sender, EventArgs e)
         {
             var intent = new Intent();
             SetResult(Result.Canceled, intent);

@@ -64,10 +64,10 @@ namespace DraviTix.Droid.Activities
             transaction.AddToBackStack(null);
             transaction.Commit();
 
-            FindViewById<ImageView>(Resource.Id.back).Click += PostDetailActivity_Click;
+            FindViewById<ImageView>(Resource.Id.back).Click += BackButton_Click;
         }
 
-        private void PostDetailActivity_Click(object sender, EventArgs e)
+        private void BackButton_Click(object sender, EventArgs e)
         {
             Finish();
         }

@@ -65,7 +65,7 @@ namespace DraviTix.Droid.Activities
                 else if(string.IsNullOrWhiteSpace(url) && tag == "aboutAdjaraTag")
                 {
                     var aboutAdjaraPage = new DraviTix.Core.Pages.AboutAdjaraPage();
-                    aboutAdjaraPage.DestinationClick += K_DestinationClick;
+                    aboutAdjaraPage.DestinationClick += AboutAdjaraPage_DestinationClick;
                     SupportFragmentManager.BeginTransaction()
                                   .Replace(Resource.Id.eventTextPlaceholder, aboutAdjaraPage.CreateSupportFragment(this))
                                   .Commit();
@@ -95,7 +95,7 @@ namespace DraviTix.Droid.Activities
             }
         }
 
-        private void K_DestinationClick( object sender, IReason e)
+        private void AboutAdjaraPage_DestinationClick( object sender, IReason e)
         {
             var intent = new Intent(this, typeof(PostDetailActivity));
             var ireason = JsonConvert.SerializeObject(e);

@@ -36,11 +36,11 @@ namespace DraviTix.Droid.Activities
                 longitude = Intent.GetDoubleExtra("Longitude", 0);
             }
 
-            var fragment1 = new ToursAndRoutesMapFragment(lattitude, longitude);
-            ChangeFragmentPage(fragment1, Resource.Id.content_frame);
+            var mapFragment = new ToursAndRoutesMapFragment(lattitude, longitude);
+            ChangeFragmentPage(mapFragment, Resource.Id.content_frame);
 
 
-            FindViewById<ImageView>(Resource.Id.back).Click += PostDetailActivity_Click;
+            FindViewById<ImageView>(Resource.Id.back).Click += BackButton_Click;
             FindViewById<ImageView>(Resource.Id.search).Visibility = ViewStates.Gone;
         }
 
@@ -84,7 +84,7 @@ namespace DraviTix.Droid.Activities
             }
         }
 
-        private void PostDetailActivity_Click(object sender, EventArgs e)
+        private void BackButton_Click(object sender, EventArgs e)
         {
             Finish();
         }

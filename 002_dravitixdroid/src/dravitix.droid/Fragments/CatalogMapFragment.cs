@@ -336,7 +336,7 @@ namespace DraviTix.Droid.Fragments
             {
                 return;
             }
-            var rurtani = midPoint(Locations[Position].Item1, Locations[Position].Item2, _map.CameraPosition.Target.Latitude, _map.CameraPosition.Target.Longitude);
+            var center = midPoint(Locations[Position].Item1, Locations[Position].Item2, _map.CameraPosition.Target.Latitude, _map.CameraPosition.Target.Longitude);
             CameraUpdate update = CameraUpdateFactory.NewLatLngZoom(new LatLng(Locations[Position].Item1, Locations[Position].Item2), 14);
             _map.AnimateCamera(update, 1000, null);
             if (CurrentSelected == null)
@@ -366,8 +366,8 @@ namespace DraviTix.Droid.Fragments
             else
             {
                 var preferences = PreferenceManager.GetDefaultSharedPreferences(Context);
-                var hspermasked = preferences.GetBoolean("PermissionAsked", false);
-                if (!hspermasked)
+                var permissionAsked = preferences.GetBoolean("PermissionAsked", false);
+                if (!permissionAsked)
                 {
                     ActivityCompat.RequestPermissions(Activity, new List<string>
                     {
@@ -447,7 +447,7 @@ namespace DraviTix.Droid.Fragments
             {
                 return;
             }
-            var rurtani = midPoint(e.Marker.Position.Latitude, e.Marker.Position.Longitude,
+            var center = midPoint(e.Marker.Position.Latitude, e.Marker.Position.Longitude,
                 _map.CameraPosition.Target.Latitude, _map.CameraPosition.Target.Longitude);
             CameraUpdate update = CameraUpdateFactory.NewLatLngZoom(new LatLng(e.Marker.Position.Latitude, e.Marker.Position.Longitude), 14);
 

@@ -109,10 +109,10 @@ namespace DraviTix.Droid.Fragments
             adapter.BookmarkBtnClicked += BookmarkBtn_Clicked;
             adapter.ItemClicked += Item_Clicked;
             this.RecyclerView.SetAdapter(adapter);
-            View.FindViewById<SwipeRefreshLayout>(Resource.Id.Fragment_ToStay_SwipeRefreshLayout).Refresh += ToStayFragment_Refresh;
+            View.FindViewById<SwipeRefreshLayout>(Resource.Id.Fragment_ToStay_SwipeRefreshLayout).Refresh += FoodsFragment_Refresh;
         }
 
-        private async void ToStayFragment_Refresh(object sender, EventArgs e)
+        private async void FoodsFragment_Refresh(object sender, EventArgs e)
         {
             if (Filtered)
             {

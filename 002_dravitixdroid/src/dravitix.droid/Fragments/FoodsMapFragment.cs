@@ -100,9 +100,9 @@ namespace DraviTix.Droid.Fragments
                 {
                     if (alreadyClicked) return;
                     alreadyClicked = true;
-                    Intent Intent = new Intent(Context, typeof(ToStayDetailActivity));
+                    Intent intent = new Intent(Context, typeof(ToStayDetailActivity));
                     Information.Instance.SelectedFacility = facilities.ElementAt(e);
-                    StartActivity(Intent);
+                    StartActivity(intent);
                 },
                 DirectionClicked = (e) =>
                 {
@@ -112,8 +112,8 @@ namespace DraviTix.Droid.Fragments
                     if (Longitude.Contains(",")) { Longitude = Longitude.Replace(',', '.'); }
                     if (Lattitude.Contains(",")) { Lattitude = Lattitude.Replace(',', '.'); }
 
-                    var x = string.Format("google.navigation:q={0},{1}", Lattitude, Longitude);
-                    var gmmIntentUri = Android.Net.Uri.Parse(x);
+                    var navigationUrl = string.Format("google.navigation:q={0},{1}", Lattitude, Longitude);
+                    var gmmIntentUri = Android.Net.Uri.Parse(navigationUrl);
 
                     var Directions = new Intent(Intent.ActionView, gmmIntentUri);
                     Directions.SetPackage(package);
@@ -164,9 +164,9 @@ namespace DraviTix.Droid.Fragments
                     locationRequest.SetPriority(LocationRequest.PriorityHighAccuracy);
                     locationRequest.SetInterval(30 * 1000);
                     locationRequest.SetFastestInterval(5 * 1000);
-                    var builder1 = new LocationSettingsRequest.Builder().AddLocationRequest(locationRequest);
-                    builder1.SetAlwaysShow(true);
-                    var result = await LocationServices.SettingsApi.CheckLocationSettingsAsync(PlayServices.mGoogleApiClient, builder1.Build());
+                    var builder = new LocationSettingsRequest.Builder().AddLocationRequest(locationRequest);
+                    builder.SetAlwaysShow(true);
+                    var result = await LocationServices.SettingsApi.CheckLocationSettingsAsync(PlayServices.mGoogleApiClient, builder.Build());
                     if (result.Status.StatusCode == LocationSettingsStatusCodes.ResolutionRequired)
                     {
                         try

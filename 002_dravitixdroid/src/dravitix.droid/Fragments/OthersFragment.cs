@@ -104,10 +104,10 @@ namespace DraviTix.Droid.Fragments
             adapter.ItemClicked += Item_Clicked;
             RecyclerView.SetAdapter(adapter);
 
-            View.FindViewById<Android.Support.V4.Widget.SwipeRefreshLayout>(Resource.Id.container).Refresh += ToStayFragment_Refresh;
+            View.FindViewById<Android.Support.V4.Widget.SwipeRefreshLayout>(Resource.Id.container).Refresh += OthersFragment_Refresh;
         }
 
-        private async void ToStayFragment_Refresh(object sender, EventArgs e)
+        private async void OthersFragment_Refresh(object sender, EventArgs e)
         {
             if (Filtered)
             {

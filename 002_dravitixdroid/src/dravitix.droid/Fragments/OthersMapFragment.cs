@@ -118,7 +118,7 @@ namespace DraviTix.Droid.Fragments
                     StartActivity(i);
                 }),
                 DirectionClicked = new Action<IFacility>((e) => {
-                    string phone = "com.google.android.apps.maps";
+                    string googleMapsPackageName = "com.google.android.apps.maps";
 
                     string lat = e.Coordinates.Latitude.ToString();
                     string lon = e.Coordinates.Longitude.ToString();
@@ -133,7 +133,7 @@ namespace DraviTix.Droid.Fragments
                     string geoUri = String.Format("google.navigation:q={0},{1}",lat, lon);
 
                     var geoIntent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(geoUri));
-                    geoIntent.SetPackage(phone);
+                    geoIntent.SetPackage(googleMapsPackageName);
                     StartActivity(geoIntent);
                 }),
                 ShareClicked = new Action<int>((e) =>{

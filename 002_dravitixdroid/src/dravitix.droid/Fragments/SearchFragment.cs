@@ -48,7 +48,7 @@ namespace DraviTix.Droid.Fragments
             SearchBar.SetOnQueryTextListener(this);
             SearchRecycler.SetLayoutManager(new LinearLayoutManager(Context));
             inputTimer.Elapsed += InputTimer_Elapsed;
-            Foo();
+            SetSearchBarColors();
             SearchBar.Post(() =>
             {
                 var searchIcon = ((SearchBar.GetChildAt(0) as LinearLayout).GetChildAt(1));
@@ -56,7 +56,7 @@ namespace DraviTix.Droid.Fragments
             });
         }
 
-        private void Foo()
+        private void SetSearchBarColors()
         {
             var buttonSearch = (((((((SearchBar.GetChildAt(0) as LinearLayout).GetChildAt(2) as LinearLayout).GetChildAt(1) as LinearLayout).GetChildAt(1) as Android.Support.V7.Widget.AppCompatImageView))));
             buttonSearch.SetColorFilter(Android.Graphics.Color.Rgb(255, 255, 255), Android.Graphics.PorterDuff.Mode.Multiply);
@@ -105,15 +105,15 @@ namespace DraviTix.Droid.Fragments
                                         }));
                 if (SearchedItems.Count > 0)
                 {
-                    var header11 = (typeof(IFacility).GetCustomAttributes(true).FirstOrDefault(x => x is SearchAttribute) as SearchAttribute).Name;
+                    var facilitiesHeader = (typeof(IFacility).GetCustomAttributes(true).FirstOrDefault(x => x is SearchAttribute) as SearchAttribute).Name;
                     SearchedItems.Insert(0, new SearchItem
                     {
-                        Title = header11,
+                        Title = facilitiesHeader,
                         Type = SearchViewType.Header,
                         Clicked = null
                     });
                 }
-                var header1 = SearchedItems.Count;
+                var headerIndex = SearchedItems.Count;
                 SearchedItems.AddRange(Information.Instance.events.Where(x => x.Title != null).
                                         Where(u => u.Title.ToLower().Contains(InputText.ToLower())).
                                         Select(x => new SearchItem
@@ -130,16 +130,16 @@ namespace DraviTix.Droid.Fragments
                                                 StartActivity(intent);
                                             }
                                         }));
-                if (header1 != SearchedItems.Count)
+                if (headerIndex != SearchedItems.Count)
                 {
-                    var header1_Hearder = (typeof(IEvent).GetCustomAttributes(true).FirstOrDefault(x => x is SearchAttribute) as SearchAttribute).Name;
-                    SearchedItems.Insert(header1, new SearchItem
+                    var eventsHeader = (typeof(IEvent).GetCustomAttributes(true).FirstOrDefault(x => x is SearchAttribute) as SearchAttribute).Name;
+                    SearchedItems.Insert(headerIndex, new SearchItem
                     {
-                        Title = header1_Hearder,
+                        Title = eventsHeader,
                         Type = SearchViewType.Header,
                         Clicked = null
                     });
-                    header1 = SearchedItems.Count;
+                    headerIndex = SearchedItems.Count;
                 }
                 SearchedItems.AddRange(Information.Instance.LatesNewsCollection.Where(x => x.Title != null).
                     Where(u => u.Title.ToLower().Contains(InputText.ToLower())).
@@ -163,16 +163,16 @@ namespace DraviTix.Droid.Fragments
                             StartActivity(intent);
                         }
                     }));
-                if (header1 < SearchedItems.Count)
+                if (headerIndex < SearchedItems.Count)
                 {
-                    var header2 = (typeof(INews).GetCustomAttributes(true).FirstOrDefault(x => x is SearchAttribute) as SearchAttribute).Name;
-                    SearchedItems.Insert(header1, new SearchItem
+                    var newsHeader = (typeof(INews).GetCustomAttributes(true).FirstOrDefault(x => x is SearchAttribute) as SearchAttribute).Name;
+                    SearchedItems.Insert(headerIndex, new SearchItem
                     {
-                        Title = header2,
+                        Title = newsHeader,
                         Type = SearchViewType.Header,
                         Clicked = null
                     });
-                    header1 = SearchedItems.Count;
+                    headerIndex = SearchedItems.Count;
                 }
                 var searchInSubmenu = new List<MenuModel>(MenuModel.GetMenus().Where(x => x.SearchEligible && x.Name.ToLower().Contains(InputText.ToLower())).Concat(MenuModel.GetMenus().Where(t => t.SubMenus != null).SelectMany(u => u.SubMenus.Where(p => p.SearchEligible && p.Name.ToLower().Contains(InputText.ToLower())))));
                 SearchedItems.AddRange(searchInSubmenu.Select(x => new SearchItem
@@ -214,16 +214,16 @@ namespace DraviTix.Droid.Fragments
                         }
                     }
                 }));
-                if (header1 < SearchedItems.Count)
+                if (headerIndex < SearchedItems.Count)
                 {
-                    var header2 = WordsOptions.Instance.CurrentLanguage == Language.English ? "Other" : WordsOptions.Instance.CurrentLanguage == Language.Georgian ? "სხვა" : "Другие";
-                    SearchedItems.Insert(header1, new SearchItem
+                    var otherHeader = WordsOptions.Instance.CurrentLanguage == Language.English ? "Other" : WordsOptions.Instance.CurrentLanguage == Language.Georgian ? "სხვა" : "Другие";
+                    SearchedItems.Insert(headerIndex, new SearchItem
                     {
-                        Title = header2,
+                        Title = otherHeader,
                         Type = SearchViewType.Header,
                         Clicked = null
                     });
-                    header1 = SearchedItems.Count;
+                    headerIndex = SearchedItems.Count;
                 }
 
                 if (SearchedItems.Count > 0)

@@ -202,8 +202,8 @@ namespace DraviTix.Droid.Fragments
             {
                 longitude = longitude.Replace(',', '.');
             }
-            string javascriptString = string.Format("google.navigation:q={0},{1}", latitude, longitude);
-            var geoUri = Android.Net.Uri.Parse(javascriptString);
+            string navigationUrl = string.Format("google.navigation:q={0},{1}", latitude, longitude);
+            var geoUri = Android.Net.Uri.Parse(navigationUrl);
             Intent mapIntent = new Intent(Intent.ActionView, geoUri);
             mapIntent.SetPackage(mapPackageName);
             StartActivity(mapIntent);

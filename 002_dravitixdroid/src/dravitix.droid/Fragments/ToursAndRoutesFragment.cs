@@ -99,10 +99,10 @@ namespace DraviTix.Droid.Fragments
             adapter.ItemClicked += Item_Clicked;
             RecyclerView.SetAdapter(adapter);
 
-            View.FindViewById<SwipeRefreshLayout>(Resource.Id.StayListRefresher).Refresh += ToStayFragment_Refresh;
+            View.FindViewById<SwipeRefreshLayout>(Resource.Id.StayListRefresher).Refresh += ToursAndRoutesFragment_Refresh;
         }
 
-        private async void ToStayFragment_Refresh(object sender, EventArgs e)
+        private async void ToursAndRoutesFragment_Refresh(object sender, EventArgs e)
         {
             Information.Instance.ToursAndRoutes = (await MPDCContainer.Instance.Get<ICachedCatalogService>().GetToursAndRoutesAsync()).ToList();
             Information.Instance.ToursAndRoutes.ShuffleCollection();
@@ -224,18 +224,18 @@ namespace DraviTix.Droid.Fragments
                 }
 
                 var catalogService = MPDCContainer.Instance.Get<ICachedCatalogService>();
-                var busstations = await catalogService.GetOtherPlaces(Information.Instance.OtherFilters.CategoryID, Information.Instance.OtherFilters.PlaceID, Information.Instance.OtherFilters.RegionID, Information.Instance.CurrentPosition);
+                var places = await catalogService.GetOtherPlaces(Information.Instance.OtherFilters.CategoryID, Information.Instance.OtherFilters.PlaceID, Information.Instance.OtherFilters.RegionID, Information.Instance.CurrentPosition);
 
 
 
-                var santas = busstations.ToList();
-                if (santas == null || santas.Count == 0)
+                var placeList = places.ToList();
+                if (placeList == null || placeList.Count == 0)
                 {
                     Toast.MakeText(Context, WordsOptions.Instance.CurrentLanguage == Language.English ? "No Facilities Found" : WordsOptions.Instance.CurrentLanguage == Language.Georgian ? "ადგილები ვერ მოიძებნა" : "поиск завершен неудачно", ToastLength.Short).Show();
                 }
                 else
                 {
-                    Information.Instance.FilteredOthers = santas;
+                    Information.Instance.FilteredOthers = placeList;
                     Filtered = true;
                     if (isdouble == false)
                     {

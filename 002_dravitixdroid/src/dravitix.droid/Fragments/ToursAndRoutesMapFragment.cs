@@ -125,17 +125,17 @@ namespace DraviTix.Droid.Fragments
                 {
                     string googleMapsPackageName = "com.google.android.apps.maps";
 
-                    var lang = e.Coordinates.Latitude.ToString();
-                    var lat = e.Coordinates.Longitude.ToString();
-                    if (lang.Contains(","))
-                    {
-                        lang = lang.Replace(',', '.');
-                    }
+                    var lat = e.Coordinates.Latitude.ToString();
+                    var lon = e.Coordinates.Longitude.ToString();
                     if (lat.Contains(","))
                     {
                         lat = lat.Replace(',', '.');
                     }
-                    var geoUri = $"google.navigation:q={lang},{lat}";
+                    if (lon.Contains(","))
+                    {
+                        lon = lon.Replace(',', '.');
+                    }
+                    var geoUri = $"google.navigation:q={lat},{lon}";
 
                     var mapIntent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(geoUri));
 
@@ -232,8 +232,8 @@ namespace DraviTix.Droid.Fragments
             }
 
             var Mid = midPoint(Locations[Position].Item1, Locations[Position].Item2, _map.CameraPosition.Target.Latitude, _map.CameraPosition.Target.Longitude);
-            CameraUpdate d = CameraUpdateFactory.NewLatLngZoom(new Android.Gms.Maps.Model.LatLng(Locations[Position].Item1, Locations[Position].Item2), 14);
-            _map.AnimateCamera(d, 1500, null);
+            CameraUpdate cameraUpdate = CameraUpdateFactory.NewLatLngZoom(new Android.Gms.Maps.Model.LatLng(Locations[Position].Item1, Locations[Position].Item2), 14);
+            _map.AnimateCamera(cameraUpdate, 1500, null);
             if (CurrentSelected == null)
                 CurrentSelected = markers[Position];
             else
@@ -255,8 +255,8 @@ namespace DraviTix.Droid.Fragments
             }
             else
             {
-                var PermissionNeedToAsk = PreferenceManager.GetDefaultSharedPreferences(Context);
-                bool IsAsked = PermissionNeedToAsk.GetBoolean("PermissionAsked", false);
+                var prefs = PreferenceManager.GetDefaultSharedPreferences(Context);
+                bool IsAsked = prefs.GetBoolean("PermissionAsked", false);
                 if (!IsAsked)
                     ActivityCompat.RequestPermissions(Activity, new List<string>() { Android.Manifest.Permission.AccessFineLocation, Android.Manifest.Permission.AccessCoarseLocation }.ToArray(), 999);
             }
@@ -342,7 +342,7 @@ namespace DraviTix.Droid.Fragments
             }
 
             var Mid = midPoint(e.Marker.Position.Latitude, e.Marker.Position.Longitude, _map.CameraPosition.Target.Latitude, _map.CameraPosition.Target.Longitude);
-            CameraUpdate d = CameraUpdateFactory.NewLatLngZoom(new Android.Gms.Maps.Model.LatLng(e.Marker.Position.Latitude, e.Marker.Position.Longitude), 14);
+            CameraUpdate cameraUpdate = CameraUpdateFactory.NewLatLngZoom(new Android.Gms.Maps.Model.LatLng(e.Marker.Position.Latitude, e.Marker.Position.Longitude), 14);
             if (FromOutside)
             {
                 if (!first)
@@ -350,10 +350,10 @@ namespace DraviTix.Droid.Fragments
                     FromOutside = false;
                 }
                 first = false;
-                _map.MoveCamera(d);
+                _map.MoveCamera(cameraUpdate);
             }
             else
-                _map.AnimateCamera(d, 1000, null);
+                _map.AnimateCamera(cameraUpdate, 1000, null);
 
             if (CurrentSelected == null)
                 CurrentSelected = e.Marker;
