@@ -75,17 +75,17 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
 
             if (Item.IsFavorite)
             {
-                ((holder2.BookmarkBtn.GetChildAt(0) as CachedImageView) as ImageView).SetImageResource(Resource.Drawable.Favourite_green);
+                (holder2.BookmarkBtn.GetChildAt(0) as CachedImageView).SetImageResource(Resource.Drawable.Favourite_green);
             }
             else
             {
-                ((holder2.BookmarkBtn.GetChildAt(0) as CachedImageView) as ImageView).SetImageResource(Resource.Drawable.Favourite);
+                (holder2.BookmarkBtn.GetChildAt(0) as CachedImageView).SetImageResource(Resource.Drawable.Favourite);
             }
 
             if (Item.Coordinates == null)
             {
                 holder2.DirectionBtn.Visibility = ViewStates.Gone;
-                ((holder2.ShareBtn.GetChildAt(0) as CachedImageView) as ImageView).LayoutParameters = new FrameLayout.LayoutParams(-1, -2, GravityFlags.Bottom);
+                (holder2.ShareBtn.GetChildAt(0) as CachedImageView).LayoutParameters = new FrameLayout.LayoutParams(-1, -2, GravityFlags.Bottom);
                 holder2.ShareBtn.SetPadding(0, 0, 0, 20);
                 holder2.BookmarkBtn.SetPadding(0, 20, 0, 0);
             }
@@ -148,7 +148,7 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
             }
             else
             {
-                (holder2.BackImage as ImageView).SetImageResource(Resource.Drawable.background_street);
+                holder2.BackImage.SetImageResource(Resource.Drawable.background_street);
             }
 
         }

@@ -75,11 +75,11 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
 
             if (Item.IsFavorite)
             {
-                ((holder2.BookmarkBtn.GetChildAt(0) as CachedImageView) as ImageView).SetImageResource(Resource.Drawable.Favourite_green);
+                (holder2.BookmarkBtn.GetChildAt(0) as CachedImageView).SetImageResource(Resource.Drawable.Favourite_green);
             }
             else
             {
-                ((holder2.BookmarkBtn.GetChildAt(0) as CachedImageView) as ImageView).SetImageResource(Resource.Drawable.Favourite);
+                (holder2.BookmarkBtn.GetChildAt(0) as CachedImageView).SetImageResource(Resource.Drawable.Favourite);
             }
 
             if (Item.Coordinates == null)
@@ -154,7 +154,7 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
             }
             else
             {
-                (holder2.BackImage as ImageView).SetImageResource(Resource.Drawable.background_street);
+                holder2.BackImage.SetImageResource(Resource.Drawable.background_street);
             }
         }
         private int CalculationByDistance(Tuple<double, double> StartP, Tuple<double, double> EndP)
