@@ -53,29 +53,29 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
-            var HistoryMapHolder = holder as MapCatalogViewHolder;
+            var itemHolder = holder as MapCatalogViewHolder;
 
             var data = facilities.ElementAt(position);
 
-            HistoryMapHolder.IsFavorite = data.IsFavorite;
+            itemHolder.IsFavorite = data.IsFavorite;
             if (data.IsFavorite)
             {
-                HistoryMapHolder.BookmarkBtn.SetImageResource(Resource.Drawable.BookmarkActive);
+                itemHolder.BookmarkBtn.SetImageResource(Resource.Drawable.BookmarkActive);
             }
             else
             {
-                HistoryMapHolder.BookmarkBtn.SetImageResource(Resource.Drawable.BookmarkInactive);
+                itemHolder.BookmarkBtn.SetImageResource(Resource.Drawable.BookmarkInactive);
             }
 
             try
             {
-                HistoryMapHolder.Image.Url = data.ImageUrl;
+                itemHolder.Image.Url = data.ImageUrl;
                 if (Information.Instance.ScreenHeight > 800)
                 {
-                    (((HistoryMapHolder.Image.Parent as
+                    (((itemHolder.Image.Parent as
                         FrameLayout).Parent as FrameLayout).Parent as Com.Skyline.Widget.Layout.RoundCornerLayout).LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, (int)(Information.Instance.ScreenHeight / 4));
                 }
-                HistoryMapHolder.Image.LoadFromFileOrUrl(data.ImageUrl);
+                itemHolder.Image.LoadFromFileOrUrl(data.ImageUrl);
             }
             catch (Exception)
             {
@@ -83,17 +83,17 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
 
             if (data.Address == null || string.IsNullOrEmpty(data.Address))
             {
-                ((HistoryMapHolder.Address.Parent) as LinearLayout).Visibility = ViewStates.Invisible;
+                ((itemHolder.Address.Parent) as LinearLayout).Visibility = ViewStates.Invisible;
             }
             else
             {
-                ((HistoryMapHolder.Address.Parent) as LinearLayout).Visibility = ViewStates.Visible;
-                HistoryMapHolder.Address.Text = data.Address;
+                ((itemHolder.Address.Parent) as LinearLayout).Visibility = ViewStates.Visible;
+                itemHolder.Address.Text = data.Address;
             }
 
             if (data.Coordinates == null)
             {
-                HistoryMapHolder.Distance.Text = string.Empty;
+                itemHolder.Distance.Text = string.Empty;
             }
             else
             {
@@ -127,23 +127,23 @@ namespace DraviTix.Droid.Adapters.RecyclerViewAdapters
                             Dist = Dist.Substring(0, Dist.IndexOf(",") + 3);
                         }
                     }
-                    HistoryMapHolder.Distance.Text = string.Format("{0} {1}", Dist, format);
+                    itemHolder.Distance.Text = string.Format("{0} {1}", Dist, format);
                 }
                 catch (Exception)
                 {
-                    HistoryMapHolder.Distance.Text = string.Empty;
+                    itemHolder.Distance.Text = string.Empty;
                 }
             }
 
-            HistoryMapHolder.Title.Text = data.Title;
+            itemHolder.Title.Text = data.Title;
             if (data.Filters == null)
             {
-                HistoryMapHolder.Tag.Visibility = ViewStates.Gone;
+                itemHolder.Tag.Visibility = ViewStates.Gone;
                 return;
             }
-            HistoryMapHolder.Tag.Visibility = ViewStates.Visible;
-            HistoryMapHolder.Tag.SetMaxLines(1);
-            HistoryMapHolder.Tag.Text = string.Join(",", data.Filters.DistinctBy(o => o?.Title).Select(o => o == null ? "" : "#" + o.Title));
+            itemHolder.Tag.Visibility = ViewStates.Visible;
+            itemHolder.Tag.SetMaxLines(1);
+            itemHolder.Tag.Text = string.Join(",", data.Filters.DistinctBy(o => o?.Title).Select(o => o == null ? "" : "#" + o.Title));
         }
 
         /// <summary>
