@@ -21,7 +21,7 @@ namespace DraviTix.Droid
         public IEvent Event { get; set; }
         public List<IGroupedEvent> FilteredEvents { get; set; }
 
-        public IEnumerable<INews> LatesNewsCollection { get; set; }
+        public IEnumerable<INews> LatestNewsCollection { get; set; }
         public IEnumerable<INews> AboutUsCollection { get; set; }
         public List<IReason> Reasons { get; set; }
         public List<ITour> TypesOfTourism { get; set; }
@@ -44,6 +44,6 @@ namespace DraviTix.Droid
         public Filters FoodFilters { get; set; } = new Filters();
         public Filters OtherFilters { get; set; } = new Filters();
         public Filters FacilityFilters { get; set; }
-        public Filters FavoriteFIlters { get; set; }
+        public Filters FavoriteFilters { get; set; }
     }
 }

@@ -53,18 +53,18 @@ namespace DraviTix.Droid.Activities
         private void FavoritesActivity_Click(object sender, EventArgs e)
         {
             Finish();
-            Information.Instance.FavoriteFIlters = null;
+            Information.Instance.FavoriteFilters = null;
         }
 
         public override void OnBackPressed()
         {
             Finish();
-            Information.Instance.FavoriteFIlters = null;
+            Information.Instance.FavoriteFilters = null;
         }
         protected override void OnDestroy()
         {
             base.OnDestroy();
-            Information.Instance.FavoriteFIlters = null;
+            Information.Instance.FavoriteFilters = null;
         }
         
         protected override void OnActivityResult(int requestCode, Android.App.Result resultCode, Intent data)

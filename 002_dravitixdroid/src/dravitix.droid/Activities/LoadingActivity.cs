@@ -66,7 +66,7 @@ namespace DraviTix.Droid.Activities
             Information.Instance.ToursAndRoutes = (await catalog.GetToursAndRoutesAsync()).ToList();
             var news = (INewsService)MPDCContainer.Instance.Get<ICachedNewsService>();
             Information.Instance.AboutUsCollection = await news.GetWorldAboutUs();
-            Information.Instance.LatesNewsCollection = await news.GetLatestNews();
+            Information.Instance.LatestNewsCollection = await news.GetLatestNews();
             Information.Instance.Reasons = (await MPDCContainer.Instance.Get<ICachedReasonService>().GetReasonsAsync()).ToList();
             Information.Instance.TypesOfTourism = (await MPDCContainer.Instance.Get<ICachedTourismService>().GetTourCategoriesAsync()).ToList();
 

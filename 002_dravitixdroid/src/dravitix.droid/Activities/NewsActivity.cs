@@ -35,7 +35,7 @@ namespace DraviTix.Droid.Activities
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            NewsPage newsPageFragment = new NewsPage ( (BlogFragment.IsWorldAboutUsSelected ? Information.Instance.AboutUsCollection.ToList() : Information.Instance.LatesNewsCollection.ToList() ));
+            NewsPage newsPageFragment = new NewsPage ( (BlogFragment.IsWorldAboutUsSelected ? Information.Instance.AboutUsCollection.ToList() : Information.Instance.LatestNewsCollection.ToList() ));
             newsPageFragment.ItemSelected += NewsPageFragment_ItemSelected;
 
             SupportFragmentManager.BeginTransaction()

@@ -49,7 +49,7 @@ namespace DraviTix.Droid.Fragments
             aboutUsTextView.Text = Words.WorldAboutUs;
             newsTextView.Text = WordsOptions.Instance.CurrentLanguage == Language.English ? "Latest news" : (WordsOptions.Instance.CurrentLanguage == Language.Georgian ? "ბოლო სიახლეები" : "Последние новости");
             ShowFirst(Information.Instance.AboutUsCollection, aboutUsImage, aboutUsTitleTextView, aboutUsDescriptionTextView);
-            ShowFirst(Information.Instance.LatesNewsCollection, latestNewsImage, newsTitleTextView, newsDescriptionTextView);
+            ShowFirst(Information.Instance.LatestNewsCollection, latestNewsImage, newsTitleTextView, newsDescriptionTextView);
 
             aboutUsLayout.Click += (s, e) =>
             {

@@ -149,24 +149,24 @@ namespace DraviTix.Droid.Fragments
 
             SetSpinnerAdapters();
 
-            if (Information.Instance.FavoriteFIlters != null)
+            if (Information.Instance.FavoriteFilters != null)
             {
-                if (Information.Instance.FavoriteFIlters.CategoryID != null)
+                if (Information.Instance.FavoriteFilters.CategoryID != null)
                 {
-                    categoriesSpinner.SetSelection(categoriesCollection.ToList().IndexOf(categoriesCollection.FirstOrDefault(x => x.Id == Information.Instance.FavoriteFIlters.CategoryID)) + 1);
+                    categoriesSpinner.SetSelection(categoriesCollection.ToList().IndexOf(categoriesCollection.FirstOrDefault(x => x.Id == Information.Instance.FavoriteFilters.CategoryID)) + 1);
                 }
 
-                if (Information.Instance.FavoriteFIlters.PlaceID != null)
+                if (Information.Instance.FavoriteFilters.PlaceID != null)
                 {
-                    placeSpinner.SetSelection(placesCollection.ToList().IndexOf(placesCollection.FirstOrDefault(x => x.Id == Information.Instance.FavoriteFIlters.PlaceID)) + 1);
+                    placeSpinner.SetSelection(placesCollection.ToList().IndexOf(placesCollection.FirstOrDefault(x => x.Id == Information.Instance.FavoriteFilters.PlaceID)) + 1);
                 }
 
-                if (Information.Instance.FavoriteFIlters.RegionID != null)
+                if (Information.Instance.FavoriteFilters.RegionID != null)
                 {
-                    regionsSpinner.SetSelection(regionsCollection.ToList().IndexOf(regionsCollection.FirstOrDefault(x => x.Id == Information.Instance.FavoriteFIlters.RegionID)) + 1);
+                    regionsSpinner.SetSelection(regionsCollection.ToList().IndexOf(regionsCollection.FirstOrDefault(x => x.Id == Information.Instance.FavoriteFilters.RegionID)) + 1);
                 }
 
-                if (Information.Instance.FavoriteFIlters.Nearby == true)
+                if (Information.Instance.FavoriteFilters.Nearby == true)
                 {
                     nearToMeButton.PerformClick();
                 }
@@ -227,7 +227,7 @@ namespace DraviTix.Droid.Fragments
         void SearchButton_Click(object sender, EventArgs e)
         {
             var info = Information.Instance;
-            info.FavoriteFIlters = new Filters
+            info.FavoriteFilters = new Filters
             {
                 CategoryID = categoriesSpinner.SelectedItemPosition - 1 < 0 ? (int?)null : categoriesCollection.ElementAt(categoriesSpinner.SelectedItemPosition - 1).Id,
                 PlaceID = placeSpinner.SelectedItemPosition - 1 < 0 ? (int?)null : placesCollection.ElementAt(placeSpinner.SelectedItemPosition - 1).Id,

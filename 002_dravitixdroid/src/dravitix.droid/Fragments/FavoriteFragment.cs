@@ -39,7 +39,7 @@ namespace DraviTix.Droid.Fragments
         public async void FilterList()
         {
             Filtered = true;
-            Information.Instance.FilteredFavorites = (await MPDCContainer.Instance.Get<ICachedCatalogService>().GetFavorites(Information.Instance.FavoriteFIlters.CategoryID, Information.Instance.FavoriteFIlters.PlaceID, Information.Instance.FavoriteFIlters.RegionID, Information.Instance.FavoriteFIlters.Nearby ? Information.Instance.CurrentPosition : null)).ToList();
+            Information.Instance.FilteredFavorites = (await MPDCContainer.Instance.Get<ICachedCatalogService>().GetFavorites(Information.Instance.FavoriteFilters.CategoryID, Information.Instance.FavoriteFilters.PlaceID, Information.Instance.FavoriteFilters.RegionID, Information.Instance.FavoriteFilters.Nearby ? Information.Instance.CurrentPosition : null)).ToList();
             (RecyclerView.GetAdapter() as Adapters.RecyclerViewAdapters.FavoriteAdapter).filtered = true;
             RecyclerView.GetAdapter().NotifyDataSetChanged();
         }
@@ -97,7 +97,7 @@ namespace DraviTix.Droid.Fragments
                 return;
             if (Filtered)
             {
-                Information.Instance.FilteredFavorites = (await MPDCContainer.Instance.Get<ICachedCatalogService>().GetFavorites(Information.Instance.FavoriteFIlters.CategoryID, Information.Instance.FavoriteFIlters.PlaceID, Information.Instance.FavoriteFIlters.RegionID, Information.Instance.FavoriteFIlters.Nearby ? Information.Instance.CurrentPosition : null)).ToList();
+                Information.Instance.FilteredFavorites = (await MPDCContainer.Instance.Get<ICachedCatalogService>().GetFavorites(Information.Instance.FavoriteFilters.CategoryID, Information.Instance.FavoriteFilters.PlaceID, Information.Instance.FavoriteFilters.RegionID, Information.Instance.FavoriteFilters.Nearby ? Information.Instance.CurrentPosition : null)).ToList();
                 (RecyclerView.GetAdapter() as Adapters.RecyclerViewAdapters.FavoriteAdapter).filtered = true;
                 RecyclerView.GetAdapter().NotifyDataSetChanged();
             }
@@ -216,7 +216,7 @@ namespace DraviTix.Droid.Fragments
                 }
 
                 ICachedCatalogService catalogService = MPDCContainer.Instance.Get<ICachedCatalogService>();
-                Information.Instance.FilteredFavorites = (await catalogService.GetFavorites(Information.Instance.FavoriteFIlters.CategoryID, Information.Instance.FavoriteFIlters.PlaceID, Information.Instance.FavoriteFIlters.RegionID, Information.Instance.FavoriteFIlters.Nearby ? Information.Instance.CurrentPosition : null)).ToList();
+                Information.Instance.FilteredFavorites = (await catalogService.GetFavorites(Information.Instance.FavoriteFilters.CategoryID, Information.Instance.FavoriteFilters.PlaceID, Information.Instance.FavoriteFilters.RegionID, Information.Instance.FavoriteFilters.Nearby ? Information.Instance.CurrentPosition : null)).ToList();
                 if (Information.Instance.FilteredFavorites == null || Information.Instance.FilteredFavorites.Count == 0)
                 {
                     View.FindViewById<FrameLayout>(Resource.Id.empty).Visibility = ViewStates.Visible;

@@ -33,7 +33,7 @@ namespace DraviTix.Droid.Fragments
         public override void OnViewCreated(View view, Bundle savedInstanceState)
         {
             base.OnViewCreated(view, savedInstanceState);
-            facilities = (Information.Instance.FavoriteFIlters != null ? Information.Instance.FilteredFavorites : Information.Instance.Favorites).Where(x => x.Coordinates != null).ToList();
+            facilities = (Information.Instance.FavoriteFilters != null ? Information.Instance.FilteredFavorites : Information.Instance.Favorites).Where(x => x.Coordinates != null).ToList();
 
             var mapFragment = FragmentManager.FindFragmentByTag("map") as SupportMapFragment;
             if (mapFragment == null)

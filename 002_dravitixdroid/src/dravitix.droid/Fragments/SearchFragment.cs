@@ -141,7 +141,7 @@ namespace DraviTix.Droid.Fragments
                     });
                     headerIndex = SearchedItems.Count;
                 }
-                SearchedItems.AddRange(Information.Instance.LatesNewsCollection.Where(x => x.Title != null).
+                SearchedItems.AddRange(Information.Instance.LatestNewsCollection.Where(x => x.Title != null).
                     Where(u => u.Title.ToLower().Contains(InputText.ToLower())).
                     Select(x => new SearchItem
                     {
