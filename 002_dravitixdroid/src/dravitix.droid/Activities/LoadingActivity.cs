@@ -29,8 +29,8 @@ namespace DraviTix.Droid.Activities
                 MPDCContainer.Instance.Register<ILocalStrings>(new LocalStrings());
                 MPDCContainer.Instance.Register<IPlatformSpecificPath>(new PlatformSpecificPath());
                 Xamarin.Forms.Forms.Init(this, savedInstanceState);
-                FBase.mGoogleApiClient = new GoogleApiClient.Builder(this).AddApi(LocationServices.API).Build();
-                FBase.mGoogleApiClient.Connect();
+                PlayServices.mGoogleApiClient = new GoogleApiClient.Builder(this).AddApi(LocationServices.API).Build();
+                PlayServices.mGoogleApiClient.Connect();
             }
             AppCore.Init();
             Information.Instance.ScreenHeight = Resources.DisplayMetrics.HeightPixels;
@@ -66,7 +66,7 @@ namespace DraviTix.Droid.Activities
             Information.Instance.ToursAndRoutes = (await catalog.GetToursAndRoutesAsync()).ToList();
             var news = (INewsService)MPDCContainer.Instance.Get<ICachedNewsService>();
             Information.Instance.AboutUsCollection = await news.GetWorldAboutUs();
-            Information.Instance.LatesNewsCollection = await news.GetLatestNews();
+            Information.Instance.LatestNewsCollection = await news.GetLatestNews();
             Information.Instance.Reasons = (await MPDCContainer.Instance.Get<ICachedReasonService>().GetReasonsAsync()).ToList();
             Information.Instance.TypesOfTourism = (await MPDCContainer.Instance.Get<ICachedTourismService>().GetTourCategoriesAsync()).ToList();
 
